@@ -1,0 +1,72 @@
+using System;
+using System.Text;
+
+namespace com.norlelix.api {
+  public sealed class MassQuoteAckMessage: IMessage {
+    public const ushort ID = 521;
+    public int getMsgType() { return 521; }
+
+    public MassQuoteAckMessage() {
+    }
+
+    public MassQuoteAckMessage(ProtoByteBuffer buffer) {
+      deserialize(buffer);
+    }
+
+    public MassQuoteAckMessage(MassQuoteAck contents) {
+      this.contents = contents;
+    }
+
+    public MassQuoteAck contents;
+
+    public override bool Equals(object rhs) {
+      if (this == rhs) return true;
+      MassQuoteAckMessage that = null;
+      try { that = (MassQuoteAckMessage) rhs; } catch(System.InvalidCastException) { }
+      if (that != null) {
+        if (this.contents != that.contents && this.contents != null && !this.contents.Equals(that.contents)) return false;
+        return true;
+      }
+      return false;
+    }
+
+    public override int GetHashCode() {
+      int result = 0;
+      result = 5*result + contents.GetHashCode();
+      return result;
+    }
+
+    public void deserialize(ProtoByteBuffer buffer) {
+      this.contents = new MassQuoteAck();
+      this.contents.deserialize(buffer);
+    }
+
+    public void serialize(ProtoByteBuffer buffer) {
+      buffer.clear();
+      buffer.initializeMessage(ID);
+
+      if (this.contents != null)
+        this.contents.serialize(buffer);
+      else new MassQuoteAck().serialize(buffer);
+      buffer.finalizeMessage();
+    }
+
+    public override string ToString() {
+      StringBuilder sb = new StringBuilder();
+      string _className = "<MassQuoteAckMessage ";
+      TextWriter __wr = new TextWriter(sb, true,0);
+      __wr.write_raw(_className);
+      this.dump(__wr);
+      __wr.write_raw(">");
+      return sb.ToString();
+    }
+
+    public void dump(TextWriter wr) {
+      TextWriter.State __s = wr.push("(", false);
+      wr.newfield();
+      wr.write_raw("contents=");
+      if (this.contents != null) this.contents.dump(wr);
+      wr.pop(")", __s);
+    }
+  }
+}

@@ -1,0 +1,162 @@
+namespace com.norlelix.api {
+    /**
+     * <summary>
+     *      A heartbeat message which indicates the server is alive.
+     * </summary>
+     */
+    public sealed class Heartbeat : IMessage {
+        public long timeApiServer;
+        public int[] activeFeeds;
+        public int getMsgType() { return -1; }
+
+        /**
+         * <summary>
+         *      Constructs the Heartbeat using the default values for the fields.
+        */
+        public Heartbeat() {
+        }
+
+        /**
+         * <summary>
+         *      Deserializes the Heartbeat using a ProtoByteBuffer
+         *  </summary>
+         *  <param name="buffer">
+         *      The ProtoByteBuffer to use to deserialize the message
+         *  </param>
+         */
+        public Heartbeat(ProtoByteBuffer buffer) {
+            deserialize(buffer);
+        }
+
+        /**
+         * <summary>
+         *      Accessor for the Heartbeat
+         *  </summary>
+         *  <param name="timeApiServer">the long to use as the contents</param>
+         *  <param name="activeFeeds">the int[] to use as the contents</param>
+         */
+        public Heartbeat(long timeApiServer, int[] activeFeeds) {
+            this.timeApiServer = timeApiServer;
+            this.activeFeeds = activeFeeds;
+        }
+
+            /**
+         * <summary>Standard Equals()</summary>
+         * <returns>true if both objects are the same</returns>
+         */
+        public override bool Equals(object rhs) {
+            if (this == rhs) {
+                return true;
+            }
+
+            Heartbeat r = null;
+            try {
+                r = (Heartbeat)(rhs);
+            }
+            catch (System.InvalidCastException) {
+                // DO NOTHING
+            }
+            if (r != null) {
+
+                if (this.timeApiServer != r.timeApiServer) {
+                    return false;
+                }
+
+                if (!object.Equals(this.activeFeeds, r.activeFeeds)) {
+                    return false;
+                }
+
+                return true;
+            }
+            return false;
+        }
+        /**
+         * <summary>Standard Hashing algorithm</summary>
+         * <returns>hash value of member fields of this message</returns>
+         */
+        public override int GetHashCode() {
+            int hash = 0;
+
+            hash = 5 * hash + (int)this.timeApiServer;
+            if (this.activeFeeds != null) {
+                for (int i = 0; ((this.activeFeeds != null) && (i < this.activeFeeds.Length)); ++i) {
+                    hash = 5 * hash + this.activeFeeds[i];
+                }
+            }
+
+            return hash;
+        }
+
+        /**
+         * <summary>
+         *      Populates the fields of this message by deserializing a 
+         *      ProtoByteBuffer.
+         * </summary>
+         * <param name="buffer">The ProtoByteBuffer used to deserialize the fields.</param>
+         */
+        public void deserialize(ProtoByteBuffer buffer) {
+            timeApiServer = buffer.getLong();
+            int l__1 = buffer.getLength();
+            this.activeFeeds = new int[l__1];
+            for (int i__2 = 0; i__2 < l__1; ++i__2) {
+                this.activeFeeds[i__2] = buffer.getInt();
+            }
+        }
+
+        /**
+         * <summary>
+         *      Serializes the object to a ProtoByteBuffer.
+         * </summary>
+         * <param name="buf">The ProtoByteBuffer used to serialize this object.</param>
+         */
+        public void serialize(ProtoByteBuffer buffer) {
+            buffer.putLong(this.timeApiServer);
+            (((this.activeFeeds == null)) 
+                ? (((System.Action)(delegate() {
+                    buffer.putLength(((ushort)(0x0)));
+                }))) : (((System.Action)(delegate() {
+                    buffer.putLength(
+                        ((ushort)(this.activeFeeds.Length))
+                    );
+                    for (int i__1 = 0; i__1 < this.activeFeeds.Length; ++i__1) {
+                        buffer.putInt(this.activeFeeds[i__1]);
+                    }
+                })))    
+            )();
+        }
+
+        /** Generic utility function for rendering this class as a string
+            */
+        public override string ToString() {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            string s = "<Heartbeat ";
+            TextWriter  wr = new TextWriter(sb, true, 0);
+            wr.write_raw(s);
+            this.dump(wr);
+            wr.write_raw(">");
+            return sb.ToString();
+        }
+
+        public void dump(TextWriter wr) {
+            TextWriter.State saved0 = wr.push("(", false);
+            wr.newfield();
+            wr.write_raw("timeApiServer=");
+            wr.write<long>(this.timeApiServer);
+            wr.newfield();
+            wr.write_raw("activeFeeds=");
+            (((this.activeFeeds == null)) ? (((System.Action)(delegate() {
+                TextWriter.State saved20 = wr.push("[", false);
+                wr.pop("]", saved20);
+            }))) : (((System.Action)(delegate() {
+                TextWriter.State saved20 = wr.push("[", false);
+                foreach(int each20 in this.activeFeeds) {
+                    wr.newfield();
+                    wr.write<int>(each20);
+                }
+                wr.pop("]", saved20);
+            })))    
+            )();
+            wr.pop(")", saved0);
+        }
+    }
+}

@@ -1,0 +1,131 @@
+namespace com.norlelix.api {
+
+    /**
+     * <summary>
+     *      A message which contains NewOrder data
+     * </summary>
+     */
+    public sealed class NewOrderMessage: IMessage {
+        public NewOrder contents;
+        /// <summary>
+        /// The ID of this type of message.
+        /// </summary>
+        public const ushort ID = 61968;
+
+        public int getMsgType() { return 61968; }
+
+        /**
+         * <summary>
+         *      Constructs the NewOrderMessage using the default values for the fields.
+        */
+        public NewOrderMessage() {
+        }
+
+        /**
+         * <summary>
+         *      Deserializes the NewOrderMessage using a ProtoByteBuffer
+         *  </summary>
+         *  <param name="buffer">
+         *      The ProtoByteBuffer to use to deserialize the message
+         *  </param>
+         */
+        public NewOrderMessage(ProtoByteBuffer buffer) {
+            deserialize(buffer);
+        }
+
+        /**
+         * <summary>
+         *      Accessor for the NewOrderMessage
+         *  </summary>
+         *  <param name="contents">the NewOrder to use as the contents</param>
+         */
+        public NewOrderMessage(NewOrder contents) {
+            this.contents = contents;
+        }
+
+        /**
+         * <summary>Standard Equals()</summary>
+         * <returns>true if both objects are the same</returns>
+         */
+        public override bool Equals(object rhs) {
+            if (this == rhs) {
+                return true;
+            }
+
+            NewOrderMessage r = null;
+            try {
+                r = (NewOrderMessage)(rhs);
+            }
+            catch (System.InvalidCastException) {
+                // DO NOTHING
+            }
+            if (r != null) {
+
+                if (this.contents != r.contents && this.contents != null && !this.contents.Equals(r.contents)) {
+                    return false;
+                }
+
+                return true;
+            }
+            return false;
+        }
+        /**
+         * <summary>Standard Hashing algorithm</summary>
+         * <returns>hash value of member fields of this message</returns>
+         */
+        public override int GetHashCode() {
+            int hash = 0;
+
+            hash = 5 * hash + this.contents.GetHashCode();
+
+            return hash;
+        }
+
+        /**
+         * <summary>
+         *      Populates the fields of this message by deserializing a 
+         *      ProtoByteBuffer.
+         * </summary>
+         * <param name="buffer">The ProtoByteBuffer used to deserialize the fields.</param>
+         */
+        public void deserialize(ProtoByteBuffer buffer) {
+            contents = new NewOrder();
+            contents.deserialize(buffer);
+        }
+
+        /**
+         * <summary>
+         *      Serializes the object to a ProtoByteBuffer.
+         * </summary>
+         * <param name="buf">The ProtoByteBuffer used to serialize this object.</param>
+         */
+        public void serialize(ProtoByteBuffer buffer) {
+            buffer.clear();
+
+            buffer.initializeMessage(61968); // type = NEW_ORDER
+            if (contents == null) new NewOrder().serialize(buffer);
+            else this.contents.serialize(buffer);
+            buffer.finalizeMessage();
+        }
+
+        /** Generic utility function for rendering this class as a string
+            */
+        public override string ToString() {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            string s = "<NewOrderMessage ";
+            TextWriter  wr = new TextWriter(sb, true, 0);
+            wr.write_raw(s);
+            this.dump(wr);
+            wr.write_raw(">");
+            return sb.ToString();
+        }
+
+        public void dump(TextWriter wr) {
+            TextWriter.State saved0 = wr.push("(", false);
+            wr.newfield();
+            wr.write_raw("contents=");
+            if (this.contents != null) this.contents.dump(wr);
+            wr.pop(")", saved0);
+        }
+    }
+}

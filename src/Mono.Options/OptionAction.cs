@@ -1,0 +1,3 @@
+namespace Mono.Options {
+    public delegate void OptionAction<TKey, TValue>(TKey key, TValue value);
+}

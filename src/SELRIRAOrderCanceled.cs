@@ -1,0 +1,194 @@
+using System;
+using System.IO;
+using System.Text;
+
+namespace com.norlelix.api
+{
+    public sealed class OrderCanceled : IMessage
+    {
+        public int sequenceID;
+        public long orderID;
+        public string clOrdID;
+        public string exOrdID;
+        public string cxlID;
+        public string modelID;
+        public long timeExchange;
+        public long timeHandler;
+        public long timeApiServer;
+        public long timeApiClient;
+        public int feedID;
+        public int marketID;
+        public Side side;
+        public MFFloat amount;
+        public MFFloat price;
+        public CancelReason reason;
+        public string text;
+
+        public int getMsgType()
+        {
+            return -1;
+        }
+
+        public OrderCanceled()
+        {
+            this.side = Side.BID;
+            this.reason = CancelReason.CANCEL_REQUESTED;
+        }
+
+        public OrderCanceled(ProtoByteBuffer buffer)
+        {
+            this.deserialize(buffer);
+        }
+
+        public OrderCanceled(int sequenceID, long orderID, string clOrdID, string exOrdID, string cxlID, string modelID, long timeExchange, long timeHandler, long timeApiServer, long timeApiClient, int feedID, int marketID, Side side, MFFloat amount, MFFloat price, CancelReason reason, string text)
+        {
+            this.sequenceID = sequenceID;
+            this.orderID = orderID;
+            this.clOrdID = clOrdID;
+            this.exOrdID = exOrdID;
+            this.cxlID = cxlID;
+            this.modelID = modelID;
+            this.timeExchange = timeExchange;
+            this.timeHandler = timeHandler;
+            this.timeApiServer = timeApiServer;
+            this.timeApiClient = timeApiClient;
+            this.feedID = feedID;
+            this.marketID = marketID;
+            this.side = side;
+            this.amount = amount;
+            this.price = price;
+            this.reason = reason;
+            this.text = text;
+        }
+
+        public override bool Equals(object rhs)
+        {
+            if(this == rhs) return true;
+            OrderCanceled _rhs = null;
+            try{ _rhs = (OrderCanceled)rhs; } catch(InvalidCastException){}
+            if(_rhs != null)
+            {
+                if(this.sequenceID != _rhs.sequenceID) return false;
+                if(this.orderID != _rhs.orderID) return false;
+                if(this.clOrdID != _rhs.clOrdID && this.clOrdID != null && !this.clOrdID.Equals(_rhs.clOrdID)) return false;
+                if(this.exOrdID != _rhs.exOrdID && this.exOrdID != null && !this.exOrdID.Equals(_rhs.exOrdID)) return false;
+                if(this.cxlID != _rhs.cxlID && this.cxlID != null && !this.cxlID.Equals(_rhs.cxlID)) return false;
+                if(this.modelID != _rhs.modelID && this.modelID != null && !this.modelID.Equals(_rhs.modelID)) return false;
+                if(this.timeExchange != _rhs.timeExchange) return false;
+                if(this.timeHandler != _rhs.timeHandler) return false;
+                if(this.timeApiServer != _rhs.timeApiServer) return false;
+                if(this.timeApiClient != _rhs.timeApiClient) return false;
+                if(this.feedID != _rhs.feedID) return false;
+                if(this.marketID != _rhs.marketID) return false;
+                if(this.side != _rhs.side) return false;
+                if(this.amount != _rhs.amount) return false;
+                if(this.price != _rhs.price) return false;
+                if(this.reason != _rhs.reason) return false;
+                if(this.text != _rhs.text && this.text != null && !this.text.Equals(_rhs.text)) return false;
+                return true;
+            }
+            return false;
+        }
+
+        public override int GetHashCode()
+        {
+            int result = 0;
+            result = 5 * result + sequenceID;
+            result = 5 * result + (int)orderID;
+            if(clOrdID != null) result = 5 * result + clOrdID.GetHashCode();
+            if(exOrdID != null) result = 5 * result + exOrdID.GetHashCode();
+            if(cxlID != null) result = 5 * result + cxlID.GetHashCode();
+            if(modelID != null) result = 5 * result + modelID.GetHashCode();
+            result = 5 * result + (int)timeExchange;
+            result = 5 * result + (int)timeHandler;
+            result = 5 * result + (int)timeApiServer;
+            result = 5 * result + (int)timeApiClient;
+            result = 5 * result + feedID;
+            result = 5 * result + marketID;
+            result = 5 * result + (byte)side;
+            result = 5 * result + amount.GetHashCode();
+            result = 5 * result + price.GetHashCode();
+            result = 5 * result + (byte)reason;
+            if(text != null) result = 5 * result + text.GetHashCode();
+            return result;
+        }
+
+        public void deserialize(ProtoByteBuffer buffer)
+        {
+            this.sequenceID = buffer.getInt();
+            this.orderID = buffer.getLong();
+            this.clOrdID = buffer.getString();
+            this.exOrdID = buffer.getString();
+            this.cxlID = buffer.getString();
+            this.modelID = buffer.getString();
+            this.timeExchange = buffer.getLong();
+            this.timeHandler = buffer.getLong();
+            this.timeApiServer = buffer.getLong();
+            this.timeApiClient = buffer.getLong();
+            this.feedID = buffer.getInt();
+            this.marketID = buffer.getInt();
+            sbyte _side = buffer.getByte();
+            this.side = (Side)(Enum.IsDefined(typeof(Side), _side) ? _side : -1);
+            this.amount = buffer.getMFFloat();
+            this.price = buffer.getMFFloat();
+            sbyte _reason = buffer.getByte();
+            this.reason = (CancelReason)(Enum.IsDefined(typeof(CancelReason), _reason) ? _reason : -1);
+            this.text = buffer.getString();
+        }
+
+        public void serialize(ProtoByteBuffer buffer)
+        {
+            buffer.putInt(this.sequenceID);
+            buffer.putLong(this.orderID);
+            buffer.putString(this.clOrdID);
+            buffer.putString(this.exOrdID);
+            buffer.putString(this.cxlID);
+            buffer.putString(this.modelID);
+            buffer.putLong(this.timeExchange);
+            buffer.putLong(this.timeHandler);
+            buffer.putLong(this.timeApiServer);
+            buffer.putLong(this.timeApiClient);
+            buffer.putInt(this.feedID);
+            buffer.putInt(this.marketID);
+            buffer.putByte((sbyte)this.side);
+            buffer.putMFFloat(this.amount);
+            buffer.putMFFloat(this.price);
+            buffer.putByte((sbyte)this.reason);
+            buffer.putString(this.text);
+        }
+
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            String tag = "<OrderCanceled ";
+            TextWriter wr = new TextWriter(sb, true, 0);
+            wr.write_raw(tag);
+            this.dump(wr);
+            wr.write_raw(">");
+            return sb.ToString();
+        }
+
+        public void dump(TextWriter wr)
+        {
+            TextWriter.State state = wr.push("(", true);
+            wr.newfield(); wr.write_raw("sequenceID="); wr.write(this.sequenceID);
+            wr.newfield(); wr.write_raw("orderID="); wr.write(this.orderID);
+            wr.newfield(); wr.write_raw("clOrdID="); wr.write(this.clOrdID);
+            wr.newfield(); wr.write_raw("exOrdID="); wr.write(this.exOrdID);
+            wr.newfield(); wr.write_raw("cxlID="); wr.write(this.cxlID);
+            wr.newfield(); wr.write_raw("modelID="); wr.write(this.modelID);
+            wr.newfield(); wr.write_raw("timeExchange="); wr.write(this.timeExchange);
+            wr.newfield(); wr.write_raw("timeHandler="); wr.write(this.timeHandler);
+            wr.newfield(); wr.write_raw("timeApiServer="); wr.write(this.timeApiServer);
+            wr.newfield(); wr.write_raw("timeApiClient="); wr.write(this.timeApiClient);
+            wr.newfield(); wr.write_raw("feedID="); wr.write(this.feedID);
+            wr.newfield(); wr.write_raw("marketID="); wr.write(this.marketID);
+            wr.newfield(); wr.write_raw("side="); wr.write_raw(this.side.ToString());
+            wr.newfield(); wr.write_raw("amount="); if(this.amount != null) wr.write_raw(this.amount.ToString()); else wr.write_raw("null");
+            wr.newfield(); wr.write_raw("price="); if(this.price != null) wr.write_raw(this.price.ToString()); else wr.write_raw("null");
+            wr.newfield(); wr.write_raw("reason="); wr.write_raw(this.reason.ToString());
+            wr.newfield(); wr.write_raw("text="); wr.write(this.text);
+            wr.pop(")", state);
+        }
+    }
+}
