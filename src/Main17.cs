@@ -104,12 +104,12 @@ namespace com.norlelix.api {
       this.timeHandler = buffer.getLong();
       this.feedID = buffer.getInt();
       this.marketID = buffer.getInt();
-      this.side = (Side) buffer.getByte(); if (!Enum.IsDefined(typeof(Side),(sbyte)this.side)) this.side = (Side)-1;
+      this.side = (Side) buffer.getByte(); if (!Enum.IsDefined(typeof(Side),(sbyte)this.side)) this.side = (Side)(-1);
       this.amount = buffer.getMFFloat();
       this.price = buffer.getMFFloat();
       this.minAmount = buffer.getMFFloat();
-      this.ordType = (OrderType) buffer.getByte(); if (!Enum.IsDefined(typeof(OrderType),(sbyte)this.ordType)) this.ordType = (OrderType)-1;
-      this.timeInForce = (TimeInForce) buffer.getByte(); if (!Enum.IsDefined(typeof(TimeInForce),(sbyte)this.timeInForce)) this.timeInForce = (TimeInForce)-1;
+      this.ordType = (OrderType) buffer.getByte(); if (!Enum.IsDefined(typeof(OrderType),(sbyte)this.ordType)) this.ordType = (OrderType)(-1);
+      this.timeInForce = (TimeInForce) buffer.getByte(); if (!Enum.IsDefined(typeof(TimeInForce),(sbyte)this.timeInForce)) this.timeInForce = (TimeInForce)(-1);
       this.extra = buffer.getString();
     }
 

@@ -68,8 +68,8 @@ namespace com.norlelix.api {
       this.feedID = buffer.getInt();
       this.bigIncrement = buffer.getMFFloat();
       this.minIncrement = buffer.getMFFloat();
-      this.instrumentType = (InstrumentType) buffer.getByte(); if (!Enum.IsDefined(typeof(InstrumentType),(sbyte)this.instrumentType)) this.instrumentType = (InstrumentType)-1;
-      this.settlementDate = (StandardTenor) buffer.getByte(); if (!Enum.IsDefined(typeof(StandardTenor),(sbyte)this.settlementDate)) this.settlementDate = (StandardTenor)-1;
+      this.instrumentType = (InstrumentType) buffer.getByte(); if (!Enum.IsDefined(typeof(InstrumentType),(sbyte)this.instrumentType)) this.instrumentType = (InstrumentType)(-1);
+      this.settlementDate = (StandardTenor) buffer.getByte(); if (!Enum.IsDefined(typeof(StandardTenor),(sbyte)this.settlementDate)) this.settlementDate = (StandardTenor)(-1);
     }
 
     public void serialize(ProtoByteBuffer buffer) {

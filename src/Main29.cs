@@ -62,7 +62,7 @@ namespace com.norlelix.api {
       this.settlDate = buffer.getLong();
       this.feedID = buffer.getInt();
       this.marketID = buffer.getInt();
-      this.status = (RiskStatus) buffer.getByte(); if (!Enum.IsDefined(typeof(RiskStatus),(sbyte)this.status)) this.status = (RiskStatus)-1;
+      this.status = (RiskStatus) buffer.getByte(); if (!Enum.IsDefined(typeof(RiskStatus),(sbyte)this.status)) this.status = (RiskStatus)(-1);
       this.reason = buffer.getString();
     }
 

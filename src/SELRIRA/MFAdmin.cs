@@ -5,7 +5,6 @@ namespace com.norlelix.api
 	using System.Text;
 	using System.Collections.Generic;
 
-	using Logger = com.norlelix.api.Logger;
 
 	/// <summary>
 	///  A MFAdmin extends the functionality of MFBaseClient to perform admin functions.

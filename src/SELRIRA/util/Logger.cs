@@ -8,7 +8,7 @@ namespace com.norlelix.api
 		public static Logger _default = new Logger("default");
 
 		public readonly string _id;
-		public TextWriter _stream;
+		public System.IO.TextWriter _stream;
 
 		public Logger(string id)
 		{
@@ -22,7 +22,7 @@ namespace com.norlelix.api
 
 		public void writeToNull(bool toNull)
 		{
-			this._stream = toNull ? TextWriter.Synchronized(new StreamWriter(Stream.Null)) : null;
+			this._stream = toNull ? System.IO.TextWriter.Synchronized(new StreamWriter(Stream.Null)) : null;
 		}
 
 		public void fine(string msg)

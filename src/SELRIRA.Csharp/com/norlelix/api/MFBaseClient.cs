@@ -1548,8 +1548,8 @@ namespace com.norlelix.api
 			ModifyOrder order = new ModifyOrder();
 			order.clOrdID = clOrdID;
 			order.clNewID = clNewID;
-			order.amount = amount;
-			order.price = price;
+			order.amount = (amount == null ? MFFloat.NA : (MFFloat)amount);
+			order.price = (price == null ? MFFloat.NA : (MFFloat)price);
 			order.feedID = -1;
 			order.marketID = -1;
 			order.side = Side.BID;
@@ -1962,7 +1962,7 @@ namespace com.norlelix.api
 
 		/** Log a client event message with INFO level. */
 		public void log(String message) {
-			log(message, LogLevel.INFO);
+			log(message, LogLevel.LOGINFO);
 		}
 
 		/** Log a client event message with specified level. */

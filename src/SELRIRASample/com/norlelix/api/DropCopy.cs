@@ -5,8 +5,6 @@ using System.Text;
 // Generated from idl/order.proto
 namespace com.norlelix.api
 {
-	using TextWriter = MFProtocol.TextWriter;
-	using ProtoByteBuffer = MFProtocol.ProtoByteBuffer;
 
     /// <summary>
 	/// 
@@ -15,7 +13,7 @@ namespace com.norlelix.api
 	/// filled, an order is cancelled or a market order partially fills.
 	/// 
 	/// </summary>
-	public sealed class DropCopy : MFProtocol.IMessage
+	public sealed class DropCopy : IMessage
 	{
 		/// <summary>
 		/// Session-level sequence number of this order done message.

@@ -5,8 +5,6 @@ using System.Text;
 // Generated from idl/order.proto
 namespace com.norlelix.api
 {
-	using TextWriter = MFProtocol.TextWriter;
-	using ProtoByteBuffer = MFProtocol.ProtoByteBuffer;
 
     /// <summary>
 	/// 
@@ -14,7 +12,7 @@ namespace com.norlelix.api
 	/// to modify an order.
 	/// 
 	/// </summary>
-	public sealed class ModifyOrderMessage : MFProtocol.IMessage
+	public sealed class ModifyOrderMessage : IMessage
 	{
 		/// <summary>
 		/// The user ID

@@ -5,8 +5,6 @@ using System.Text;
 // Generated from idl/order.proto
 namespace com.norlelix.api
 {
-	using TextWriter = MFProtocol.TextWriter;
-	using ProtoByteBuffer = MFProtocol.ProtoByteBuffer;
 
     /// <summary>
 	/// 
@@ -14,7 +12,7 @@ namespace com.norlelix.api
 	/// to submit a new order.
 	/// 
 	/// </summary>
-	public sealed class OrderSubmittedMessage : MFProtocol.IMessage
+	public sealed class OrderSubmittedMessage : IMessage
 	{
 		/// <summary>
 		/// The user ID

@@ -5,8 +5,6 @@ using System.Text;
 // Generated from idl/order.proto
 namespace com.norlelix.api
 {
-	using TextWriter = MFProtocol.TextWriter;
-	using ProtoByteBuffer = MFProtocol.ProtoByteBuffer;
 
     /// <summary>
 	/// 
@@ -14,7 +12,7 @@ namespace com.norlelix.api
 	/// to subscribe or un-subscribe to orders
 	/// 
 	/// </summary>
-	public sealed class SubscriptionEventMessage : MFProtocol.IMessage
+	public sealed class SubscriptionEventMessage : IMessage
 	{
 		/// <summary>
 		/// The subscription event contents 

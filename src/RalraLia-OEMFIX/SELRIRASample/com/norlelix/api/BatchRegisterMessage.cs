@@ -5,15 +5,13 @@ using System.Text;
 // Generated from idl/order.proto
 namespace com.norlelix.api
 {
-	using TextWriter = MFProtocol.TextWriter;
-	using ProtoByteBuffer = MFProtocol.ProtoByteBuffer;
 
     /// <summary>
 	/// 
 	/// BatchRegisterMessage message sent from the <tt>MiroRia</tt>
 	/// 
 	/// </summary>
-	public sealed class BatchRegisterMessage : MFProtocol.IMessage
+	public sealed class BatchRegisterMessage : IMessage
 	{
 		/// <summary>
 		/// Feed ID batch is targeted for

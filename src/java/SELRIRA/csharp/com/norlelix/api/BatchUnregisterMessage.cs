@@ -3,7 +3,6 @@ using System.Text;
 using System.IO;
 using com.norlelix.api;
 using com.norlelix;
-using com.norlelix.util.bytebuffer;
 
 namespace com.norlelix.api {
 	public sealed class BatchUnregisterMessage : IMessage {
