@@ -261,6 +261,7 @@ namespace com.norlelix.api
 			}
 			APIResult result = connectMany();
 			if (!APIResult.OK.Equals(result)) {
+				closeSockets();
 				return result;
 			}
 			// ready to handle incoming messages
@@ -350,7 +351,8 @@ namespace com.norlelix.api
 				_connection.Blocking = false;//need for Select
 			} catch (Exception e) {
 				_log.severe(string.Format("Could not create/connect socket ({0}:{1})\n{2}", host, port, e));
-				closeSockets();
+				_connection.Close();
+				_connection = null;
 				return APIResult.SOCKERR_CONNECT;
 			}
 			VersionMessage v = new BuildInfo().getVersionMessage();
