@@ -138,10 +138,11 @@ namespace MFServer {
             user = u;
             sessionID = server.nextSessionID();
             send(new ConfigMessage(new List<APIFeed>(server.feeds.Values).ToArray()));
-            send(new ConnectResponseMessage { connectionResponse = result, text = "", sessionID = sessionID, userType = u.type });
             loggedIn();
+            send(new ConnectResponseMessage { connectionResponse = result, text = "", sessionID = sessionID, userType = u.type });
         }
 
+        /** What a part of the server sends on login, before the connect response. */
         partial void loggedIn();
 
         public void handle(ClientDisconnectMessage msg) {
