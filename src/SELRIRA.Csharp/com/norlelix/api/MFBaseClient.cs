@@ -1483,7 +1483,7 @@ namespace com.norlelix.api
 					result = APIResult.INVALID_CLIENT_ORDERID;
 				}
 				// clOrdId should be unique
-				if (_clOrdIDs.ContainsKey(order.clOrdID)) {
+				else if (_clOrdIDs.ContainsKey(order.clOrdID)) {
 					reason = RejectReason.DUPLICATE_ORDER;
 					result = APIResult.DUPLICATE_CLIENT_ORDERID;
 				} else if (order.side == Side._INVALID || order.ordType == OrderType._INVALID) {
@@ -1844,7 +1844,7 @@ namespace com.norlelix.api
 		public void handle(OrderRejectedMessage msg) {
 			lock (_sendlock) {
 				_orderIDs.remove(msg.contents.orderID);
-				_clOrdIDs.Remove(msg.contents.clOrdID);
+				_clOrdIDs.Remove(msg.contents.clOrdID ?? "");
 			}
 			msg.contents.timeApiClient = MFUtil.now();
 			updateLastSequenceID(msg.contents.feedID, msg.contents.sequenceID);
