@@ -41,7 +41,7 @@ namespace com.norlelix.api
 					s = s.Substring(0, (s.Length - (foundDigits-MAX_DIGITS)) - 1);
 				}
 						
-				if (Regex.IsMatch(s,"(-{0,1}[0-9]+)|(-{0,1}[0-9]*\\.[0-9]+)")==false)
+				if (Regex.IsMatch(s,"^((-{0,1}[0-9]+)|(-{0,1}[0-9]*\\.[0-9]+))$")==false)
 				{
 				    throw new System.FormatException("Parse error (exponential notation?): " + s);
 				}
@@ -106,8 +106,8 @@ namespace com.norlelix.api
 			}
 			
             string format = "#." + (new string('\0', MAX_DIGITS)).Replace("\0", "#");
-			
-            return new MFDecimal(num.ToString(format));
+			string s = num.ToString(format);
+            return s.Length == 0 ? ZERO : new MFDecimal(s);
 		}
 		
 		/// <summary>
@@ -115,7 +115,7 @@ namespace com.norlelix.api
 		/// </summary>
 		public static MFDecimal valueOf(long num)
 		{
-			return new MFDecimal(num.ToString("#."));
+			return new MFDecimal(num.ToString("0"));
 		}
 		
 		/// <summary>

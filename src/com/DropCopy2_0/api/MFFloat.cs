@@ -118,7 +118,7 @@ namespace com.norlelix.api
 		{
 			if (precision >= 0 && precision <= 9 && d <= double.MaxValue)
 			{
-				return new MFFloat((long)(d * MFFloat.getfPowersOf10(precision) + .5) * MFFloat.getiPowersOf10(precision));
+				return new MFFloat((long)(d * MFFloat.getfPowersOf10(precision) + (d < 0 ? -.5 : .5)) * MFFloat.getiPowersOf10(precision));
 			}
 			throw new System.FormatException("The value of the precision could be  maximum 9.");
 		}
