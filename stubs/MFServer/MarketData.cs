@@ -57,6 +57,8 @@ namespace MFServer {
                 send(server.snapshot(server.book(sub.feedID, sub.marketID)));
             } else if (sub.apiType == APIType.TRADING) {
                 lastSequenceID(sub);
+            } else if (sub.apiType == APIType.MARKET_MAKER_PRICING) {
+                requestQuotes(sub.feedID);
             }
         }
 
