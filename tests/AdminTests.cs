@@ -57,6 +57,10 @@ namespace NorleLix.Tests {
             }
         }
 
+        private static string[] heldLimits(MFAdmin admin) {
+            return admin.getRiskLimits().Select(l => l.group + "." + l.feedID + "." + l.marketID + "." + l.nop).OrderBy(s => s).ToArray();
+        }
+
         [Fact]
         public void J15_admin_risk() {
             using var standIn = new StandIn();
@@ -64,6 +68,20 @@ namespace NorleLix.Tests {
             MFAdmin a = admin(standIn);
             using var running = Running.of(a, rec);
             long before = MFUtil.now();
+
+            // updates change only what they name: two limits, then a usage, are all held
+            setRisk(a, rec, "U1", () => a.setRisk("U1", new MFAdmin.RiskLimit("GroupA").setNop(d(7))));
+            setRisk(a, rec, "U2", () => a.setRisk("U2", new MFAdmin.RiskLimit("GroupB").setFeedID(2).setNop(d(9))));
+            setRisk(a, rec, "U3", () => a.setRisk("U3", new MFAdmin.RiskUsage("GroupA", 101, d(5), d(2), d(5), d(2)).setFeedID(1)));
+            Assert.Equal(new[] { "GroupA.-1.-1.7", "GroupB.2.-1.9" }, heldLimits(a));
+            // a delta adds to the held amounts; pending sent NA is held as 0, so positions sum
+            setRisk(a, rec, "U4", () => a.setRisk("U4", false, new MFAdmin.RiskUsage("GroupA", 101, d(3), d(1), d(3), d(1)).setFeedID(1)));
+            MFAdmin.RiskUsage held = Assert.Single(a.getRiskUsage());
+            Assert.Equal((8.0, 3.0), (held.boughtBase.toDouble(), held.soldBase.toDouble()));
+            MFAdmin.RiskMarketPosition p = Assert.Single(a.getRiskMarketPositions());
+            Assert.Equal((8.0, 0.0), (p.boughtBase.toDouble(), p.pendingBoughtBase.toDouble()));
+
+            // a snapshot request: each entry checked, and only what it sent is held
             var limits = new[] {
                 new MFAdmin.RiskLimit("GroupA", 1, 101, d(100), d(50), d(10), d(5), d(1), d(20)),
                 new MFAdmin.RiskLimit("GroupB", 102, d(100), d(50), d(10), d(5), d(1), d(20)),
@@ -72,33 +90,23 @@ namespace NorleLix.Tests {
                 new MFAdmin.RiskLimit("GroupB").setFeedID(9),
             };
             long day = 19000L * 86400 * 1000000000L;
-            var usages = new[] { usage("GroupA", 1, 101, 5, 2, MFAdmin.SETTL_DATE_CASH), usage("GroupA", 1, 101, 3, 1, day) };
+            var usages = new[] { usage("GroupB", 1, 102, 5, 2, MFAdmin.SETTL_DATE_CASH), usage("GroupB", 1, 102, 3, 1, day) };
             RiskResponse r = setRisk(a, rec, "R1", () => a.setRisk("R1", limits, usages, true));
             Assert.Equal(new[] { RiskStatus.SUCCESS, RiskStatus.SUCCESS, RiskStatus.INVALID_GROUP, RiskStatus.INVALID_MARKET, RiskStatus.INVALID_FEED },
                 r.limitStatus.Select(s => s.status));
             Assert.Equal(new[] { RiskStatus.SUCCESS, RiskStatus.SUCCESS }, r.usageStatus.Select(s => s.status));
-            Assert.Equal(new[] { "GroupA.1.101.100", "GroupB.-1.102.100" }, a.getRiskLimits().Select(l => l.group + "." + l.feedID + "." + l.marketID + "." + l.nop));
+            Assert.Equal(new[] { "GroupA.1.101.100", "GroupB.-1.102.100" }, heldLimits(a));
             Assert.Equal(2, a.getRiskUsage().Length);
-            MFAdmin.RiskMarketPosition p = Assert.Single(a.getRiskMarketPositions());
-            Assert.Equal(("GroupA", 1, 101, 8.0, 3.0), (p.group, p.feedID, p.marketID, p.boughtBase.toDouble(), p.soldBase.toDouble()));
+            p = Assert.Single(a.getRiskMarketPositions());
+            Assert.Equal(("GroupB", 1, 102, 8.0, 3.0), (p.group, p.feedID, p.marketID, p.boughtBase.toDouble(), p.soldBase.toDouble()));
             Assert.Equal(new[] { "GroupB" }, a.getUserGroupChains()["TestUser6"]);
             Assert.True(a.getRiskTimestamp() >= before);
 
-            // 300 limits go in three chunks; a delta keeps the limits and usages it does not name
+            // 300 limits go in three chunks; the last of each key is held
             var many = Enumerable.Range(0, 300).Select(i => new MFAdmin.RiskLimit("GroupB").setFeedID(1).setMarketID(101 + i % 2).setNop(d(i))).ToArray();
             Assert.Equal(300, setRisk(a, rec, "R2", () => a.setRisk("R2", many, null, false, false)).limitStatus.Length);
-            Assert.Equal(new[] { "GroupA.1.101.100", "GroupB.-1.102.100", "GroupB.1.101.298", "GroupB.1.102.299" },
-                a.getRiskLimits().Select(l => l.group + "." + l.feedID + "." + l.marketID + "." + l.nop).OrderBy(s => s));
+            Assert.Equal(new[] { "GroupA.1.101.100", "GroupB.-1.102.100", "GroupB.1.101.298", "GroupB.1.102.299" }, heldLimits(a));
             Assert.Equal(2, a.getRiskUsage().Length);
-
-            // a replace drops what it does not name
-            setRisk(a, rec, "R3", () => a.setRisk("R3", new MFAdmin.RiskLimit("GroupA")));
-            Assert.Equal("GroupA.-1.-1", Assert.Single(a.getRiskLimits().Select(l => l.group + "." + l.feedID + "." + l.marketID)));
-            Assert.Empty(a.getRiskUsage());
-            setRisk(a, rec, "R4", () => a.setRisk("R4", usage("GroupB", 2, 201, 1, 0, day)));
-            setRisk(a, rec, "R5", () => a.setRisk("R5", false, usage("GroupB", 2, 202, 2, 0, day)));
-            Assert.Empty(a.getRiskLimits());
-            Assert.Equal(new[] { 201, 202 }, a.getRiskMarketPositions().Select(m => m.marketID).OrderBy(m => m));
         }
 
         [Fact]

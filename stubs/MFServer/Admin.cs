@@ -1,4 +1,5 @@
 // STAND-IN: the admin part of the stand-in NorleLix API server (see ApiServer.cs): user locks and risk data.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using com.norlelix.api;
@@ -30,6 +31,10 @@ namespace MFServer {
     }
 
     public partial class Session {
+        private static MFDecimal add(MFDecimal a, MFDecimal b) {
+            return MFDecimal.valueOf(a.toDouble() + b.toDouble());
+        }
+
         /** The risk data chunks received so far, until the one with no more to come. */
         private readonly List<TradeLimitData> _riskChunks = new List<TradeLimitData>();
 
@@ -65,12 +70,14 @@ namespace MFServer {
                 return;
             }
             string id = _riskChunks[0].clDataID ?? "";
-            bool replace = id.StartsWith("__replace__") || _riskChunks.Exists(c => c.isSnapshot);
-            if (replace) {
+            bool snapshot = _riskChunks.Exists(c => c.isSnapshot);
+            bool delta = id.StartsWith("__doDelta__");
+            if (snapshot) {
                 server.limits.Clear();
                 server.usages.Clear();
             }
             var limits = new List<TradeLimit>();
+            var usages = new List<TradeState>();
             var limitStatus = new List<RiskLimitStatus>();
             var usageStatus = new List<RiskUsageStatus>();
             foreach (TradeLimitData c in _riskChunks) {
@@ -78,8 +85,10 @@ namespace MFServer {
                     RiskStatus status = server.riskCheck(l.groupName, l.feedID, l.marketID);
                     limitStatus.Add(new RiskLimitStatus(l.groupName, l.feedID, l.marketID, status, status == RiskStatus.SUCCESS ? "" : status.ToString()));
                     if (status == RiskStatus.SUCCESS) {
-                        server.limits.RemoveAll(o => o.groupName == l.groupName && o.feedID == l.feedID && o.marketID == l.marketID);
+                        Predicate<TradeLimit> same = o => o.groupName == l.groupName && o.feedID == l.feedID && o.marketID == l.marketID;
+                        server.limits.RemoveAll(same);
                         server.limits.Add(l);
+                        limits.RemoveAll(same);
                         limits.Add(l);
                     }
                 }
@@ -87,19 +96,36 @@ namespace MFServer {
                     RiskStatus status = server.riskCheck(u.groupName, u.feedID, u.marketID);
                     usageStatus.Add(new RiskUsageStatus(u.groupName, u.settlTime, u.feedID, u.marketID, status, status == RiskStatus.SUCCESS ? "" : status.ToString()));
                     if (status == RiskStatus.SUCCESS) {
+                        // the stand-in keeps no pending orders per group: NA pending is held as 0
+                        u.pendingBoughtBase = MFDecimal.isValid(u.pendingBoughtBase) ? u.pendingBoughtBase : MFDecimal.ZERO;
+                        u.pendingSoldBase = MFDecimal.isValid(u.pendingSoldBase) ? u.pendingSoldBase : MFDecimal.ZERO;
                         // a usage is per settlement date too, so that positions sum over the dates
-                        server.usages.RemoveAll(o => o.groupName == u.groupName && o.feedID == u.feedID && o.marketID == u.marketID && o.settlTime == u.settlTime);
-                        server.usages.Add(u);
+                        TradeState held = server.usages.Find(o => o.groupName == u.groupName && o.feedID == u.feedID && o.marketID == u.marketID && o.settlTime == u.settlTime);
+                        if (delta && held != null) {
+                            held.boughtBase = add(held.boughtBase, u.boughtBase);
+                            held.soldBase = add(held.soldBase, u.soldBase);
+                            held.boughtCounter = add(held.boughtCounter, u.boughtCounter);
+                            held.soldCounter = add(held.soldCounter, u.soldCounter);
+                            held.pendingBoughtBase = add(held.pendingBoughtBase, u.pendingBoughtBase);
+                            held.pendingSoldBase = add(held.pendingSoldBase, u.pendingSoldBase);
+                        } else {
+                            server.usages.Remove(held);
+                            server.usages.Add(held = u);
+                        }
+                        usages.Remove(held);
+                        usages.Add(held);
                     }
                 }
             }
             _riskChunks.Clear();
-            server.print("risk " + user.name + ": " + id + (replace ? " replace, " : " delta, ") + limitStatus.Count + " limits, " + usageStatus.Count + " usages");
+            server.print("risk " + user.name + ": " + id + (snapshot ? " snapshot, " : " update, ") + limitStatus.Count + " limits, " + usageStatus.Count + " usages");
             send(new RiskResponseMessage { contents = new RiskResponse(id, limitStatus.ToArray(), usageStatus.ToArray()) });
-            TradeLimitDataMessage snapshot = server.riskSnapshot(id);
+            // after a snapshot request all data, else just the entries that changed, which MFAdmin merges
+            TradeLimitDataMessage update = snapshot ? server.riskSnapshot(id) : new TradeLimitDataMessage { contents = new TradeLimitData(id,
+                limits.ToArray(), usages.ToArray(), new TradeHierarchy[0], new MarketRate[0], 0, false) };
             foreach (Session s in server.loggedIn()) {
                 if (s.user.type == UserType.ADMIN) {
-                    s.send(snapshot);
+                    s.send(update);
                 }
                 foreach (TradeLimit l in limits.FindAll(l => l.groupName == s.user.group)) {
                     var fm = new FeedMarketID { feedID = l.feedID, marketID = l.marketID };
