@@ -46,6 +46,9 @@ namespace NorleLix.Tests {
                 b.submitOrder("B5", 1, 999, Side.BID, f("1"), f("1"), OrderType.LIMIT, TimeInForce.DAY);
                 Assert.Equal(RejectReason.INVALID_MARKET, hb.wait<OrderRejected>("onOrderRejected", r => r.clOrdID == "B5").reason);
                 Assert.Equal(RejectReason.DUPLICATE_ORDER, hb.wait<OrderRejected>("onOrderRejected", r => r.clOrdID == "B3").reason);
+                // the duplicate's reject keeps the live order's clOrdID
+                Assert.Equal(APIResult.OK, b.cancelOrder("XB3", "B3"));
+                hb.wait<OrderCanceled>("onOrderCanceled", o => o.cxlID == "XB3");
                 Assert.Equal(RejectReason.INVALID_ORDER, hb.wait<OrderRejected>("onOrderRejected", r => r.clOrdID == "B4").reason);
                 Assert.Equal(2, hb.all<OrderRejected>("onOrderRejected").FindAll(r => string.IsNullOrEmpty(r.clOrdID)).Count);
             }

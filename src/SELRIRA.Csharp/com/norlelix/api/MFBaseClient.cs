@@ -1846,7 +1846,9 @@ namespace com.norlelix.api
 		public void handle(OrderRejectedMessage msg) {
 			lock (_sendlock) {
 				_orderIDs.remove(msg.contents.orderID);
-				_clOrdIDs.Remove(msg.contents.clOrdID ?? "");
+				if (_clOrdIDs.ContainsKey(msg.contents.clOrdID ?? "") && _clOrdIDs[msg.contents.clOrdID] == msg.contents.orderID) {
+					_clOrdIDs.Remove(msg.contents.clOrdID);
+				}
 			}
 			msg.contents.timeApiClient = MFUtil.now();
 			updateLastSequenceID(msg.contents.feedID, msg.contents.sequenceID);
