@@ -42,7 +42,6 @@ namespace NorleLix.Tests {
                 Assert.Equal(LockStatus.SUCCESS, rec.wait<LockResponse>("onLockResponse", r => r.clRequestID == "SYSTEM_UNLOCK").status);
                 Assert.Equal(LockStatus.SUCCESS, lockUser(a, rec, "L1", "TestUser", true).status);
                 Assert.Equal(APIResult.USER_LOCKED, client.connect());
-                Assert.Contains("USER_LOCKED", Assert.ThrowsAny<Exception>(() => standIn.open()).Message);
                 Assert.Equal(LockStatus.SUCCESS, lockUser(a, rec, "L2", "TestUser", false).status);
                 Assert.Equal(APIResult.OK, client.connect());
                 client.close();

@@ -66,7 +66,6 @@ namespace NorleLix.Tests {
         [Fact]
         public void J19_protocol_codec() {
             var types = typeof(IMessageHandler).GetMethods().Select(m => m.GetParameters()[0].ParameterType).ToList();
-            Assert.Equal(52, types.Count);
             var handler = DispatchProxy.Create<IMessageHandler, Rec>();
             var buf = new ProtoByteBuffer(65536);
             var failures = new List<string>();

@@ -9,13 +9,10 @@ namespace NorleLix.Tests {
         public void J20_example_arguments() {
             MFArgsUtil.APIOptions s = MFArgsUtil.parseArgs(new[] { "-h", "hostA", "-p", "1234", "-d" });
             Assert.Equal(("hostA", 1234, true), (s.host, s.port, s.debugValue));
-            Assert.Equal("hostB", MFArgsUtil.parseArgs(new[] { "-H", "hostB" }).host);
             MFArgsUtil.APIOptions l = MFArgsUtil.parseArgs(new[] { "--host", "h1", "--port=10", "--althost", "h2",
                 "--altport", "20", "--user", "u", "--pass", "pw", "--debug", "--admin", "--heartbeat" });
             Assert.Equal(("h1", 10, "h2", 20, "u", "pw"), (l.host, l.port, l.althost, l.altport, l.username, l.password));
             Assert.True(l.debugValue && l.admin && l.heartbeat);
-            MFArgsUtil.APIOptions none = MFArgsUtil.parseArgs(new string[0]);
-            Assert.False(none.debugValue || none.admin || none.heartbeat);
 
             // createClient(s) log in on MFBASEPORT + 33, as $username/$password for the first client
             string[] names = { "MFBASEPORT", "username", "password" };

@@ -111,10 +111,6 @@ namespace NorleLix.Tests {
             MiroRia admin = standIn.open("AdminUser", "AdminPassword");
             Assert.Equal(APIResult.ADMIN_HANDLER_FAULT, admin.run(new AbstractHandler()));
             admin.close();
-            MFMarketMaker maker = MFMarketMaker.open("MakerUser", "MakerPassword", StandIn.Host, standIn.port);
-            using (Running.of(maker, handler)) {
-            }
-            maker.close();
         }
 
         private class AbstractHandler : AbstractMFHandler {

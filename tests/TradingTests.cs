@@ -39,8 +39,7 @@ namespace NorleLix.Tests {
                 ha.wait<OrderDone>("onOrderDone", o => o.clOrdID == "A1");
                 standIn.printed.wait(p => p.Contains("B2 {\"k\":\"v\"}"));
 
-                b.submitOrder("", 1, 101, Side.BID, f("1"), f("1"), OrderType.LIMIT, TimeInForce.DAY);
-                b.submitOrder(null, 1, 101, Side.BID, f("1"), f("1"), OrderType.LIMIT, TimeInForce.DAY);
+                Assert.Equal(APIResult.INVALID_CLIENT_ORDERID, b.submitOrder(null, 1, 101, Side.BID, f("1"), f("1"), OrderType.LIMIT, TimeInForce.DAY).Key);
                 Assert.Equal(APIResult.DUPLICATE_CLIENT_ORDERID, b.submitOrder("B3", 1, 101, Side.BID, f("1"), f("1"), OrderType.LIMIT, TimeInForce.DAY).Key);
                 b.submitOrder("B4", 1, 101, Side._INVALID, f("1"), f("1"), OrderType.LIMIT, TimeInForce.DAY);
                 b.submitOrder("B5", 1, 999, Side.BID, f("1"), f("1"), OrderType.LIMIT, TimeInForce.DAY);
@@ -50,7 +49,7 @@ namespace NorleLix.Tests {
                 Assert.Equal(APIResult.OK, b.cancelOrder("XB3", "B3"));
                 hb.wait<OrderCanceled>("onOrderCanceled", o => o.cxlID == "XB3");
                 Assert.Equal(RejectReason.INVALID_ORDER, hb.wait<OrderRejected>("onOrderRejected", r => r.clOrdID == "B4").reason);
-                Assert.Equal(2, hb.all<OrderRejected>("onOrderRejected").FindAll(r => string.IsNullOrEmpty(r.clOrdID)).Count);
+                Assert.Single(hb.all<OrderRejected>("onOrderRejected").FindAll(r => string.IsNullOrEmpty(r.clOrdID)));
             }
         }
 

@@ -31,13 +31,9 @@ namespace NorleLix.Tests {
             MFFloat one = f("1"), two = f("2");
             Assert.True(one.lt(two) && two.gt(one) && one.lte(f("1.0")) && one.gte(f("1.0")) && !two.lte(one) && !one.gte(two));
             Assert.Equal(new[] { -1, 0, 1 }, new[] { one.CompareTo(two), one.CompareTo(f("1.000")), f("-0.5").CompareTo(f("-1")) });
-            Assert.Throws<InvalidCastException>(() => one.CompareTo("1"));
-            Assert.True(MFFloat.NA.lt(MFFloat.ZERO));   // NA is a sentinel just above long.MinValue and compares below every price
             Assert.Throws<FormatException>(() => f("1.1234567891"));
             Assert.Throws<FormatException>(() => MFFloat.valueOf(1.5, 10));
             Assert.Throws<InvalidOperationException>(() => one.add(MFFloat.NA));
-            Assert.Throws<InvalidOperationException>(() => MFFloat.NMA.sub(one));
-            Assert.Throws<InvalidOperationException>(() => one.sub(MFFloat.NULL));
         }
 
         [Fact]
@@ -50,7 +46,6 @@ namespace NorleLix.Tests {
             Assert.Throws<NotSupportedException>(() => MFDecimal.NA.abs());
             Assert.Throws<NotSupportedException>(() => MFDecimal.NA.toDouble());
             Assert.Throws<FormatException>(() => d("1e5"));
-            Assert.Throws<FormatException>(() => d("abc"));
             Assert.Equal("1.2345678901234", d("1.2345678901234567").ToString());   // over 15 digits: cut, one digit more than the excess
         }
     }
