@@ -52,6 +52,9 @@ namespace Example {
                     KeyValuePair<APIResult, long> sent = client.submitOrder("example-1", feed.feedID, feed.marketList[0].marketID,
                         Side.BID, MFFloat.valueOf("1"), MFFloat.valueOf("1"), OrderType.LIMIT, TimeInForce.DAY);
                     print("submitOrder", sent.Key + ", orderID " + sent.Value);
+                    if (sent.Key != APIResult.OK) {
+                        client.stop();
+                    }
                     return;
                 }
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using com.norlelix.api;
 using Xunit;
 
@@ -20,6 +21,14 @@ namespace NorleLix.Tests {
             Assert.Equal("-1.5 0.3 0 0 -7", MFDecimal.valueOf(-1.50m) + " " + MFDecimal.valueOf(0.1 + 0.2) + " " + MFDecimal.valueOf(0.1 + 0.2 - 0.3)
                 + " " + MFDecimal.valueOf(0L) + " " + MFDecimal.valueOf(-7L));
             Assert.Equal("2.5 -2.5 2.5 2.5", d("-2.5").neg() + " " + d("2.5").neg() + " " + d("-2.5").abs() + " " + d("2.5").abs());
+            Assert.Single(new HashSet<MFDecimal> { d("1.5"), d("1.5") });
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal("1.5 -2.25 True", MFDecimal.valueOf(1.5) + " " + MFDecimal.valueOf(-2.25m) + " " + d("1.5").lt(d("2")));
+            } finally {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             var json = OrderParametersBuilder.Create().Add("zeta", "1").Add(new KeyValuePair<string, string>("alpha", "x y")).Build();
             Assert.Equal("{\"zeta\":\"1\",\"alpha\":\"x y\"}", json.JsonParameters);
@@ -33,6 +42,8 @@ namespace NorleLix.Tests {
             Assert.Equal(new[] { -1, 0, 1 }, new[] { one.CompareTo(two), one.CompareTo(f("1.000")), f("-0.5").CompareTo(f("-1")) });
             Assert.Throws<FormatException>(() => f("1.1234567891"));
             Assert.Throws<FormatException>(() => MFFloat.valueOf(1.5, 10));
+            Assert.Throws<OverflowException>(() => f("10000000000"));
+            Assert.Throws<OverflowException>(() => f("10000000000.5"));
             Assert.Throws<InvalidOperationException>(() => one.add(MFFloat.NA));
         }
 
@@ -46,7 +57,8 @@ namespace NorleLix.Tests {
             Assert.Throws<NotSupportedException>(() => MFDecimal.NA.abs());
             Assert.Throws<NotSupportedException>(() => MFDecimal.NA.toDouble());
             Assert.Throws<FormatException>(() => d("1e5"));
-            Assert.Equal("1.2345678901234", d("1.2345678901234567").ToString());   // over 15 digits: cut, one digit more than the excess
+            // over 15 digits: only fractional digits are cut
+            Assert.Equal("1.23456789012345 1234567890123456 12345678901234567", d("1.2345678901234567") + " " + d("1234567890123456.5") + " " + d("12345678901234567"));
         }
     }
 }

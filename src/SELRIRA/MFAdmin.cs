@@ -791,8 +791,8 @@ namespace com.norlelix.api
 				RiskMarketPosition o = o_temp[key];
 				o.boughtBase = MFDecimal.valueOf(o.boughtBase.toDouble() + t.boughtBase.toDouble());
 				o.soldBase = MFDecimal.valueOf(o.soldBase.toDouble() + t.soldBase.toDouble());
-				o.pendingBoughtBase = MFDecimal.valueOf(o.pendingBoughtBase.toDouble() + t.pendingBoughtBase.toDouble());
-				o.pendingSoldBase = MFDecimal.valueOf(o.pendingSoldBase.toDouble() + t.pendingSoldBase.toDouble());
+				o.pendingBoughtBase = MFDecimal.valueOf(o.pendingBoughtBase.toDouble() + (MFDecimal.isValid(t.pendingBoughtBase) ? t.pendingBoughtBase.toDouble() : 0.0d));
+				o.pendingSoldBase = MFDecimal.valueOf(o.pendingSoldBase.toDouble() + (MFDecimal.isValid(t.pendingSoldBase) ? t.pendingSoldBase.toDouble() : 0.0d));
 			}
 
 			RiskMarketPosition[] returnValue = new RiskMarketPosition[o_temp.Count];

@@ -97,7 +97,8 @@ namespace MFServer {
             CancelQuote c = msg.contents;
             Book b = server.book(c.feedID, c.marketID);
             b.orders.RemoveAll(o => o.element == MDElement.QUOTE && o.user == user
-                && (c.type != QuoteCancelType.CANCEL_QUOTE_SPECIFIED_IN_QUOTE_ID || o.clOrdID == c.quoteID));
+                && (c.type != QuoteCancelType.CANCEL_QUOTE_SPECIFIED_IN_QUOTE_ID || o.clOrdID == c.quoteID)
+                && (c.type != QuoteCancelType.CANCEL_FOR_SYMBOL || server.market(c.feedID, c.marketID)?.name == c.detail));
             server.publish(b);
             massQuoteAck(c.feedID, c.marketID, c.quoteReqID, QuoteStatus.CANCELED, "");
         }

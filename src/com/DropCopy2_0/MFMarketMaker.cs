@@ -183,6 +183,7 @@ namespace com.norlelix.api
 			msg.contents.quoteReqID = request.quoteReqID;
 			msg.contents.quoteID = "";
 			msg.contents.type = QuoteCancelType.CANCEL_FOR_SYMBOL;
+			msg.contents.detail = symbol;
 			msg.contents.timeApiClient = MFUtil.now();
 			return send(msg);
 		}

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace com.norlelix.api
@@ -32,13 +33,14 @@ namespace com.norlelix.api
 			if (!s.Equals("NMA") && !s.Equals("NDA") && !s.Equals("NA"))
 			{
 				double d = 0;
-                d = System.Double.Parse(s);
+                d = System.Double.Parse(s, CultureInfo.InvariantCulture);
 						
 				if (Regex.Replace(s, "[^0-9]", "").Length>MAX_DIGITS)
 				{
 					Logger.getLogger("com.norlelix.api").warning("Exceeds max allowed digits: " + s);
 					int foundDigits = Regex.Replace(s,"[^0-9]", "").Length;
-					s = s.Substring(0, (s.Length - (foundDigits-MAX_DIGITS)) - 1);
+					int point = s.IndexOf('.');
+					s = s.Substring(0, point < 0 ? s.Length : System.Math.Max(point, s.Length - (foundDigits-MAX_DIGITS)));
 				}
 						
 				if (Regex.IsMatch(s,"^((-{0,1}[0-9]+)|(-{0,1}[0-9]*\\.[0-9]+))$")==false)
@@ -92,7 +94,7 @@ namespace com.norlelix.api
 			
 			string format = "#.####################";
 			
-			return new MFDecimal(num.ToString(format));
+			return new MFDecimal(num.ToString(format, CultureInfo.InvariantCulture));
 		}
 		
 		/// <summary>
@@ -106,7 +108,7 @@ namespace com.norlelix.api
 			}
 			
             string format = "#." + (new string('\0', MAX_DIGITS)).Replace("\0", "#");
-			string s = num.ToString(format);
+			string s = num.ToString(format, CultureInfo.InvariantCulture);
             return s.Length == 0 ? ZERO : new MFDecimal(s);
 		}
 		
@@ -115,7 +117,7 @@ namespace com.norlelix.api
 		/// </summary>
 		public static MFDecimal valueOf(long num)
 		{
-			return new MFDecimal(num.ToString("0"));
+			return new MFDecimal(num.ToString("0", CultureInfo.InvariantCulture));
 		}
 		
 		/// <summary>
@@ -129,7 +131,7 @@ namespace com.norlelix.api
 			    throw new System.NotSupportedException("Conversion using invalid MFDecimal.");
 			}
 			
-			return System.Int64.Parse(_value);
+			return (long) System.Decimal.Parse(_value, CultureInfo.InvariantCulture);
 		}
 		
 		/// <summary>
@@ -143,7 +145,7 @@ namespace com.norlelix.api
 			    throw new System.NotSupportedException("Conversion using invalid MFDecimal.");
 			}
 			
-			return double.Parse(_value);
+			return double.Parse(_value, CultureInfo.InvariantCulture);
 		}
 
         public override string ToString()
@@ -159,6 +161,16 @@ namespace com.norlelix.api
         public bool Equals(MFDecimal o)
         {
             return _value.Equals(o._value);
+        }
+
+        public override int GetHashCode()
+        {
+            return hashCode();
+        }
+
+        public override bool Equals(object o)
+        {
+            return o is MFDecimal && Equals((MFDecimal) o);
         }
 
 		/// <summary>

@@ -69,10 +69,10 @@ namespace com.norlelix.api
 			int decimalPointIndex = s.IndexOf('.');
 			if (decimalPointIndex < 0)
 			{
-			    return System.Int64.Parse(s) * bracket;
+			    return checked(System.Int64.Parse(s) * bracket);
 			}
-			long ipart = System.Int64.Parse(s.Substring(0, (decimalPointIndex) - (0)));
-			ipart *= bracket;
+			long ipart = (decimalPointIndex == 0 || s.StartsWith("-.")) && s.Length > decimalPointIndex + 1 ? 0 : System.Int64.Parse(s.Substring(0, (decimalPointIndex) - (0)));
+			ipart = checked(ipart * bracket);
 			string fpart = s.Substring(decimalPointIndex + 1);
 			
 			int fpartLength = fpart.Length;
@@ -92,11 +92,11 @@ namespace com.norlelix.api
 			
 			if (!s.StartsWith("-"))
 			{
-				ipart += (System.Int64.Parse(fpart) * bracket);
+				ipart = checked(ipart + System.Int64.Parse("0" + fpart) * bracket);
 			}
 			else
 			{
-				ipart -= (System.Int64.Parse(fpart) * bracket);
+				ipart = checked(ipart - System.Int64.Parse("0" + fpart) * bracket);
 			}
 			
 			return ipart;

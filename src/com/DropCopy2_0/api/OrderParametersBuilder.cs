@@ -56,9 +56,9 @@ namespace com.norlelix.api
                     }
      
                     builder.Append("\"");
-                    builder.Append(entry.Key);
+                    builder.Append(((string) entry.Key).Replace("\\", "\\\\").Replace("\"", "\\\""));
                     builder.Append("\":\"");
-                    builder.Append(entry.Value);
+                    builder.Append(((string) entry.Value)?.Replace("\\", "\\\\").Replace("\"", "\\\""));
                     builder.Append("\"");
                 }
                 builder.Append("}");
