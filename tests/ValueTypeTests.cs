@@ -58,7 +58,8 @@ namespace NorleLix.Tests {
             Assert.Throws<NotSupportedException>(() => MFDecimal.NA.toDouble());
             Assert.Throws<FormatException>(() => d("1e5"));
             // over 15 digits: only fractional digits are cut
-            Assert.Equal("1.23456789012345 1234567890123456 12345678901234567", d("1.2345678901234567") + " " + d("1234567890123456.5") + " " + d("12345678901234567"));
+            Assert.Equal("1.23456789012345 123456789012345 1234567890123456 12345678901234567",
+                d("1.2345678901234567") + " " + d("123456789012345.6") + " " + d("1234567890123456.5") + " " + d("12345678901234567"));
         }
     }
 }

@@ -40,7 +40,7 @@ namespace com.norlelix.api
 					Logger.getLogger("com.norlelix.api").warning("Exceeds max allowed digits: " + s);
 					int foundDigits = Regex.Replace(s,"[^0-9]", "").Length;
 					int point = s.IndexOf('.');
-					s = s.Substring(0, point < 0 ? s.Length : System.Math.Max(point, s.Length - (foundDigits-MAX_DIGITS)));
+					s = s.Substring(0, point < 0 ? s.Length : System.Math.Max(point, s.Length - (foundDigits-MAX_DIGITS))).TrimEnd('.');
 				}
 						
 				if (Regex.IsMatch(s,"^((-{0,1}[0-9]+)|(-{0,1}[0-9]*\\.[0-9]+))$")==false)
@@ -160,7 +160,7 @@ namespace com.norlelix.api
 
         public bool Equals(MFDecimal o)
         {
-            return _value.Equals(o._value);
+            return o != null && _value.Equals(o._value);
         }
 
         public override int GetHashCode()

@@ -1442,9 +1442,9 @@ namespace com.norlelix.api
 						b = true;
 					}
 					sb.Append("\"");
-					sb.Append(pair.Key);
+					sb.Append(pair.Key?.Replace("\\", "\\\\").Replace("\"", "\\\""));
 					sb.Append("\":\"");
-					sb.Append(pair.Value);
+					sb.Append(pair.Value?.Replace("\\", "\\\\").Replace("\"", "\\\""));
 					sb.Append("\"");
 				}
 				sb.Append("}");
