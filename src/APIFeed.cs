@@ -42,12 +42,12 @@ public sealed class APIFeed : IMessage
         } catch (System.InvalidCastException cce) {}
         if (that != null) {
             if (!(this.name == that.name)) {
-                if (this.name != null && !this.name.Equals(that.name)) {
+                if (this.name == null || !this.name.Equals(that.name)) {
                     return false;
                 }
             }
             if (!(this.exchangeName == that.exchangeName)) {
-                if (this.exchangeName != null && !this.exchangeName.Equals(that.exchangeName)) {
+                if (this.exchangeName == null || !this.exchangeName.Equals(that.exchangeName)) {
                     return false;
                 }
             }
@@ -57,7 +57,7 @@ public sealed class APIFeed : IMessage
             if (!(this.flags == that.flags)) {
                 return false;
             }
-            if (!(object.Equals(this.marketList, that.marketList))) {
+            if (!(System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(this.marketList, that.marketList))) {
                 return false;
             }
             return true;

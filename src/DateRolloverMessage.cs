@@ -42,7 +42,7 @@ public sealed class DateRolloverMessage : IMessage
         } catch (System.InvalidCastException cce) {}
         if (that != null) {
             if (!((object)this.contents == (object)that.contents)) {
-                if (this.contents != null && !this.contents.Equals(that.contents)) {
+                if (this.contents == null || !this.contents.Equals(that.contents)) {
                     return false;
                 }
             }
@@ -56,7 +56,7 @@ public sealed class DateRolloverMessage : IMessage
 
     public override int GetHashCode() {
         int result = 0;
-        result = 5 * result + this.contents.GetHashCode();
+        if (this.contents != null) result = 5 * result + this.contents.GetHashCode();
         result = 5 * result + ((bool)dispatchToAll ? (int)1 : (int)0);
         return result;
     }

@@ -43,11 +43,11 @@ namespace com.norlelix.api
             try{ _rhs = (MFQuote)rhs; } catch(InvalidCastException){}
             if(_rhs != null)
             {
-                if(this.quoteID != _rhs.quoteID && this.quoteID != null && !this.quoteID.Equals(_rhs.quoteID)) return false;
+                if(this.quoteID != _rhs.quoteID && (this.quoteID == null || !this.quoteID.Equals(_rhs.quoteID))) return false;
                 if(this.price != _rhs.price) return false;
                 if(this.amount != _rhs.amount) return false;
                 if(this.side != _rhs.side) return false;
-                if(this.detail != _rhs.detail && this.detail != null && !this.detail.Equals(_rhs.detail)) return false;
+                if(this.detail != _rhs.detail && (this.detail == null || !this.detail.Equals(_rhs.detail))) return false;
                 return true;
             }
             return false;

@@ -56,8 +56,8 @@ namespace com.norlelix.api {
       try { that = (ModifyOrder) rhs; } catch(System.InvalidCastException) { }
       if (that != null) {
         if (this.orderID != that.orderID) return false;
-        if (this.clOrdID != that.clOrdID && this.clOrdID != null && !this.clOrdID.Equals(that.clOrdID)) return false;
-        if (this.clNewID != that.clNewID && this.clNewID != null && !this.clNewID.Equals(that.clNewID)) return false;
+        if (this.clOrdID != that.clOrdID && (this.clOrdID == null || !this.clOrdID.Equals(that.clOrdID))) return false;
+        if (this.clNewID != that.clNewID && (this.clNewID == null || !this.clNewID.Equals(that.clNewID))) return false;
         if (this.timeApiClient != that.timeApiClient) return false;
         if (this.timeApiServer != that.timeApiServer) return false;
         if (this.timeHandler != that.timeHandler) return false;
@@ -69,7 +69,7 @@ namespace com.norlelix.api {
         if (this.minAmount != that.minAmount) return false;
         if (this.ordType != that.ordType) return false;
         if (this.timeInForce != that.timeInForce) return false;
-        if (this.extra != that.extra && this.extra != null && !this.extra.Equals(that.extra)) return false;
+        if (this.extra != that.extra && (this.extra == null || !this.extra.Equals(that.extra))) return false;
         return true;
       }
       return false;

@@ -26,8 +26,8 @@ namespace com.norlelix.api {
       KeyValuePair that = null;
       try { that = (KeyValuePair) rhs; } catch(System.InvalidCastException) { }
       if (that != null) {
-        if (this.key != that.key && this.key != null && !this.key.Equals(that.key)) return false;
-        if (this.value != that.value && this.value != null && !this.value.Equals(that.value)) return false;
+        if (this.key != that.key && (this.key == null || !this.key.Equals(that.key))) return false;
+        if (this.value != that.value && (this.value == null || !this.value.Equals(that.value))) return false;
         return true;
       }
       return false;

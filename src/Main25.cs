@@ -39,7 +39,7 @@ namespace com.norlelix.api {
       try { that = (APIMarket) rhs; } catch(System.InvalidCastException) { }
       if (that != null) {
         if (this.marketID != that.marketID) return false;
-        if (this.name != that.name && this.name != null && !this.name.Equals(that.name)) return false;
+        if (this.name != that.name && (this.name == null || !this.name.Equals(that.name))) return false;
         if (this.feedID != that.feedID) return false;
         if (this.bigIncrement != that.bigIncrement) return false;
         if (this.minIncrement != that.minIncrement) return false;

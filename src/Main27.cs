@@ -30,8 +30,8 @@ namespace com.norlelix.api {
       MktDataMessage that = null;
       try { that = (MktDataMessage) rhs; } catch(System.InvalidCastException) { }
       if (that != null) {
-        if (this.mvd != that.mvd && this.mvd != null && !this.mvd.Equals(that.mvd)) return false;
-        if (!Object.Equals(this.fmIDsInBatch, that.fmIDsInBatch)) return false;
+        if (this.mvd != that.mvd && (this.mvd == null || !this.mvd.Equals(that.mvd))) return false;
+        if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(this.fmIDsInBatch, that.fmIDsInBatch)) return false;
         if (this.batchID != that.batchID) return false;
         if (this.streamID != that.streamID) return false;
         return true;
@@ -41,7 +41,7 @@ namespace com.norlelix.api {
 
     public override int GetHashCode() {
       int result = 0;
-      result = 5*result + mvd.GetHashCode();
+      if (mvd != null) result = 5*result + mvd.GetHashCode();
       if (fmIDsInBatch != null) {
         for (int i=0; i<fmIDsInBatch.Length; ++i) result = 5*result + fmIDsInBatch[i].GetHashCode();
       }

@@ -35,12 +35,12 @@ namespace com.norlelix.api {
       RiskUsageStatus that = null;
       try { that = (RiskUsageStatus) rhs; } catch(System.InvalidCastException) { }
       if (that != null) {
-        if (this.user != that.user && this.user != null && !this.user.Equals(that.user)) return false;
+        if (this.user != that.user && (this.user == null || !this.user.Equals(that.user))) return false;
         if (this.settlDate != that.settlDate) return false;
         if (this.feedID != that.feedID) return false;
         if (this.marketID != that.marketID) return false;
         if (this.status != that.status) return false;
-        if (this.reason != that.reason && this.reason != null && !this.reason.Equals(that.reason)) return false;
+        if (this.reason != that.reason && (this.reason == null || !this.reason.Equals(that.reason))) return false;
         return true;
       }
       return false;

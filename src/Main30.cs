@@ -24,7 +24,7 @@ namespace com.norlelix.api {
       MassQuoteAckMessage that = null;
       try { that = (MassQuoteAckMessage) rhs; } catch(System.InvalidCastException) { }
       if (that != null) {
-        if (this.contents != that.contents && this.contents != null && !this.contents.Equals(that.contents)) return false;
+        if (this.contents != that.contents && (this.contents == null || !this.contents.Equals(that.contents))) return false;
         return true;
       }
       return false;
@@ -32,7 +32,7 @@ namespace com.norlelix.api {
 
     public override int GetHashCode() {
       int result = 0;
-      result = 5*result + contents.GetHashCode();
+      if (contents != null) result = 5*result + contents.GetHashCode();
       return result;
     }
 

@@ -38,10 +38,10 @@ namespace com.norlelix.api {
       try { that = (CancelOrder) rhs; } catch(System.InvalidCastException) { }
       if (that != null) {
         if (this.orderID != that.orderID) return false;
-        if (this.cxlID != that.cxlID && this.cxlID != null && !this.cxlID.Equals(that.cxlID)) return false;
+        if (this.cxlID != that.cxlID && (this.cxlID == null || !this.cxlID.Equals(that.cxlID))) return false;
         if (this.feedID != that.feedID) return false;
         if (this.marketID != that.marketID) return false;
-        if (this.clOrdID != that.clOrdID && this.clOrdID != null && !this.clOrdID.Equals(that.clOrdID)) return false;
+        if (this.clOrdID != that.clOrdID && (this.clOrdID == null || !this.clOrdID.Equals(that.clOrdID))) return false;
         if (this.timeApiClient != that.timeApiClient) return false;
         if (this.timeApiServer != that.timeApiServer) return false;
         if (this.timeHandler != that.timeHandler) return false;

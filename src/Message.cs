@@ -36,7 +36,7 @@ public sealed class ConfigMessage : IMessage {
         }
 
         if (rhs_ != null) {
-            if (!object.Equals(feedsList, rhs_.feedsList)) {
+            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(feedsList, rhs_.feedsList)) {
                 return false;
             }
 
@@ -240,7 +240,7 @@ public sealed class MarketRate : IMessage {
             if (settlTime != rhs_.settlTime) {
                 return false;
             }
-            if ((object)rate != (object)rhs_.rate && rate != null && !rate.Equals(rhs_.rate)) {
+            if ((object)rate != (object)rhs_.rate && (rate == null || !rate.Equals(rhs_.rate))) {
                 return false;
             }
 
@@ -349,19 +349,19 @@ public sealed class TradeLimitData : IMessage {
         }
 
         if (rhs_ != null) {
-            if (clDataID != rhs_.clDataID && clDataID != null && !clDataID.Equals(rhs_.clDataID)) {
+            if (clDataID != rhs_.clDataID && (clDataID == null || !clDataID.Equals(rhs_.clDataID))) {
                 return false;
             }
-            if (!object.Equals(groupLimits, rhs_.groupLimits)) {
+            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(groupLimits, rhs_.groupLimits)) {
                 return false;
             }
-            if (!object.Equals(groupStates, rhs_.groupStates)) {
+            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(groupStates, rhs_.groupStates)) {
                 return false;
             }
-            if (!object.Equals(userHierarchy, rhs_.userHierarchy)) {
+            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(userHierarchy, rhs_.userHierarchy)) {
                 return false;
             }
-            if (!object.Equals(marketRates, rhs_.marketRates)) {
+            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(marketRates, rhs_.marketRates)) {
                 return false;
             }
             if (numRemainingMessages != rhs_.numRemainingMessages) {

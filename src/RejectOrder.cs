@@ -133,27 +133,27 @@ public sealed class RejectOrder : IMessage
                 return false;
             }
             if (!(this.partyID == that.partyID)) {
-                if (this.partyID != null && !this.partyID.Equals(that.partyID)) {
+                if (this.partyID == null || !this.partyID.Equals(that.partyID)) {
                     return false;
                 }
             }
             if (!(this.orderID == that.orderID)) {
-                if (this.orderID != null && !this.orderID.Equals(that.orderID)) {
+                if (this.orderID == null || !this.orderID.Equals(that.orderID)) {
                     return false;
                 }
             }
             if (!(this.clOrdID == that.clOrdID)) {
-                if (this.clOrdID != null && !this.clOrdID.Equals(that.clOrdID)) {
+                if (this.clOrdID == null || !this.clOrdID.Equals(that.clOrdID)) {
                     return false;
                 }
             }
             if (!(this.execID == that.execID)) {
-                if (this.execID != null && !this.execID.Equals(that.execID)) {
+                if (this.execID == null || !this.execID.Equals(that.execID)) {
                     return false;
                 }
             }
             if (!(this.quoteReqID == that.quoteReqID)) {
-                if (this.quoteReqID != null && !this.quoteReqID.Equals(that.quoteReqID)) {
+                if (this.quoteReqID == null || !this.quoteReqID.Equals(that.quoteReqID)) {
                     return false;
                 }
             }
@@ -164,7 +164,7 @@ public sealed class RejectOrder : IMessage
                 return false;
             }
             if (!(this.text == that.text)) {
-                if (this.text != null && !this.text.Equals(that.text)) {
+                if (this.text == null || !this.text.Equals(that.text)) {
                     return false;
                 }
             }
@@ -178,7 +178,7 @@ public sealed class RejectOrder : IMessage
                 return false;
             }
             if (!(this.detail == that.detail)) {
-                if (this.detail != null && !this.detail.Equals(that.detail)) {
+                if (this.detail == null || !this.detail.Equals(that.detail)) {
                     return false;
                 }
             }

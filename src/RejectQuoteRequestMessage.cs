@@ -37,7 +37,7 @@ public sealed class RejectQuoteRequestMessage : IMessage
         } catch (System.InvalidCastException cce) {}
         if (that != null) {
             if (!((object)this.contents == (object)that.contents)) {
-                if (this.contents != null && !this.contents.Equals(that.contents)) {
+                if (this.contents == null || !this.contents.Equals(that.contents)) {
                     return false;
                 }
             }
@@ -48,7 +48,7 @@ public sealed class RejectQuoteRequestMessage : IMessage
 
     public override int GetHashCode() {
         int result = 0;
-        result = 5 * result + this.contents.GetHashCode();
+        if (this.contents != null) result = 5 * result + this.contents.GetHashCode();
         return result;
     }
 

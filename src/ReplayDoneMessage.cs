@@ -41,7 +41,7 @@ public sealed class ReplayDoneMessage : IMessage
         } catch (System.InvalidCastException cce) {}
         if (that != null) {
             if (!((object)this.contents == (object)that.contents)) {
-                if (this.contents != null && !this.contents.Equals(that.contents)) {
+                if (this.contents == null || !this.contents.Equals(that.contents)) {
                     return false;
                 }
             }
@@ -55,7 +55,7 @@ public sealed class ReplayDoneMessage : IMessage
 
     public override int GetHashCode() {
         int result = 0;
-        result = 5 * result + this.contents.GetHashCode();
+        if (this.contents != null) result = 5 * result + this.contents.GetHashCode();
         result = 5 * result + this.userID;
         return result;
     }

@@ -38,9 +38,9 @@ namespace com.norlelix.api
             try{ _rhs = (LockUser)rhs; } catch(InvalidCastException){}
             if(_rhs != null)
             {
-                if(this.clRequestID != _rhs.clRequestID && this.clRequestID != null && !this.clRequestID.Equals(_rhs.clRequestID)) return false;
+                if(this.clRequestID != _rhs.clRequestID && (this.clRequestID == null || !this.clRequestID.Equals(_rhs.clRequestID))) return false;
                 if(this.locked != _rhs.locked) return false;
-                if(this.username != _rhs.username && this.username != null && !this.username.Equals(_rhs.username)) return false;
+                if(this.username != _rhs.username && (this.username == null || !this.username.Equals(_rhs.username))) return false;
                 return true;
             }
             return false;

@@ -70,10 +70,10 @@ namespace com.norlelix.api
             {
                 if(this.sequenceID != _rhs.sequenceID) return false;
                 if(this.orderID != _rhs.orderID) return false;
-                if(this.clOrdID != _rhs.clOrdID && this.clOrdID != null && !this.clOrdID.Equals(_rhs.clOrdID)) return false;
-                if(this.exOrdID != _rhs.exOrdID && this.exOrdID != null && !this.exOrdID.Equals(_rhs.exOrdID)) return false;
-                if(this.cxlID != _rhs.cxlID && this.cxlID != null && !this.cxlID.Equals(_rhs.cxlID)) return false;
-                if(this.modelID != _rhs.modelID && this.modelID != null && !this.modelID.Equals(_rhs.modelID)) return false;
+                if(this.clOrdID != _rhs.clOrdID && (this.clOrdID == null || !this.clOrdID.Equals(_rhs.clOrdID))) return false;
+                if(this.exOrdID != _rhs.exOrdID && (this.exOrdID == null || !this.exOrdID.Equals(_rhs.exOrdID))) return false;
+                if(this.cxlID != _rhs.cxlID && (this.cxlID == null || !this.cxlID.Equals(_rhs.cxlID))) return false;
+                if(this.modelID != _rhs.modelID && (this.modelID == null || !this.modelID.Equals(_rhs.modelID))) return false;
                 if(this.timeExchange != _rhs.timeExchange) return false;
                 if(this.timeHandler != _rhs.timeHandler) return false;
                 if(this.timeApiServer != _rhs.timeApiServer) return false;
@@ -84,7 +84,7 @@ namespace com.norlelix.api
                 if(this.amount != _rhs.amount) return false;
                 if(this.price != _rhs.price) return false;
                 if(this.reason != _rhs.reason) return false;
-                if(this.text != _rhs.text && this.text != null && !this.text.Equals(_rhs.text)) return false;
+                if(this.text != _rhs.text && (this.text == null || !this.text.Equals(_rhs.text))) return false;
                 return true;
             }
             return false;

@@ -63,8 +63,8 @@ namespace com.norlelix.api
             {
                 if(this.sequenceID != _rhs.sequenceID) return false;
                 if(this.orderID != _rhs.orderID) return false;
-                if(this.clOrdID != _rhs.clOrdID && this.clOrdID != null && !this.clOrdID.Equals(_rhs.clOrdID)) return false;
-                if(this.modelID != _rhs.modelID && this.modelID != null && !this.modelID.Equals(_rhs.modelID)) return false;
+                if(this.clOrdID != _rhs.clOrdID && (this.clOrdID == null || !this.clOrdID.Equals(_rhs.clOrdID))) return false;
+                if(this.modelID != _rhs.modelID && (this.modelID == null || !this.modelID.Equals(_rhs.modelID))) return false;
                 if(this.timeApiServer != _rhs.timeApiServer) return false;
                 if(this.timeApiClient != _rhs.timeApiClient) return false;
                 if(this.feedID != _rhs.feedID) return false;

@@ -61,9 +61,9 @@ namespace com.norlelix.api
             {
                 if(this.sequenceID != _rhs.sequenceID) return false;
                 if(this.orderID != _rhs.orderID) return false;
-                if(this.clOrdID != _rhs.clOrdID && this.clOrdID != null && !this.clOrdID.Equals(_rhs.clOrdID)) return false;
-                if(this.exOrdID != _rhs.exOrdID && this.exOrdID != null && !this.exOrdID.Equals(_rhs.exOrdID)) return false;
-                if(this.modelID != _rhs.modelID && this.modelID != null && !this.modelID.Equals(_rhs.modelID)) return false;
+                if(this.clOrdID != _rhs.clOrdID && (this.clOrdID == null || !this.clOrdID.Equals(_rhs.clOrdID))) return false;
+                if(this.exOrdID != _rhs.exOrdID && (this.exOrdID == null || !this.exOrdID.Equals(_rhs.exOrdID))) return false;
+                if(this.modelID != _rhs.modelID && (this.modelID == null || !this.modelID.Equals(_rhs.modelID))) return false;
                 if(this.amount != _rhs.amount) return false;
                 if(this.ordStatus != _rhs.ordStatus) return false;
                 if(this.timeExchange != _rhs.timeExchange) return false;

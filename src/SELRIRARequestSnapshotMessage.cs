@@ -40,7 +40,7 @@ namespace com.norlelix.api
             if(_rhs != null)
             {
                 if(this.feedID != _rhs.feedID) return false;
-                if(!object.Equals(this.markets, _rhs.markets)) return false;
+                if(!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(this.markets, _rhs.markets)) return false;
                 if(this.streamID != _rhs.streamID) return false;
                 return true;
             }

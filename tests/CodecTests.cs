@@ -88,6 +88,25 @@ namespace NorleLix.Tests {
                     }
                 }
             }
+            // equal contents in distinct arrays are equal, a field null on one side is not, null fields hash
+            foreach (Type t in typeof(IMessage).Assembly.GetTypes().Where(t => t.IsClass && t.GetConstructor(Type.EmptyTypes) != null
+                    && t.GetMethod("Equals", new[] { typeof(object) }).DeclaringType == t)) {
+                try {
+                    Activator.CreateInstance(t).GetHashCode();
+                    _n = 0; object a = fill(t, false);
+                    _n = 0; object b = fill(t, false);
+                    Assert.True(a.Equals(b) && a.GetHashCode() == b.GetHashCode(), "equal copies");
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => !f.FieldType.IsValueType)) {
+                        object v = f.GetValue(b);
+                        f.SetValue(b, null);
+                        b.GetHashCode();
+                        Assert.False(a.Equals(b) || b.Equals(a), f.Name + " null on one side");
+                        f.SetValue(b, v);
+                    }
+                } catch (Exception e) {
+                    failures.Add(t.Name + " equality: " + e.Message);
+                }
+            }
             Assert.True(failures.Count == 0, string.Join("\n", failures));
             var hb = new HeartbeatMessage(new Heartbeat(5, new[] { 1, 2 }), 3);
             Assert.Equal("<HeartbeatMessage (contents=(timeApiServer=5, activeFeeds=[1, 2]), feedSeqID=3)>", hb.ToString());

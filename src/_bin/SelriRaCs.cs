@@ -42,9 +42,9 @@ public sealed class TradeHierarchy : IMessage {
         catch(InvalidCastException) {/* ignore */}
 
         if (o != null) {
-            if (userName != o.userName && userName != null && !userName.Equals(o.userName))
+            if (userName != o.userName && (userName == null || !userName.Equals(o.userName)))
                 return false;
-            if (!Equals(groupNames, o.groupNames))
+            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(groupNames, o.groupNames))
                 return false;
             return true;
         }
@@ -163,7 +163,7 @@ public sealed class OrderCancelRejectedMessage : IMessage {
         if (o != null) {
             if (userID != o.userID)
                 return false;
-            if (!ReferenceEquals(contents, o.contents) && contents != null && !contents.Equals(o.contents))
+            if (!ReferenceEquals(contents, o.contents) && (contents == null || !contents.Equals(o.contents)))
                 return false;
             return true;
         }
@@ -176,7 +176,7 @@ public sealed class OrderCancelRejectedMessage : IMessage {
     public override int GetHashCode() {
         int result = 0;
         result = 5*result + userID;
-        result = 5*result + contents.GetHashCode();
+        if (contents != null) result = 5*result + contents.GetHashCode();
         return result;
     }
 
@@ -274,7 +274,7 @@ public sealed class ConnectResponseMessage : IMessage {
         if (o != null) {
             if (connectionResponse != o.connectionResponse)
                 return false;
-            if (text != o.text && text != null && !text.Equals(o.text))
+            if (text != o.text && (text == null || !text.Equals(o.text)))
                 return false;
             if (sessionID != o.sessionID)
                 return false;
@@ -441,7 +441,7 @@ public sealed class SubmitOrder : IMessage {
         if (o != null) {
             if (orderID != o.orderID)
                 return false;
-            if (clOrdID != o.clOrdID && clOrdID != null && !clOrdID.Equals(o.clOrdID))
+            if (clOrdID != o.clOrdID && (clOrdID == null || !clOrdID.Equals(o.clOrdID)))
                 return false;
             if (timeApiClient != o.timeApiClient)
                 return false;
@@ -469,7 +469,7 @@ public sealed class SubmitOrder : IMessage {
                 return false;
             if (minAmount != o.minAmount)
                 return false;
-            if (!Equals(parameters, o.parameters))
+            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(parameters, o.parameters))
                 return false;
             return true;
         }
@@ -671,7 +671,7 @@ public sealed class RejectOrderMessage : IMessage {
         catch(InvalidCastException) {/* ignore */}
 
         if (o != null) {
-            if (!ReferenceEquals(contents, o.contents) && contents != null && !contents.Equals(o.contents))
+            if (!ReferenceEquals(contents, o.contents) && (contents == null || !contents.Equals(o.contents)))
                 return false;
             return true;
         }
@@ -683,7 +683,7 @@ public sealed class RejectOrderMessage : IMessage {
      */
     public override int GetHashCode() {
         int result = 0;
-        result = 5*result + contents.GetHashCode();
+        if (contents != null) result = 5*result + contents.GetHashCode();
         return result;
     }
 

@@ -107,7 +107,7 @@ namespace com.norlelix.api
                 {
                     return false;
                 }
-                if (this.components != temp.components && this.components != null && !this.components.Equals(temp.components))
+                if (this.components != temp.components && (this.components == null || !this.components.Equals(temp.components)))
                 {
                     return false;
                 }

@@ -73,19 +73,19 @@ namespace com.norlelix.api {
 				if (this.orderID != rhsCast.orderID) {
 					return false;
 				}
-				if (this.clOrdID != rhsCast.clOrdID && this.clOrdID != null && !this.clOrdID.Equals (rhsCast.clOrdID)) {
+				if (this.clOrdID != rhsCast.clOrdID && (this.clOrdID == null || !this.clOrdID.Equals (rhsCast.clOrdID))) {
 					return false;
 				}
-				if (this.exOrdID != rhsCast.exOrdID && this.exOrdID != null && !this.exOrdID.Equals (rhsCast.exOrdID)) {
+				if (this.exOrdID != rhsCast.exOrdID && (this.exOrdID == null || !this.exOrdID.Equals (rhsCast.exOrdID))) {
 					return false;
 				}
-				if (this.exPendingID != rhsCast.exPendingID && this.exPendingID != null && !this.exPendingID.Equals (rhsCast.exPendingID)) {
+				if (this.exPendingID != rhsCast.exPendingID && (this.exPendingID == null || !this.exPendingID.Equals (rhsCast.exPendingID))) {
 					return false;
 				}
-				if (this.exTradeID != rhsCast.exTradeID && this.exTradeID != null && !this.exTradeID.Equals (rhsCast.exTradeID)) {
+				if (this.exTradeID != rhsCast.exTradeID && (this.exTradeID == null || !this.exTradeID.Equals (rhsCast.exTradeID))) {
 					return false;
 				}
-				if (this.modelID != rhsCast.modelID && this.modelID != null && !this.modelID.Equals (rhsCast.modelID)) {
+				if (this.modelID != rhsCast.modelID && (this.modelID == null || !this.modelID.Equals (rhsCast.modelID))) {
 					return false;
 				}
 				if (this.timeExchange != rhsCast.timeExchange) {
@@ -124,7 +124,7 @@ namespace com.norlelix.api {
 				if (this.matchStatus != rhsCast.matchStatus) {
 					return false;
 				}
-				if (this.counterPartyID != rhsCast.counterPartyID && this.counterPartyID != null && !this.counterPartyID.Equals (rhsCast.counterPartyID)) {
+				if (this.counterPartyID != rhsCast.counterPartyID && (this.counterPartyID == null || !this.counterPartyID.Equals (rhsCast.counterPartyID))) {
 					return false;
 				}
 				if (this.tradeDate != rhsCast.tradeDate) {
@@ -361,13 +361,13 @@ namespace com.norlelix.api {
 				if (this.marketID != rhsCast.marketID) {
 					return false;
 				}
-				if (this.quoteReqID != rhsCast.quoteReqID && this.quoteReqID != null && !this.quoteReqID.Equals (rhsCast.quoteReqID)) {
+				if (this.quoteReqID != rhsCast.quoteReqID && (this.quoteReqID == null || !this.quoteReqID.Equals (rhsCast.quoteReqID))) {
 					return false;
 				}
 				if (this.status != rhsCast.status) {
 					return false;
 				}
-				if (this.text != rhsCast.text && this.text != null && !this.text.Equals (rhsCast.text)) {
+				if (this.text != rhsCast.text && (this.text == null || !this.text.Equals (rhsCast.text))) {
 					return false;
 				}
 				if (this.timeHandler != rhsCast.timeHandler) {
@@ -379,7 +379,7 @@ namespace com.norlelix.api {
 				if (this.timeApiClient != rhsCast.timeApiClient) {
 					return false;
 				}
-				if (this.detail != rhsCast.detail && this.detail != null && !this.detail.Equals (rhsCast.detail)) {
+				if (this.detail != rhsCast.detail && (this.detail == null || !this.detail.Equals (rhsCast.detail))) {
 					return false;
 				}
 				return true;
@@ -515,10 +515,10 @@ namespace com.norlelix.api {
 				if (this.marketID != rhsCast.marketID) {
 					return false;
 				}
-				if (this.quoteReqID != rhsCast.quoteReqID && this.quoteReqID != null && !this.quoteReqID.Equals (rhsCast.quoteReqID)) {
+				if (this.quoteReqID != rhsCast.quoteReqID && (this.quoteReqID == null || !this.quoteReqID.Equals (rhsCast.quoteReqID))) {
 					return false;
 				}
-				if (this.quoteID != rhsCast.quoteID && this.quoteID != null && !this.quoteID.Equals (rhsCast.quoteID)) {
+				if (this.quoteID != rhsCast.quoteID && (this.quoteID == null || !this.quoteID.Equals (rhsCast.quoteID))) {
 					return false;
 				}
 				if (this.type != rhsCast.type) {
@@ -533,7 +533,7 @@ namespace com.norlelix.api {
 				if (this.timeHandler != rhsCast.timeHandler) {
 					return false;
 				}
-				if (this.detail != rhsCast.detail && this.detail != null && !this.detail.Equals (rhsCast.detail)) {
+				if (this.detail != rhsCast.detail && (this.detail == null || !this.detail.Equals (rhsCast.detail))) {
 					return false;
 				}
 				return true;
@@ -653,10 +653,10 @@ namespace com.norlelix.api {
 			}
 			catch (System.InvalidCastException) {}
 			if (rhsCast != null) {
-				if (this.sub != rhsCast.sub && this.sub != null && !this.sub.Equals (rhsCast.sub)) {
+				if (this.sub != rhsCast.sub && (this.sub == null || !this.sub.Equals (rhsCast.sub))) {
 					return false;
 				}
-				if (this.clSubID != rhsCast.clSubID && this.clSubID != null && !this.clSubID.Equals (rhsCast.clSubID)) {
+				if (this.clSubID != rhsCast.clSubID && (this.clSubID == null || !this.clSubID.Equals (rhsCast.clSubID))) {
 					return false;
 				}
 				if (this.sessionID != rhsCast.sessionID) {
@@ -777,16 +777,16 @@ namespace com.norlelix.api {
 				if (this.marketID != rhsCast.marketID) {
 					return false;
 				}
-				if (this.quoteReqID != rhsCast.quoteReqID && this.quoteReqID != null && !this.quoteReqID.Equals (rhsCast.quoteReqID)) {
+				if (this.quoteReqID != rhsCast.quoteReqID && (this.quoteReqID == null || !this.quoteReqID.Equals (rhsCast.quoteReqID))) {
 					return false;
 				}
-				if (this.mdStreamID != rhsCast.mdStreamID && this.mdStreamID != null && !this.mdStreamID.Equals (rhsCast.mdStreamID)) {
+				if (this.mdStreamID != rhsCast.mdStreamID && (this.mdStreamID == null || !this.mdStreamID.Equals (rhsCast.mdStreamID))) {
 					return false;
 				}
 				if (this.settlDate != rhsCast.settlDate) {
 					return false;
 				}
-				if (!Object.Equals (this.quotes, rhsCast.quotes)) {
+				if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(this.quotes, rhsCast.quotes)) {
 					return false;
 				}
 				if (this.timeApiClient != rhsCast.timeApiClient) {
@@ -798,7 +798,7 @@ namespace com.norlelix.api {
 				if (this.timeHandler != rhsCast.timeHandler) {
 					return false;
 				}
-				if (this.detail != rhsCast.detail && this.detail != null && !this.detail.Equals (rhsCast.detail)) {
+				if (this.detail != rhsCast.detail && (this.detail == null || !this.detail.Equals (rhsCast.detail))) {
 					return false;
 				}
 				return true;
@@ -946,7 +946,7 @@ namespace com.norlelix.api {
 			}
 			catch (System.InvalidCastException) {}
 			if (rhsCast != null) {
-				if (this.contents != rhsCast.contents && this.contents != null && !this.contents.Equals (rhsCast.contents)) {
+				if (this.contents != rhsCast.contents && (this.contents == null || !this.contents.Equals (rhsCast.contents))) {
 					return false;
 				}
 				if (this.feedSeqID != rhsCast.feedSeqID) {

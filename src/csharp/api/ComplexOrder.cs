@@ -69,7 +69,7 @@ namespace com.norlelix.api {
                 if (feedID != temp.feedID) {
                     return false;
                 }
-                if (!Object.Equals(parameters, temp.parameters)) {
+                if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(parameters, temp.parameters)) {
                     return false;
                 }
                 

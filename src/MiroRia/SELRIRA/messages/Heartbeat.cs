@@ -62,7 +62,7 @@ namespace com.norlelix.api {
                     return false;
                 }
 
-                if (!object.Equals(this.activeFeeds, r.activeFeeds)) {
+                if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(this.activeFeeds, r.activeFeeds)) {
                     return false;
                 }
 

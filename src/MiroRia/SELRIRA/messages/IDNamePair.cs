@@ -63,7 +63,7 @@ namespace com.norlelix.api {
         	        return false;
         	    }
 
-        	    if (this.name != r.name && this.name != null && !this.name.Equals(r.name)) {
+        	    if (this.name != r.name && (this.name == null || !this.name.Equals(r.name))) {
         	        return false;
         	    }
 

@@ -65,7 +65,7 @@ namespace com.norlelix.api {
             }
             if (r != null) {
 
-        	    if (this.description != r.description && this.description != null && !this.description.Equals(r.description)) {
+        	    if (this.description != r.description && (this.description == null || !this.description.Equals(r.description))) {
         	        return false;
         	    }
 

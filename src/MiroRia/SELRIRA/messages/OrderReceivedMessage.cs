@@ -68,7 +68,7 @@ namespace com.norlelix.api {
         	        return false;
         	    }
 
-                if (this.contents != r.contents && this.contents != null && !this.contents.Equals(r.contents)) {
+                if (this.contents != r.contents && (this.contents == null || !this.contents.Equals(r.contents))) {
                     return false;
                 }
 
@@ -84,7 +84,7 @@ namespace com.norlelix.api {
             int hash = 0;
 
             hash = 5 * hash + this.userID;
-            hash = 5 * hash + this.contents.GetHashCode();
+            if (this.contents != null) hash = 5 * hash + this.contents.GetHashCode();
 
             return hash;
         }

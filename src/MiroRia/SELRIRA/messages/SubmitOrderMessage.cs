@@ -77,19 +77,19 @@ namespace com.norlelix.api {
         	        return false;
         	    }
 
-        	    if (this.quoteID != r.quoteID && this.quoteID != null && !this.quoteID.Equals(r.quoteID)) {
+        	    if (this.quoteID != r.quoteID && (this.quoteID == null || !this.quoteID.Equals(r.quoteID))) {
         	        return false;
         	    }
 
-        	    if (this.onBehalfOfCompID != r.onBehalfOfCompID && this.onBehalfOfCompID != null && !this.onBehalfOfCompID.Equals(r.onBehalfOfCompID)) {
+        	    if (this.onBehalfOfCompID != r.onBehalfOfCompID && (this.onBehalfOfCompID == null || !this.onBehalfOfCompID.Equals(r.onBehalfOfCompID))) {
         	        return false;
         	    }
 
-                if (this.contents != r.contents && this.contents != null && !this.contents.Equals(r.contents)) {
+                if (this.contents != r.contents && (this.contents == null || !this.contents.Equals(r.contents))) {
                     return false;
                 }
 
-        	    if (this.modelID != r.modelID && this.modelID != null && !this.modelID.Equals(r.modelID)) {
+        	    if (this.modelID != r.modelID && (this.modelID == null || !this.modelID.Equals(r.modelID))) {
         	        return false;
         	    }
 
@@ -113,7 +113,7 @@ namespace com.norlelix.api {
                 hash = 5 * hash + this.onBehalfOfCompID.GetHashCode();
             }
 
-            hash = 5 * hash + this.contents.GetHashCode();
+            if (this.contents != null) hash = 5 * hash + this.contents.GetHashCode();
             if (this.modelID != null) {
                 hash = 5 * hash + this.modelID.GetHashCode();
             }

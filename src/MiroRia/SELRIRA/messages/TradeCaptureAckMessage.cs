@@ -61,7 +61,7 @@ namespace com.norlelix.api {
             }
             if (r != null) {
 
-                if (this.contents != r.contents && this.contents != null && !this.contents.Equals(r.contents)) {
+                if (this.contents != r.contents && (this.contents == null || !this.contents.Equals(r.contents))) {
                     return false;
                 }
 
@@ -76,7 +76,7 @@ namespace com.norlelix.api {
         public override int GetHashCode() {
             int hash = 0;
 
-            hash = 5 * hash + this.contents.GetHashCode();
+            if (this.contents != null) hash = 5 * hash + this.contents.GetHashCode();
 
             return hash;
         }

@@ -115,19 +115,19 @@ namespace com.norlelix.api {
       if (price != rhs_.price) { return false; }
       if (amount != rhs_.amount) { return false; }
       if (ordType != rhs_.ordType) { return false; }
-      if (partyID != rhs_.partyID && partyID != null && !partyID.Equals(rhs_.partyID)) { return false; }
-      if (clOrdID != rhs_.clOrdID && clOrdID != null && !clOrdID.Equals(rhs_.clOrdID)) { return false; }
-      if (orderID != rhs_.orderID && orderID != null && !orderID.Equals(rhs_.orderID)) { return false; }
-      if (execID != rhs_.execID && execID != null && !execID.Equals(rhs_.execID)) { return false; }
-      if (quoteID != rhs_.quoteID && quoteID != null && !quoteID.Equals(rhs_.quoteID)) { return false; }
-      if (quoteReqID != rhs_.quoteReqID && quoteReqID != null && !quoteReqID.Equals(rhs_.quoteReqID)) { return false; }
+      if (partyID != rhs_.partyID && (partyID == null || !partyID.Equals(rhs_.partyID))) { return false; }
+      if (clOrdID != rhs_.clOrdID && (clOrdID == null || !clOrdID.Equals(rhs_.clOrdID))) { return false; }
+      if (orderID != rhs_.orderID && (orderID == null || !orderID.Equals(rhs_.orderID))) { return false; }
+      if (execID != rhs_.execID && (execID == null || !execID.Equals(rhs_.execID))) { return false; }
+      if (quoteID != rhs_.quoteID && (quoteID == null || !quoteID.Equals(rhs_.quoteID))) { return false; }
+      if (quoteReqID != rhs_.quoteReqID && (quoteReqID == null || !quoteReqID.Equals(rhs_.quoteReqID))) { return false; }
       if (tradeDate != rhs_.tradeDate) { return false; }
       if (settlDate != rhs_.settlDate) { return false; }
       if (timeHandler != rhs_.timeHandler) { return false; }
       if (timeApiServer != rhs_.timeApiServer) { return false; }
       if (timeApiClient != rhs_.timeApiClient) { return false; }
       if (timeExchange != rhs_.timeExchange) { return false; }
-      if (detail != rhs_.detail && detail != null && !detail.Equals(rhs_.detail)) { return false; }
+      if (detail != rhs_.detail && (detail == null || !detail.Equals(rhs_.detail))) { return false; }
       return true;
     }
 

@@ -46,7 +46,7 @@ namespace com.norlelix.api {
         return false;
       }
       if (rhs_ == null) { return false; }
-      if (contents != rhs_.contents && contents != null && !contents.Equals(rhs_.contents)) { return false; }
+      if (contents != rhs_.contents && (contents == null || !contents.Equals(rhs_.contents))) { return false; }
       if (numRemainingMessages != rhs_.numRemainingMessages) { return false; }
       return true;
     }

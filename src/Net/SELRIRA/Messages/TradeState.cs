@@ -78,13 +78,13 @@ namespace com.norlelix.api {
         return false;
       }
       if (rhs_ == null) { return false; }
-      if (groupName != rhs_.groupName && groupName != null && !groupName.Equals(rhs_.groupName)) { return false; }
-      if (boughtBase != rhs_.boughtBase && boughtBase != null && !boughtBase.Equals(rhs_.boughtBase)) { return false; }
-      if (soldBase != rhs_.soldBase && soldBase != null && !soldBase.Equals(rhs_.soldBase)) { return false; }
-      if (boughtCounter != rhs_.boughtCounter && boughtCounter != null && !boughtCounter.Equals(rhs_.boughtCounter)) { return false; }
-      if (soldCounter != rhs_.soldCounter && soldCounter != null && !soldCounter.Equals(rhs_.soldCounter)) { return false; }
-      if (pendingBoughtBase != rhs_.pendingBoughtBase && pendingBoughtBase != null && !pendingBoughtBase.Equals(rhs_.pendingBoughtBase)) { return false; }
-      if (pendingSoldBase != rhs_.pendingSoldBase && pendingSoldBase != null && !pendingSoldBase.Equals(rhs_.pendingSoldBase)) { return false; }
+      if (groupName != rhs_.groupName && (groupName == null || !groupName.Equals(rhs_.groupName))) { return false; }
+      if (boughtBase != rhs_.boughtBase && (boughtBase == null || !boughtBase.Equals(rhs_.boughtBase))) { return false; }
+      if (soldBase != rhs_.soldBase && (soldBase == null || !soldBase.Equals(rhs_.soldBase))) { return false; }
+      if (boughtCounter != rhs_.boughtCounter && (boughtCounter == null || !boughtCounter.Equals(rhs_.boughtCounter))) { return false; }
+      if (soldCounter != rhs_.soldCounter && (soldCounter == null || !soldCounter.Equals(rhs_.soldCounter))) { return false; }
+      if (pendingBoughtBase != rhs_.pendingBoughtBase && (pendingBoughtBase == null || !pendingBoughtBase.Equals(rhs_.pendingBoughtBase))) { return false; }
+      if (pendingSoldBase != rhs_.pendingSoldBase && (pendingSoldBase == null || !pendingSoldBase.Equals(rhs_.pendingSoldBase))) { return false; }
       if (feedID != rhs_.feedID) { return false; }
       if (marketID != rhs_.marketID) { return false; }
       if (ccyType != rhs_.ccyType) { return false; }

@@ -34,7 +34,7 @@ namespace com.norlelix.api {
                 CancelAllOrder r = (CancelAllOrder)rhs;
                 if (r == null) { return false; }
                 if (cxlID != r.cxlID) {
-                    if (cxlID != null && !cxlID.Equals(r.cxlID)) { return false; }
+                    if (cxlID == null || !cxlID.Equals(r.cxlID)) { return false; }
                 }
                 if (monitoredOnly != r.monitoredOnly) { return false; }
                 if (timeApiClient != r.timeApiClient) { return false; }

@@ -28,7 +28,7 @@ namespace com.norlelix.api {
                 if (r == null) { return false; }
                 if (userID != r.userID) { return false; }
                 if (contents != r.contents) {
-                    if (contents != null && !contents.Equals(r.contents)) { return false; }
+                    if (contents == null || !contents.Equals(r.contents)) { return false; }
                 }
                 return true;
             } catch (InvalidCastException ) { }
@@ -37,7 +37,7 @@ namespace com.norlelix.api {
         public override int GetHashCode() {
             int result = 0;
             result = 5 * result + userID;
-            result = 5 * result + contents.GetHashCode();
+            if (contents != null) result = 5 * result + contents.GetHashCode();
             return result;
         }
         public void deserialize(ProtoByteBuffer buffer) {

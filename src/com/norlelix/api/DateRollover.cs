@@ -28,7 +28,7 @@ namespace com.norlelix.api {
                 DateRollover r = (DateRollover)rhs;
                 if (r == null) { return false; }
                 if (fmID != r.fmID) {
-                    if (fmID != null && !fmID.Equals(r.fmID)) { return false; }
+                    if (fmID == null || !fmID.Equals(r.fmID)) { return false; }
                 }
                 if (tradeDate != r.tradeDate) { return false; }
                 if (settleDate != r.settleDate) { return false; }
@@ -38,7 +38,7 @@ namespace com.norlelix.api {
         }
         public override int GetHashCode() {
             int result = 0;
-            result = 5 * result + fmID.GetHashCode();
+            if (fmID != null) result = 5 * result + fmID.GetHashCode();
             result = 5 * result + (int)tradeDate;
             result = 5 * result + (int)settleDate;
             return result;

@@ -29,7 +29,7 @@ namespace com.norlelix.api {
                 DropCopyMessage r = (DropCopyMessage)rhs;
                 if (r == null) { return false; }
                 if (contents != r.contents) {
-                    if (contents != null && !contents.Equals(r.contents)) { return false; }
+                    if (contents == null || !contents.Equals(r.contents)) { return false; }
                 }
                 if (userID != r.userID) { return false; }
                 if (origFeedSequenceID != r.origFeedSequenceID) { return false; }
@@ -39,7 +39,7 @@ namespace com.norlelix.api {
         }
         public override int GetHashCode() {
             int result = 0;
-            result = 5 * result + contents.GetHashCode();
+            if (contents != null) result = 5 * result + contents.GetHashCode();
             result = 5 * result + userID;
             result = 5 * result + origFeedSequenceID;
             return result;

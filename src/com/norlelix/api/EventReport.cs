@@ -30,10 +30,10 @@ namespace com.norlelix.api {
                 if (r == null) { return false; }
                 if (eventCode != r.eventCode) { return false; }
                 if (fmID != r.fmID) {
-                    if (fmID != null && !fmID.Equals(r.fmID)) { return false; }
+                    if (fmID == null || !fmID.Equals(r.fmID)) { return false; }
                 }
                 if (eventContents != r.eventContents) {
-                    if (eventContents != null && !eventContents.Equals(r.eventContents)) { return false; }
+                    if (eventContents == null || !eventContents.Equals(r.eventContents)) { return false; }
                 }
                 return true;
             } catch (InvalidCastException ) { }
@@ -42,7 +42,7 @@ namespace com.norlelix.api {
         public override int GetHashCode() {
             int result = 0;
             result = 5 * result + (byte)eventCode;
-            result = 5 * result + fmID.GetHashCode();
+            if (fmID != null) result = 5 * result + fmID.GetHashCode();
             if (eventContents != null) {
                 result = 5 * result + eventContents.GetHashCode();
             }

@@ -30,7 +30,7 @@ namespace com.norlelix.api {
             try {
                 LastSequenceIDMessage r = (LastSequenceIDMessage)rhs;
                 if (r == null) { return false; }
-                if (!Equals(feedSeqIDs, r.feedSeqIDs)) { return false; }
+                if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(feedSeqIDs, r.feedSeqIDs)) { return false; }
                 if (feedID != r.feedID) { return false; }
                 if (origFeedID != r.origFeedID) { return false; }
                 if (sequenceID != r.sequenceID) { return false; }

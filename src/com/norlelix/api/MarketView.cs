@@ -26,7 +26,7 @@ namespace com.norlelix.api {
 			} catch ( System.InvalidCastException) {
 			}
 			if ( rhsmv != null) {
-				if (( fmID != rhsmv.fmID) && ( fmID != null) && ! fmID.Equals( rhsmv.fmID)) return false;
+				if (( fmID != rhsmv.fmID) && ( fmID == null || ! fmID.Equals( rhsmv.fmID))) return false;
 				if ( timeExchange != rhsmv.timeExchange) return false;
 				if ( timeArrival != rhsmv.timeArrival) return false;
 				if ( timeHandler != rhsmv.timeHandler) return false;
@@ -34,7 +34,7 @@ namespace com.norlelix.api {
 				if ( timeApiServer != rhsmv.timeApiServer) return false;
 				if ( timeApiClient != rhsmv.timeApiClient) return false;
 				if ( isSnapshot != rhsmv.isSnapshot) return false;
-				if ( ! object.Equals( mdEntryList, rhsmv.mdEntryList)) return false;
+				if ( ! System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals( mdEntryList, rhsmv.mdEntryList)) return false;
 				return true;
 			}
 			return false;
@@ -42,7 +42,7 @@ namespace com.norlelix.api {
 		public override int GetHashCode() {
 			int hashCode = 0;
 			unchecked {
-				hashCode = 5 * hashCode + fmID.GetHashCode();
+				if ( fmID != null) hashCode = 5 * hashCode + fmID.GetHashCode();
 				hashCode = 5 * hashCode + (int) (long) timeExchange;
 				hashCode = 5 * hashCode + (int) (long) timeArrival;
 				hashCode = 5 * hashCode + (int) (long) timeHandler;

@@ -53,16 +53,16 @@ namespace com.norlelix.api {
                 if (sequenceID != r.sequenceID) { return false; }
                 if (orderID != r.orderID) { return false; }
                 if (clOrdID != r.clOrdID) {
-                    if (clOrdID != null && !clOrdID.Equals(r.clOrdID)) { return false; }
+                    if (clOrdID == null || !clOrdID.Equals(r.clOrdID)) { return false; }
                 }
                 if (exOrdID != r.exOrdID) {
-                    if (exOrdID != null && !exOrdID.Equals(r.exOrdID)) { return false; }
+                    if (exOrdID == null || !exOrdID.Equals(r.exOrdID)) { return false; }
                 }
                 if (cxlID != r.cxlID) {
-                    if (cxlID != null && !cxlID.Equals(r.cxlID)) { return false; }
+                    if (cxlID == null || !cxlID.Equals(r.cxlID)) { return false; }
                 }
                 if (modelID != r.modelID) {
-                    if (modelID != null && !modelID.Equals(r.modelID)) { return false; }
+                    if (modelID == null || !modelID.Equals(r.modelID)) { return false; }
                 }
                 if (timeExchange != r.timeExchange) { return false; }
                 if (timeHandler != r.timeHandler) { return false; }
@@ -72,7 +72,7 @@ namespace com.norlelix.api {
                 if (marketID != r.marketID) { return false; }
                 if (reason != r.reason) { return false; }
                 if (text != r.text) {
-                    if (text != null && !text.Equals(r.text)) { return false; }
+                    if (text == null || !text.Equals(r.text)) { return false; }
                 }
                 return true;
             } catch (InvalidCastException ) { }

@@ -21,7 +21,7 @@ namespace com.norlelix.api {
 			}
 			if ( rhsodm != null) {
 				if ( userID != rhsodm.userID) return false;
-				if (( contents != rhsodm.contents) && ( contents != null) && ! contents.Equals( rhsodm.contents)) return false;
+				if (( contents != rhsodm.contents) && ( contents == null || ! contents.Equals( rhsodm.contents))) return false;
 				return true;
 			}
 			return false;
@@ -30,7 +30,7 @@ namespace com.norlelix.api {
 			int hashCode = 0;
 			unchecked {
 				hashCode = 5 * hashCode + userID;
-				hashCode = 5 * hashCode + contents.GetHashCode();
+				if ( contents != null) hashCode = 5 * hashCode + contents.GetHashCode();
 			}
 			return hashCode;
 		}

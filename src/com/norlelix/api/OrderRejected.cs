@@ -32,8 +32,8 @@ namespace com.norlelix.api {
 			if ( rhsor != null) {
 				if ( sequenceID != rhsor.sequenceID) return false;
 				if ( orderID != rhsor.orderID) return false;
-				if (( clOrdID != rhsor.clOrdID) && ( clOrdID != null) && ! clOrdID.Equals( rhsor.clOrdID)) return false;
-				if (( modelID != rhsor.modelID) && ( modelID != null) && ! modelID.Equals( rhsor.modelID)) return false;
+				if (( clOrdID != rhsor.clOrdID) && ( clOrdID == null || ! clOrdID.Equals( rhsor.clOrdID))) return false;
+				if (( modelID != rhsor.modelID) && ( modelID == null || ! modelID.Equals( rhsor.modelID))) return false;
 				if ( timeExchange != rhsor.timeExchange) return false;
 				if ( timeHandler != rhsor.timeHandler) return false;
 				if ( timeApiServer != rhsor.timeApiServer) return false;
@@ -41,7 +41,7 @@ namespace com.norlelix.api {
 				if ( feedID != rhsor.feedID) return false;
 				if ( marketID != rhsor.marketID) return false;
 				if ( reason != rhsor.reason) return false;
-				if (( text != rhsor.text) && ( text != null) && ! text.Equals( rhsor.text)) return false;
+				if (( text != rhsor.text) && ( text == null || ! text.Equals( rhsor.text))) return false;
 				return true;
 			}
 			return false;

@@ -28,10 +28,10 @@ namespace com.norlelix.api {
                 RiskResponse r = (RiskResponse)rhs;
                 if (r == null) { return false; }
                 if (clRequestID != r.clRequestID) {
-                    if (clRequestID != null && !clRequestID.Equals(r.clRequestID)) { return false; }
+                    if (clRequestID == null || !clRequestID.Equals(r.clRequestID)) { return false; }
                 }
-                if (!Equals(limitStatus, r.limitStatus)) { return false; }
-                if (!Equals(usageStatus, r.usageStatus)) { return false; }
+                if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(limitStatus, r.limitStatus)) { return false; }
+                if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(usageStatus, r.usageStatus)) { return false; }
                 return true;
             } catch (InvalidCastException ) { }
             return false;

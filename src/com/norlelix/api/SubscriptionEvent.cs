@@ -23,10 +23,10 @@ namespace com.norlelix.api {
 			} catch ( System.InvalidCastException) {
 			}
 			if ( rhsse != null) {
-				if (( sub != rhsse.sub) && ( sub != null) && ! sub.Equals( rhsse.sub)) return false;
-				if (( clSubID != rhsse.clSubID) && ( clSubID != null) && ! clSubID.Equals( rhsse.clSubID)) return false;
+				if (( sub != rhsse.sub) && ( sub == null || ! sub.Equals( rhsse.sub))) return false;
+				if (( clSubID != rhsse.clSubID) && ( clSubID == null || ! clSubID.Equals( rhsse.clSubID))) return false;
 				if ( status != rhsse.status) return false;
-				if (( reason != rhsse.reason) && ( reason != null) && ! reason.Equals( rhsse.reason)) return false;
+				if (( reason != rhsse.reason) && ( reason == null || ! reason.Equals( rhsse.reason))) return false;
 				if ( sticky != rhsse.sticky) return false;
 				return true;
 			}
@@ -35,7 +35,7 @@ namespace com.norlelix.api {
 		public override int GetHashCode() {
 			int hashCode = 0;
 			unchecked {
-				hashCode = 5 * hashCode + sub.GetHashCode();
+				if ( sub != null) hashCode = 5 * hashCode + sub.GetHashCode();
 				if ( clSubID != null) hashCode = 5 * hashCode + clSubID.GetHashCode();
 				hashCode = 5 * hashCode + (byte) (sbyte) status;
 				if ( reason != null) hashCode = 5 * hashCode + reason.GetHashCode();

@@ -42,7 +42,7 @@ namespace com.norlelix.api
 
             if (that != null)
             {
-                if (!object.Equals(this.batchesCompleted, that.batchesCompleted)) return false;
+                if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(this.batchesCompleted, that.batchesCompleted)) return false;
                 return true;
             }
             return false;
@@ -160,7 +160,7 @@ namespace com.norlelix.api
 
             if (that != null)
             {
-                if ((object)this.contents != (object)that.contents && this.contents != null && !this.contents.Equals(that.contents)) return false;
+                if ((object)this.contents != (object)that.contents && (this.contents == null || !this.contents.Equals(that.contents))) return false;
                 return true;
             }
             return false;
@@ -169,7 +169,7 @@ namespace com.norlelix.api
         public override int GetHashCode()
         {
             int result = 0;
-            result = 5 * result + contents.GetHashCode();
+            if (contents != null) result = 5 * result + contents.GetHashCode();
             return result;
         } // end GetHashCode() 
 
@@ -277,19 +277,19 @@ namespace com.norlelix.api
 
             if (that != null)
             {
-                if (this.limitID != that.limitID && this.limitID != null && !this.limitID.Equals(that.limitID)) return false;
-                if (this.groupName != that.groupName && this.groupName != null && !this.groupName.Equals(that.groupName)) return false;
+                if (this.limitID != that.limitID && (this.limitID == null || !this.limitID.Equals(that.limitID))) return false;
+                if (this.groupName != that.groupName && (this.groupName == null || !this.groupName.Equals(that.groupName))) return false;
                 if (this.feedID != that.feedID) return false;
                 if (this.marketID != that.marketID) return false;
                 if (this.ccyType != that.ccyType) return false;
-                if ((object)this.nopAmount != (object)that.nopAmount && this.nopAmount != null && !this.nopAmount.Equals(that.nopAmount)) return false;
-                if ((object)this.dslAmount != (object)that.dslAmount && this.dslAmount != null && !this.dslAmount.Equals(that.dslAmount)) return false;
-                if ((object)this.positionAmount != (object)that.positionAmount && this.positionAmount != null && !this.positionAmount.Equals(that.positionAmount)) return false;
-                if ((object)this.pendingAmount != (object)that.pendingAmount && this.pendingAmount != null && !this.pendingAmount.Equals(that.pendingAmount)) return false;
-                if ((object)this.singleAmount != (object)that.singleAmount && this.singleAmount != null && !this.singleAmount.Equals(that.singleAmount)) return false;
-                if ((object)this.throttleCap != (object)that.throttleCap && this.throttleCap != null && !this.throttleCap.Equals(that.throttleCap)) return false;
-                if (this.adminName != that.adminName && this.adminName != null && !this.adminName.Equals(that.adminName)) return false;
-                if (this.contacts != that.contacts && this.contacts != null && !this.contacts.Equals(that.contacts)) return false;
+                if ((object)this.nopAmount != (object)that.nopAmount && (this.nopAmount == null || !this.nopAmount.Equals(that.nopAmount))) return false;
+                if ((object)this.dslAmount != (object)that.dslAmount && (this.dslAmount == null || !this.dslAmount.Equals(that.dslAmount))) return false;
+                if ((object)this.positionAmount != (object)that.positionAmount && (this.positionAmount == null || !this.positionAmount.Equals(that.positionAmount))) return false;
+                if ((object)this.pendingAmount != (object)that.pendingAmount && (this.pendingAmount == null || !this.pendingAmount.Equals(that.pendingAmount))) return false;
+                if ((object)this.singleAmount != (object)that.singleAmount && (this.singleAmount == null || !this.singleAmount.Equals(that.singleAmount))) return false;
+                if ((object)this.throttleCap != (object)that.throttleCap && (this.throttleCap == null || !this.throttleCap.Equals(that.throttleCap))) return false;
+                if (this.adminName != that.adminName && (this.adminName == null || !this.adminName.Equals(that.adminName))) return false;
+                if (this.contacts != that.contacts && (this.contacts == null || !this.contacts.Equals(that.contacts))) return false;
                 if (this.nopWarnPct != that.nopWarnPct) return false;
                 if (this.dslWarnPct != that.dslWarnPct) return false;
                 return true;
@@ -493,13 +493,13 @@ namespace com.norlelix.api
                 if (this.sequenceID != that.sequenceID) return false;
                 if (this.feedID != that.feedID) return false;
                 if (this.marketID != that.marketID) return false;
-                if (this.execID != that.execID && this.execID != null && !this.execID.Equals(that.execID)) return false;
+                if (this.execID != that.execID && (this.execID == null || !this.execID.Equals(that.execID))) return false;
                 if (this.status != that.status) return false;
-                if (this.text != that.text && this.text != null && !this.text.Equals(that.text)) return false;
+                if (this.text != that.text && (this.text == null || !this.text.Equals(that.text))) return false;
                 if (this.timeHandler != that.timeHandler) return false;
                 if (this.timeApiServer != that.timeApiServer) return false;
                 if (this.timeApiClient != that.timeApiClient) return false;
-                if (this.detail != that.detail && this.detail != null && !this.detail.Equals(that.detail)) return false;
+                if (this.detail != that.detail && (this.detail == null || !this.detail.Equals(that.detail))) return false;
                 return true;
             }
             return false;
@@ -662,15 +662,15 @@ namespace com.norlelix.api
                 if (this.feedID != that.feedID) return false;
                 if (this.marketID != that.marketID) return false;
                 if (this.isBaseSpecified != that.isBaseSpecified) return false;
-                if (this.quoteReqID != that.quoteReqID && this.quoteReqID != null && !this.quoteReqID.Equals(that.quoteReqID)) return false;
-                if (this.mdStreamID != that.mdStreamID && this.mdStreamID != null && !this.mdStreamID.Equals(that.mdStreamID)) return false;
+                if (this.quoteReqID != that.quoteReqID && (this.quoteReqID == null || !this.quoteReqID.Equals(that.quoteReqID))) return false;
+                if (this.mdStreamID != that.mdStreamID && (this.mdStreamID == null || !this.mdStreamID.Equals(that.mdStreamID))) return false;
                 if (this.amount != that.amount) return false;
                 if (this.side != that.side) return false;
                 if (this.settlDate != that.settlDate) return false;
                 if (this.timeApiClient != that.timeApiClient) return false;
                 if (this.timeApiServer != that.timeApiServer) return false;
                 if (this.timeHandler != that.timeHandler) return false;
-                if (this.detail != that.detail && this.detail != null && !this.detail.Equals(that.detail)) return false;
+                if (this.detail != that.detail && (this.detail == null || !this.detail.Equals(that.detail))) return false;
                 return true;
             }
             return false;
@@ -827,7 +827,7 @@ namespace com.norlelix.api
             if (that != null)
             {
                 if (this.sequenceID != that.sequenceID) return false;
-                if ((object)this.contents != (object)that.contents && this.contents != null && !this.contents.Equals(that.contents)) return false;
+                if ((object)this.contents != (object)that.contents && (this.contents == null || !this.contents.Equals(that.contents))) return false;
                 return true;
             }
             return false;
@@ -837,7 +837,7 @@ namespace com.norlelix.api
         {
             int result = 0;
             result = 5 * result + sequenceID;
-            result = 5 * result + contents.GetHashCode();
+            if (contents != null) result = 5 * result + contents.GetHashCode();
             return result;
         } // end GetHashCode() 
 
@@ -926,7 +926,7 @@ namespace com.norlelix.api
             if (that != null)
             {
                 if (this.userID != that.userID) return false;
-                if ((object)this.contents != (object)that.contents && this.contents != null && !this.contents.Equals(that.contents)) return false;
+                if ((object)this.contents != (object)that.contents && (this.contents == null || !this.contents.Equals(that.contents))) return false;
                 return true;
             }
             return false;
@@ -936,7 +936,7 @@ namespace com.norlelix.api
         {
             int result = 0;
             result = 5 * result + userID;
-            result = 5 * result + contents.GetHashCode();
+            if (contents != null) result = 5 * result + contents.GetHashCode();
             return result;
         } // end GetHashCode() 
 
@@ -1026,7 +1026,7 @@ namespace com.norlelix.api
 
             if (that != null)
             {
-                if (this.clSubID != that.clSubID && this.clSubID != null && !this.clSubID.Equals(that.clSubID)) return false;
+                if (this.clSubID != that.clSubID && (this.clSubID == null || !this.clSubID.Equals(that.clSubID))) return false;
                 if (this.sessionID != that.sessionID) return false;
                 if (this.timestamp != that.timestamp) return false;
                 return true;

@@ -264,43 +264,43 @@ namespace com.norlelix.api
 				{
 					return false;
 				}
-				if (this.customerClientID != that.customerClientID && this.customerClientID != null && !this.customerClientID.Equals(that.customerClientID))
+				if (this.customerClientID != that.customerClientID && (this.customerClientID == null || !this.customerClientID.Equals(that.customerClientID)))
 				{
 					return false;
 				}
-				if (this.customerAccountID != that.customerAccountID && this.customerAccountID != null && !this.customerAccountID.Equals(that.customerAccountID))
+				if (this.customerAccountID != that.customerAccountID && (this.customerAccountID == null || !this.customerAccountID.Equals(that.customerAccountID)))
 				{
 					return false;
 				}
-				if (this.userName != that.userName && this.userName != null && !this.userName.Equals(that.userName))
+				if (this.userName != that.userName && (this.userName == null || !this.userName.Equals(that.userName)))
 				{
 					return false;
 				}
-				if (this.onBehalfOfCompID != that.onBehalfOfCompID && this.onBehalfOfCompID != null && !this.onBehalfOfCompID.Equals(that.onBehalfOfCompID))
+				if (this.onBehalfOfCompID != that.onBehalfOfCompID && (this.onBehalfOfCompID == null || !this.onBehalfOfCompID.Equals(that.onBehalfOfCompID)))
 				{
 					return false;
 				}
-				if (this.onBehalfOfSubID != that.onBehalfOfSubID && this.onBehalfOfSubID != null && !this.onBehalfOfSubID.Equals(that.onBehalfOfSubID))
+				if (this.onBehalfOfSubID != that.onBehalfOfSubID && (this.onBehalfOfSubID == null || !this.onBehalfOfSubID.Equals(that.onBehalfOfSubID)))
 				{
 					return false;
 				}
-				if (this.clOrdID != that.clOrdID && this.clOrdID != null && !this.clOrdID.Equals(that.clOrdID))
+				if (this.clOrdID != that.clOrdID && (this.clOrdID == null || !this.clOrdID.Equals(that.clOrdID)))
 				{
 					return false;
 				}
-				if (this.exOrdID != that.exOrdID && this.exOrdID != null && !this.exOrdID.Equals(that.exOrdID))
+				if (this.exOrdID != that.exOrdID && (this.exOrdID == null || !this.exOrdID.Equals(that.exOrdID)))
 				{
 					return false;
 				}
-				if (this.exPendingID != that.exPendingID && this.exPendingID != null && !this.exPendingID.Equals(that.exPendingID))
+				if (this.exPendingID != that.exPendingID && (this.exPendingID == null || !this.exPendingID.Equals(that.exPendingID)))
 				{
 					return false;
 				}
-				if (this.exTradeID != that.exTradeID && this.exTradeID != null && !this.exTradeID.Equals(that.exTradeID))
+				if (this.exTradeID != that.exTradeID && (this.exTradeID == null || !this.exTradeID.Equals(that.exTradeID)))
 				{
 					return false;
 				}
-				if (this.modelID != that.modelID && this.modelID != null && !this.modelID.Equals(that.modelID))
+				if (this.modelID != that.modelID && (this.modelID == null || !this.modelID.Equals(that.modelID)))
 				{
 					return false;
 				}
@@ -348,7 +348,7 @@ namespace com.norlelix.api
 				{
 					return false;
 				}
-				if (this.baseCurrency != that.baseCurrency && this.baseCurrency != null && !this.baseCurrency.Equals(that.baseCurrency))
+				if (this.baseCurrency != that.baseCurrency && (this.baseCurrency == null || !this.baseCurrency.Equals(that.baseCurrency)))
 				{
 					return false;
 				}
@@ -356,7 +356,7 @@ namespace com.norlelix.api
 				{
 					return false;
 				}
-				if (this.counterCurrency != that.counterCurrency && this.counterCurrency != null && !this.counterCurrency.Equals(that.counterCurrency))
+				if (this.counterCurrency != that.counterCurrency && (this.counterCurrency == null || !this.counterCurrency.Equals(that.counterCurrency)))
 				{
 					return false;
 				}
@@ -364,7 +364,7 @@ namespace com.norlelix.api
 				{
 					return false;
 				}
-				if (this.settlCurrency != that.settlCurrency && this.settlCurrency != null && !this.settlCurrency.Equals(that.settlCurrency))
+				if (this.settlCurrency != that.settlCurrency && (this.settlCurrency == null || !this.settlCurrency.Equals(that.settlCurrency)))
 				{
 					return false;
 				}
@@ -376,7 +376,7 @@ namespace com.norlelix.api
 				{
 					return false;
 				}
-				if (this.counterPartyID != that.counterPartyID && this.counterPartyID != null && !this.counterPartyID.Equals(that.counterPartyID))
+				if (this.counterPartyID != that.counterPartyID && (this.counterPartyID == null || !this.counterPartyID.Equals(that.counterPartyID)))
 				{
 					return false;
 				}

@@ -140,15 +140,15 @@ namespace com.norlelix.api
 				{
 					return false;
 				}
-				if (this.clOrdID != that.clOrdID && this.clOrdID != null && !this.clOrdID.Equals(that.clOrdID))
+				if (this.clOrdID != that.clOrdID && (this.clOrdID == null || !this.clOrdID.Equals(that.clOrdID)))
 				{
 					return false;
 				}
-				if (this.exOrdID != that.exOrdID && this.exOrdID != null && !this.exOrdID.Equals(that.exOrdID))
+				if (this.exOrdID != that.exOrdID && (this.exOrdID == null || !this.exOrdID.Equals(that.exOrdID)))
 				{
 					return false;
 				}
-				if (this.modelID != that.modelID && this.modelID != null && !this.modelID.Equals(that.modelID))
+				if (this.modelID != that.modelID && (this.modelID == null || !this.modelID.Equals(that.modelID)))
 				{
 					return false;
 				}

@@ -85,7 +85,7 @@ namespace com.norlelix.api
 				{
 					return false;
 				}
-				if (!ReferenceEquals(this.contents, that.contents) && this.contents != null && !this.contents.Equals(that.contents))
+				if (!ReferenceEquals(this.contents, that.contents) && (this.contents == null || !this.contents.Equals(that.contents)))
 				{
 					return false;
 				}
@@ -102,7 +102,7 @@ namespace com.norlelix.api
 			int hash = 0;
 
 			hash = 5 * hash + this.userID;
-			hash = 5 * hash + this.contents.GetHashCode();
+			if (this.contents != null) hash = 5 * hash + this.contents.GetHashCode();
 			return hash;
 		}
 

@@ -87,7 +87,7 @@ namespace com.norlelix.api
 			}
 			if (that != null)
 			{
-				if (!ReferenceEquals(this.contents, that.contents) && this.contents != null && !this.contents.Equals(that.contents))
+				if (!ReferenceEquals(this.contents, that.contents) && (this.contents == null || !this.contents.Equals(that.contents)))
 				{
 					return false;
 				}
@@ -111,7 +111,7 @@ namespace com.norlelix.api
 		{
 			int hash = 0;
 
-			hash = 5 * hash + this.contents.GetHashCode();
+			if (this.contents != null) hash = 5 * hash + this.contents.GetHashCode();
 			hash = 5 * hash + this.sessionID;
 			hash = 5 * hash + (int) this.timestamp;
 			return hash;

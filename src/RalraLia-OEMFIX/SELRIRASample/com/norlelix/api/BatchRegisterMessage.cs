@@ -90,7 +90,7 @@ namespace com.norlelix.api
 				{
 					return false;
 				}
-				if (!object.Equals(this.marketIDList, that.marketIDList))
+				if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(this.marketIDList, that.marketIDList))
 				{
 					return false;
 				}

@@ -47,7 +47,7 @@ namespace com.norlelix.api {
 
 		public override int GetHashCode() {
 			int hash = 0;
-			hash = 5 * hash + contents.GetHashCode();
+			if (contents != null) hash = 5 * hash + contents.GetHashCode();
 			return hash;
 		}
 

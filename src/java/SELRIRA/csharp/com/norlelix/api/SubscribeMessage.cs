@@ -75,7 +75,7 @@ namespace com.norlelix.api {
 
 		public override int GetHashCode() {
 			int hash = 0;
-			hash = 5 * hash + sub.GetHashCode();
+			if (sub != null) hash = 5 * hash + sub.GetHashCode();
 			if( clSubID != null) {
 				hash = 5 * hash + clSubID.GetHashCode();
 			}

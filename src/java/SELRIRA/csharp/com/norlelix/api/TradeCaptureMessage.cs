@@ -63,7 +63,7 @@ namespace com.norlelix.api {
 			int hash = 0;
 			hash = 5 * hash + userID;
 			hash = 5 * hash + origPrice.GetHashCode();
-			hash = 5 * hash + contents.GetHashCode();
+			if (contents != null) hash = 5 * hash + contents.GetHashCode();
 			return hash;
 		}
 

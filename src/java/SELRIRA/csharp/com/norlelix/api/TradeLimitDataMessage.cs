@@ -46,11 +46,11 @@ namespace com.norlelix.api {
 				{
 					return false;
 				}
-				if (!Object.Equals(this.groupIDNamePairs, other.groupIDNamePairs))
+				if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(this.groupIDNamePairs, other.groupIDNamePairs))
 				{
 					return false;
 				}
-				if (!Object.Equals(this.userIDNamePairs, other.userIDNamePairs))
+				if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(this.userIDNamePairs, other.userIDNamePairs))
 				{
 					return false;
 				}
@@ -61,7 +61,7 @@ namespace com.norlelix.api {
 
 		public override int GetHashCode() {
 			int hash = 0;
-			hash = 5 * hash + contents.GetHashCode();
+			if (contents != null) hash = 5 * hash + contents.GetHashCode();
 			if( groupIDNamePairs != null) {
 				for (int o = 0; o < groupIDNamePairs.Length; o++) {
 					hash = 5 * hash + groupIDNamePairs[o].GetHashCode();
