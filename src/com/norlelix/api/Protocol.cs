@@ -20,160 +20,160 @@ public class Protocol {
     IMessage msg = null;
     try {
         switch (msgType) {
-        case 0x0:
+        case VersionMessage.ID:
         msg = new VersionMessage(pbuffer);
         break;
-        case 0xa013:
+        case RuThereMessage.ID:
         msg = new RuThereMessage(pbuffer);
         break;
-        case 0xa014:
+        case ImHereMessage.ID:
         msg = new ImHereMessage(pbuffer);
         break;
-        case 0xa015:
+        case HeartbeatMessage.ID:
         msg = new HeartbeatMessage(pbuffer);
         break;
-        case 0xd040:
+        case ReplayMessage.ID:
         msg = new ReplayMessage(pbuffer);
         break;
-        case 0xd042:
+        case ReplayDoneMessage.ID:
         msg = new ReplayDoneMessage(pbuffer);
         break;
-        case 0xd041:
+        case LastSequenceIDMessage.ID:
         msg = new LastSequenceIDMessage(pbuffer);
         break;
-        case 0xd050:
+        case BatchRegisterMessage.ID:
         msg = new BatchRegisterMessage(pbuffer);
         break;
-        case 0xd051:
+        case BatchUnregisterMessage.ID:
         msg = new BatchUnregisterMessage(pbuffer);
         break;
-        case 0xd052:
+        case BatchesCompletedMessage.ID:
         msg = new BatchesCompletedMessage(pbuffer);
         break;
-        case 0xb099:
+        case MktDataMessage.ID:
         msg = new MktDataMessage(pbuffer);
         break;
-        case 0xf0e9:
+        case SubmitOrderMessage.ID:
         msg = new SubmitOrderMessage(pbuffer);
         break;
-        case 0xf0ea:
+        case CancelOrderMessage.ID:
         msg = new CancelOrderMessage(pbuffer);
         break;
-        case 0xf0eb:
+        case CancelAllOrderMessage.ID:
         msg = new CancelAllOrderMessage(pbuffer);
         break;
-        case 0xf0ec:
+        case ModifyOrderMessage.ID:
         msg = new ModifyOrderMessage(pbuffer);
         break;
-        case 0xf0ed:
+        case OrderReceivedMessage.ID:
         msg = new OrderReceivedMessage(pbuffer);
         break;
-        case 0xf0e8:
+        case OrderSubmittedMessage.ID:
         msg = new OrderSubmittedMessage(pbuffer);
         break;
-        case 0xf0e7:
+        case OrderRejectedMessage.ID:
         msg = new OrderRejectedMessage(pbuffer);
         break;
-        case 0xf0e6:
+        case OrderCanceledMessage.ID:
         msg = new OrderCanceledMessage(pbuffer);
         break;
-        case 0xf0e5:
+        case OrderDoneMessage.ID:
         msg = new OrderDoneMessage(pbuffer);
         break;
-        case 0xf0e4:
+        case OrderCancelRejectedMessage.ID:
         msg = new OrderCancelRejectedMessage(pbuffer);
         break;
-        case 0xf0e3:
+        case TradeCaptureMessage.ID:
         msg = new TradeCaptureMessage(pbuffer);
         break;
-        case 0xf0e2:
+        case DropCopyMessage.ID:
         msg = new DropCopyMessage(pbuffer);
         break;
-        case 0xf0c6:
+        case EventReportMessage.ID:
         msg = new EventReportMessage(pbuffer);
         break;
-        case 0xf0c7:
+        case DateRolloverMessage.ID:
         msg = new DateRolloverMessage(pbuffer);
         break;
-        case 0xfa01:
+        case ClientConnectMessage.ID:
         msg = new ClientConnectMessage(pbuffer);
         break;
-        case 0xfa02:
+        case ClientDisconnectMessage.ID:
         msg = new ClientDisconnectMessage(pbuffer);
         break;
-        case 0xfa10:
+        case ConnectResponseMessage.ID:
         msg = new ConnectResponseMessage(pbuffer);
         break;
-        case 0xfa13:
+        case TradeLimitDataMessage.ID:
         msg = new TradeLimitDataMessage(pbuffer);
         break;
-        case 0xfa16:
+        case RiskResponseMessage.ID:
         msg = new RiskResponseMessage(pbuffer);
         break;
-        case 0xfa14:
+        case LockResponseMessage.ID:
         msg = new LockResponseMessage(pbuffer);
         break;
-        case 0xfa15:
+        case LockUserMessage.ID:
         msg = new LockUserMessage(pbuffer);
         break;
-        case 0xfa06:
+        case ConfigMessage.ID:
         msg = new ConfigMessage(pbuffer);
         break;
-        case 0xfa03:
+        case SubscribeMessage.ID:
         msg = new SubscribeMessage(pbuffer);
         break;
-        case 0xfa04:
+        case UnsubscribeMessage.ID:
         msg = new UnsubscribeMessage(pbuffer);
         break;
-        case 0xfa05:
+        case UnsubscribeAllMessage.ID:
         msg = new UnsubscribeAllMessage(pbuffer);
         break;
-        case 0xfa07:
+        case SubscriptionEventMessage.ID:
         msg = new SubscriptionEventMessage(pbuffer);
         break;
-        case 0xfa09:
+        case InsertLogMessage.ID:
         msg = new InsertLogMessage(pbuffer);
         break;
-        case 0xfa11:
+        case TestMessage.ID:
         msg = new TestMessage(pbuffer);
         break;
-        case 0xf203:
+        case RequestSnapshotMessage.ID:
         msg = new RequestSnapshotMessage(pbuffer);
         break;
-        case 0xf205:
+        case QuoteRequestMessage.ID:
         msg = new QuoteRequestMessage(pbuffer);
         break;
-        case 0xf206:
+        case RejectQuoteRequestMessage.ID:
         msg = new RejectQuoteRequestMessage(pbuffer);
         break;
-        case 0xf207:
+        case CancelQuoteMessage.ID:
         msg = new CancelQuoteMessage(pbuffer);
         break;
-        case 0xf208:
+        case MassQuoteMessage.ID:
         msg = new MassQuoteMessage(pbuffer);
         break;
-        case 0x209:
+        case MassQuoteAckMessage.ID:
         msg = new MassQuoteAckMessage(pbuffer);
         break;
-        case 0xf210:
+        case NewOrderMessage.ID:
         msg = new NewOrderMessage(pbuffer);
         break;
-        case 0xf211:
+        case RejectOrderMessage.ID:
         msg = new RejectOrderMessage(pbuffer);
         break;
-        case 0xf212:
+        case AcceptOrderMessage.ID:
         msg = new AcceptOrderMessage(pbuffer);
         break;
-        case 0xf213:
+        case TradeCaptureAckMessage.ID:
         msg = new TradeCaptureAckMessage(pbuffer);
         break;
-        case 0xf214:
+        case OrderTimeoutMessage.ID:
         msg = new OrderTimeoutMessage(pbuffer);
         break;
-        case 0xf215:
+        case JsonFromServer.ID:
         msg = new JsonFromServer(pbuffer);
         break;
-        case 0xf216:
+        case JsonFromClient.ID:
         msg = new JsonFromClient(pbuffer);
         break;
         }
@@ -185,262 +185,262 @@ public class Protocol {
     var msgType = imsg.getMsgType();
 
     switch (msgType) {
-    case 0x0: {
+    case VersionMessage.ID: {
         var msg = (VersionMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xa013: {
+    case RuThereMessage.ID: {
         var msg = (RuThereMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xa014: {
+    case ImHereMessage.ID: {
         var msg = (ImHereMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xa015: {
+    case HeartbeatMessage.ID: {
         var msg = (HeartbeatMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xd040: {
+    case ReplayMessage.ID: {
         var msg = (ReplayMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xd042: {
+    case ReplayDoneMessage.ID: {
         var msg = (ReplayDoneMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xd041: {
+    case LastSequenceIDMessage.ID: {
         var msg = (LastSequenceIDMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xd050: {
+    case BatchRegisterMessage.ID: {
         var msg = (BatchRegisterMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xd051: {
+    case BatchUnregisterMessage.ID: {
         var msg = (BatchUnregisterMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xd052: {
+    case BatchesCompletedMessage.ID: {
         var msg = (BatchesCompletedMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xb099: {
+    case MktDataMessage.ID: {
         var msg = (MktDataMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0e9: {
+    case SubmitOrderMessage.ID: {
         var msg = (SubmitOrderMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0ea: {
+    case CancelOrderMessage.ID: {
         var msg = (CancelOrderMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0eb: {
+    case CancelAllOrderMessage.ID: {
         var msg = (CancelAllOrderMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0ec: {
+    case ModifyOrderMessage.ID: {
         var msg = (ModifyOrderMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0ed: {
+    case OrderReceivedMessage.ID: {
         var msg = (OrderReceivedMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0e8: {
+    case OrderSubmittedMessage.ID: {
         var msg = (OrderSubmittedMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0e7: {
+    case OrderRejectedMessage.ID: {
         var msg = (OrderRejectedMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0e6: {
+    case OrderCanceledMessage.ID: {
         var msg = (OrderCanceledMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0e5: {
+    case OrderDoneMessage.ID: {
         var msg = (OrderDoneMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0e4: {
+    case OrderCancelRejectedMessage.ID: {
         var msg = (OrderCancelRejectedMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0e3: {
+    case TradeCaptureMessage.ID: {
         var msg = (TradeCaptureMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0e2: {
+    case DropCopyMessage.ID: {
         var msg = (DropCopyMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0c6: {
+    case EventReportMessage.ID: {
         var msg = (EventReportMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf0c7: {
+    case DateRolloverMessage.ID: {
         var msg = (DateRolloverMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa01: {
+    case ClientConnectMessage.ID: {
         var msg = (ClientConnectMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa02: {
+    case ClientDisconnectMessage.ID: {
         var msg = (ClientDisconnectMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa10: {
+    case ConnectResponseMessage.ID: {
         var msg = (ConnectResponseMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa13: {
+    case TradeLimitDataMessage.ID: {
         var msg = (TradeLimitDataMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa16: {
+    case RiskResponseMessage.ID: {
         var msg = (RiskResponseMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa14: {
+    case LockResponseMessage.ID: {
         var msg = (LockResponseMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa15: {
+    case LockUserMessage.ID: {
         var msg = (LockUserMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa06: {
+    case ConfigMessage.ID: {
         var msg = (ConfigMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa03: {
+    case SubscribeMessage.ID: {
         var msg = (SubscribeMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa04: {
+    case UnsubscribeMessage.ID: {
         var msg = (UnsubscribeMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa05: {
+    case UnsubscribeAllMessage.ID: {
         var msg = (UnsubscribeAllMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa07: {
+    case SubscriptionEventMessage.ID: {
         var msg = (SubscriptionEventMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa09: {
+    case InsertLogMessage.ID: {
         var msg = (InsertLogMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xfa11: {
+    case TestMessage.ID: {
         var msg = (TestMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf203: {
+    case RequestSnapshotMessage.ID: {
         var msg = (RequestSnapshotMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf205: {
+    case QuoteRequestMessage.ID: {
         var msg = (QuoteRequestMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf206: {
+    case RejectQuoteRequestMessage.ID: {
         var msg = (RejectQuoteRequestMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf207: {
+    case CancelQuoteMessage.ID: {
         var msg = (CancelQuoteMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf208: {
+    case MassQuoteMessage.ID: {
         var msg = (MassQuoteMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0x209: {
+    case MassQuoteAckMessage.ID: {
         var msg = (MassQuoteAckMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf210: {
+    case NewOrderMessage.ID: {
         var msg = (NewOrderMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf211: {
+    case RejectOrderMessage.ID: {
         var msg = (RejectOrderMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf212: {
+    case AcceptOrderMessage.ID: {
         var msg = (AcceptOrderMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf213: {
+    case TradeCaptureAckMessage.ID: {
         var msg = (TradeCaptureAckMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf214: {
+    case OrderTimeoutMessage.ID: {
         var msg = (OrderTimeoutMessage)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf215: {
+    case JsonFromServer.ID: {
         var msg = (JsonFromServer)imsg;
         handler.handle(msg);
         break;
         }
-    case 0xf216: {
+    case JsonFromClient.ID: {
         var msg = (JsonFromClient)imsg;
         handler.handle(msg);
         break;
