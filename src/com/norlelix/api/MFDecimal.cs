@@ -32,8 +32,7 @@ namespace com.norlelix.api
 		{
 			if (!s.Equals("NMA") && !s.Equals("NDA") && !s.Equals("NA"))
 			{
-				double d = 0;
-                d = System.Double.Parse(s, CultureInfo.InvariantCulture);
+				double d = System.Double.Parse(s, CultureInfo.InvariantCulture);
 						
 				if (Regex.Replace(s, "[^0-9]", "").Length>MAX_DIGITS)
 				{

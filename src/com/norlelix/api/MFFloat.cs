@@ -64,14 +64,14 @@ namespace com.norlelix.api
 		/// </summary>
 		public static long longValueOf(string s)
 		{
-			long bracket = 1000000000;
+			long bracket = DIV;
 			
 			int decimalPointIndex = s.IndexOf('.');
 			if (decimalPointIndex < 0)
 			{
 			    return checked(System.Int64.Parse(s) * bracket);
 			}
-			long ipart = (decimalPointIndex == 0 || s.StartsWith("-.")) && s.Length > decimalPointIndex + 1 ? 0 : System.Int64.Parse(s.Substring(0, (decimalPointIndex) - (0)));
+			long ipart = (decimalPointIndex == 0 || s.StartsWith("-.")) && s.Length > decimalPointIndex + 1 ? 0 : System.Int64.Parse(s.Substring(0, decimalPointIndex));
 			ipart = checked(ipart * bracket);
 			string fpart = s.Substring(decimalPointIndex + 1);
 			
@@ -137,7 +137,7 @@ namespace com.norlelix.api
 		/// </summary>
 		public double toDouble()
 		{
-			return (double) value / (double) (DIV);
+			return (double) value / DIV;
 		}
 		
 		private static long DIV = 1000000000L;
