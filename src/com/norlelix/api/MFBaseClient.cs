@@ -377,10 +377,10 @@ namespace com.norlelix.api
 			if (!isConnected()) {
 				return APIResult.NOT_CONNECTED;
 			}
-			ClientDisconnectMessage client = new ClientDisconnectMessage();
-			client.sessionID = 0;
-			client.timeDisconnected = 0;
-			send(client);
+			ClientDisconnectMessage msg = new ClientDisconnectMessage();
+			msg.sessionID = 0;
+			msg.timeDisconnected = 0;
+			send(msg);
 			lock (this) {
 				setConnected(false);
 				closeSockets();
@@ -584,7 +584,7 @@ namespace com.norlelix.api
 				/** last heartbeat sent.*/
 				long lastHeartbeatTime = 0;
 				/** last heartbeat received.*/
-				long nowTime = MFUtil.now();
+				long lastReceivedTime = MFUtil.now();
 				try {
 					// when to time out based on heartbeat response
 					while (true) {
@@ -623,7 +623,7 @@ namespace com.norlelix.api
                                 _log.info("Timeout.");
                                 break;
                             }
-                            if (_timeoutTime_ns > 0 && (now - nowTime) > _timeoutTime_ns) {
+                            if (_timeoutTime_ns > 0 && (now - lastReceivedTime) > _timeoutTime_ns) {
                                 _log.severe("Timeout on heartbeats, stopping dispatch.");
                                 if (APIResult.OK.Equals(_exitStatus)) { // preserve other errors
                                     _exitStatus = APIResult.TIMEOUT;
@@ -636,14 +636,14 @@ namespace com.norlelix.api
                         }
                         if (_useHeartbeat && !stop) {
 							if (!rbuf || (now - lastHeartbeatTime) > _sleepTime_ns) {
-								RuThereMessage client = new RuThereMessage();
+								RuThereMessage msg = new RuThereMessage();
 								_lastSentSeqNo++;
 								if (_lastSentSeqNo == Int32.MaxValue) {
 									_lastSentSeqNo = 0;
 								}
-								client.dpdSeqNo = _lastSentSeqNo;
-								client.timeApiClient = now;
-								send(client); // causes flush and write immediately
+								msg.dpdSeqNo = _lastSentSeqNo;
+								msg.timeApiClient = now;
+								send(msg); // causes flush and write immediately
 								lastHeartbeatTime = now;
 							}
                         }
@@ -663,7 +663,7 @@ namespace com.norlelix.api
 									} else if (readchecklist[i] == _connection) {
 										int nbytes = 0;
 										try {
-											nbytes = _connection.Receive(_inbuffer.array(), (int)_inbuffer.position(), (int)_inbuffer.remaining(), SocketFlags.None);
+											nbytes = _connection.Receive(_inbuffer.array(), _inbuffer.position(), _inbuffer.remaining(), SocketFlags.None);
 											_inbuffer.byteStream.Position += nbytes;
 										} catch (Exception e) {
 											throw new MFException(e);
@@ -703,7 +703,7 @@ namespace com.norlelix.api
 							}
 	                        if (readInbuf) {
 	                            // mark time last heartbeat received
-	                            nowTime = MFUtil.now();
+	                            lastReceivedTime = MFUtil.now();
 	                        }
 	                        if (stop) {
 	                            break;
@@ -769,7 +769,7 @@ namespace com.norlelix.api
 					break;
 				}
 				if (_debugMessages) {
-					if (_debugDPD || (msg.getMsgType() != 40979 && msg.getMsgType() != 40980)) {
+					if (_debugDPD || (msg.getMsgType() != RuThereMessage.ID && msg.getMsgType() != ImHereMessage.ID)) {
 						_log.info("recv: " + msg);
 					}
 				}
@@ -797,15 +797,15 @@ namespace com.norlelix.api
 			if (isStopRequested()) {
 				return APIResult.IS_STOPPING;
 			} else if (!isConnected() && (
-				msg.getMsgType() != 0
-				&& msg.getMsgType() != 64001
-				&& msg.getMsgType() != 40979
+				msg.getMsgType() != VersionMessage.ID
+				&& msg.getMsgType() != ClientConnectMessage.ID
+				&& msg.getMsgType() != RuThereMessage.ID
 				)) {
 				return APIResult.NOT_CONNECTED;
 			}
 			lock (_sendlock) {
 				if (_debugMessages) {
-					if (_debugDPD || (msg.getMsgType() != 40979 && msg.getMsgType() != 40980)) {
+					if (_debugDPD || (msg.getMsgType() != RuThereMessage.ID && msg.getMsgType() != ImHereMessage.ID)) {
 						_log.info("send: " + msg);
 					}
 				}
@@ -843,7 +843,7 @@ namespace com.norlelix.api
 				// reading is permitted anew.
 				_outbuffer.flip();
 				try {
-					int nbytes = _connection.Send(_outbuffer.array(), (int)_outbuffer.position(), (int)_outbuffer.remaining(), SocketFlags.None);
+					int nbytes = _connection.Send(_outbuffer.array(), _outbuffer.position(), _outbuffer.remaining(), SocketFlags.None);
 					_outbuffer.byteStream.Position += nbytes;
 				} catch (SocketException e) {
 					if (e.ErrorCode == (int)SocketError.WouldBlock) {
@@ -1364,7 +1364,7 @@ namespace com.norlelix.api
 		 * @param msg the typed message
 		 */
 		public void handle(LastSequenceIDMessage msg) {
-			_feedSeqIDMap[(int)msg.feedID] = msg.sequenceID;
+			_feedSeqIDMap[msg.feedID] = msg.sequenceID;
 		}
 
 		/** Submit order. The clOrdID is required to be unique for the feed session.   One option that satisfies
@@ -1433,13 +1433,13 @@ namespace com.norlelix.api
 			String parametersJson = null;
 			if (parameters != null && parameters.Count > 0) {
 				StringBuilder sb = new StringBuilder();
-				Boolean b = false;
+				Boolean notFirst = false;
 				sb.Append("{");
 				foreach (KeyValuePair<String, String> pair in parameters) {
-					if (b == true)
+					if (notFirst == true)
 						sb.Append(",");
 					else {
-						b = true;
+						notFirst = true;
 					}
 					sb.Append("\"");
 					sb.Append(pair.Key?.Replace("\\", "\\\\").Replace("\"", "\\\""));
