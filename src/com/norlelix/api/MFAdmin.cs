@@ -522,8 +522,8 @@ namespace com.norlelix.api
 						string tmpLimitID = getLimitID(this._username, tmpLimit.group, tmpLimit.feedID, tmpLimit.marketID);
 						foreach (RiskLimit tmpLimitNew in tmpRiskLimits)
 						{
-							string tmpNewLimit = getLimitID(this._username, tmpLimitNew.group, tmpLimitNew.feedID, tmpLimitNew.marketID);
-							if (tmpLimitID.Equals(tmpNewLimit))
+							string tmpNewLimitID = getLimitID(this._username, tmpLimitNew.group, tmpLimitNew.feedID, tmpLimitNew.marketID);
+							if (tmpLimitID.Equals(tmpNewLimitID))
 							{
 								missingLimit = false;
 								break;
@@ -675,29 +675,29 @@ namespace com.norlelix.api
 			messages.Add(tmpMsg);
 
 			// Limits
-			List<TradeLimit> newNewLimits = new List<TradeLimit>();
+			List<TradeLimit> chunkLimits = new List<TradeLimit>();
 			for (int i = 0; i < newLimits.Count; i++)
 			{
 				if (messages.Count == 0 || messageSize + 512 > 131072)
 				{
 					if (messages.Count > 0)
 					{
-						messages[messages.Count - 1].contents.groupLimits = newNewLimits.ToArray();
+						messages[messages.Count - 1].contents.groupLimits = chunkLimits.ToArray();
 					}
 
-					newNewLimits = new List<TradeLimit>();
+					chunkLimits = new List<TradeLimit>();
 					TradeLimitDataMessage newMsg = new TradeLimitDataMessage();
 					newMsg.contents = new TradeLimitData();
 					messages.Add(newMsg);
 					messageSize = 0;
 				}
-				newNewLimits.Add(newLimits[i]);
+				chunkLimits.Add(newLimits[i]);
 				messageSize += 512;
 			}
-			messages[messages.Count - 1].contents.groupLimits = newNewLimits.ToArray();
+			messages[messages.Count - 1].contents.groupLimits = chunkLimits.ToArray();
 
 			// States
-			List<TradeState> newNewStates = new List<TradeState>();
+			List<TradeState> chunkStates = new List<TradeState>();
 
 			for (int i = 0; i < newStates.Count; i++)
 			{
@@ -705,21 +705,21 @@ namespace com.norlelix.api
 				{
 					if (messages.Count > 0)
 					{
-						messages[messages.Count - 1].contents.groupStates = newNewStates.ToArray();
+						messages[messages.Count - 1].contents.groupStates = chunkStates.ToArray();
 					}
 
-					newNewStates = new List<TradeState>();
+					chunkStates = new List<TradeState>();
 					TradeLimitDataMessage newMsg = new TradeLimitDataMessage();
 					newMsg.contents = new TradeLimitData();
 					messages.Add(newMsg);
 					messageSize = 0;
 				}
 
-				newNewStates.Add(newStates[i]);
+				chunkStates.Add(newStates[i]);
 				messageSize += 512;
 			}
 
-			messages[messages.Count - 1].contents.groupStates = newNewStates.ToArray();
+			messages[messages.Count - 1].contents.groupStates = chunkStates.ToArray();
 			for (int i = 0; i < messages.Count; i++)
 			{
 				TradeLimitDataMessage msg = messages[i];
@@ -774,29 +774,29 @@ namespace com.norlelix.api
 
 		public RiskMarketPosition[] getRiskMarketPositions()
 		{
-			Dictionary<string, RiskMarketPosition> o_temp = new Dictionary<string, RiskMarketPosition>();
+			Dictionary<string, RiskMarketPosition> positions = new Dictionary<string, RiskMarketPosition>();
 			foreach (RiskUsage t in this._riskUsages)
 			{
 				string key = t.group + "." + t.feedID + "." + t.marketID;
-				if (!o_temp.ContainsKey(key))
+				if (!positions.ContainsKey(key))
 				{
-					RiskMarketPosition m_temp = new RiskMarketPosition(t.group, t.marketID, MFDecimal.ZERO, MFUtil.now());
-					m_temp.feedID = t.feedID;
-					m_temp.settlDate = SETTL_DATE_SUM;
-					m_temp.pendingBoughtBase = MFDecimal.ZERO;
-					m_temp.pendingSoldBase = MFDecimal.ZERO;
-					o_temp.Add(key, m_temp);
+					RiskMarketPosition position = new RiskMarketPosition(t.group, t.marketID, MFDecimal.ZERO, MFUtil.now());
+					position.feedID = t.feedID;
+					position.settlDate = SETTL_DATE_SUM;
+					position.pendingBoughtBase = MFDecimal.ZERO;
+					position.pendingSoldBase = MFDecimal.ZERO;
+					positions.Add(key, position);
 				}
 
-				RiskMarketPosition o = o_temp[key];
+				RiskMarketPosition o = positions[key];
 				o.boughtBase = MFDecimal.valueOf(o.boughtBase.toDouble() + t.boughtBase.toDouble());
 				o.soldBase = MFDecimal.valueOf(o.soldBase.toDouble() + t.soldBase.toDouble());
 				o.pendingBoughtBase = MFDecimal.valueOf(o.pendingBoughtBase.toDouble() + (MFDecimal.isValid(t.pendingBoughtBase) ? t.pendingBoughtBase.toDouble() : 0.0d));
 				o.pendingSoldBase = MFDecimal.valueOf(o.pendingSoldBase.toDouble() + (MFDecimal.isValid(t.pendingSoldBase) ? t.pendingSoldBase.toDouble() : 0.0d));
 			}
 
-			RiskMarketPosition[] returnValue = new RiskMarketPosition[o_temp.Count];
-			o_temp.Values.CopyTo(returnValue, 0);
+			RiskMarketPosition[] returnValue = new RiskMarketPosition[positions.Count];
+			positions.Values.CopyTo(returnValue, 0);
 			return returnValue;
 		}
 

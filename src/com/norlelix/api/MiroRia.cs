@@ -376,9 +376,9 @@ namespace com.norlelix.api
         /// <summary>
         /// Alert of a Batch Complete.
         /// </summary>
-        protected override void onBatchComplete(int msg)
+        protected override void onBatchComplete(int batchDefID)
         {
-            handler.onBatchComplete(msg, this);
+            handler.onBatchComplete(batchDefID, this);
         }
 
         protected override void onOrderReceived(OrderReceived msg)

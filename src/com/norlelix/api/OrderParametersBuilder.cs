@@ -41,18 +41,18 @@ namespace com.norlelix.api
             if (parameters != null && parameters.Count > 0) 
             {
                 StringBuilder builder = new StringBuilder();
-                bool first = false;
+                bool notFirst = false;
      
                 builder.Append("{");
                 foreach (System.Collections.DictionaryEntry entry in parameters) 
                 {
-                    if (first) 
+                    if (notFirst) 
                     {
                         builder.Append(",");
                     } 
                     else 
                     {
-                        first = true;
+                        notFirst = true;
                     }
      
                     builder.Append("\"");
