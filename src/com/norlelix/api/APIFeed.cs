@@ -114,10 +114,8 @@ public sealed class APIFeed : IMessage
     
     public override String ToString() {
         StringBuilder tsb = new StringBuilder();
-        string tempStr;
-        tempStr = "<APIFeed ";
         TextWriter wr = new TextWriter(tsb, true, 0);
-        wr.write_raw(tempStr);
+        wr.write_raw("<APIFeed ");
         this.dump(wr);
         wr.write_raw(">");
         return tsb.ToString();

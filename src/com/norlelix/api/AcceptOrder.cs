@@ -250,10 +250,8 @@ public sealed class AcceptOrder : IMessage
     
     public override String ToString() {
         StringBuilder tsb = new StringBuilder();
-        string tempStr;
-        tempStr = "<AcceptOrder ";
         TextWriter wr = new TextWriter(tsb, true, 0);
-        wr.write_raw(tempStr);
+        wr.write_raw("<AcceptOrder ");
         this.dump(wr);
         wr.write_raw(">");
         return tsb.ToString();

@@ -87,9 +87,8 @@ namespace com.norlelix.api {
 
     public override string ToString() {
       StringBuilder sb = new StringBuilder();
-      string _className = "<CancelOrder ";
       TextWriter __wr = new TextWriter(sb, true,0);
-      __wr.write_raw(_className);
+      __wr.write_raw("<CancelOrder ");
       this.dump(__wr);
       __wr.write_raw(">");
       return sb.ToString();

@@ -84,10 +84,9 @@ public sealed class ConfigMessage : IMessage {
 
     public override string ToString() {
         StringBuilder ret_ = new StringBuilder();
-        string prefix_ = "<ConfigMessage ";
         TextWriter wr = new TextWriter(ret_, true);
 
-        wr.write_raw(prefix_);
+        wr.write_raw("<ConfigMessage ");
         dump(wr);
         wr.write_raw(">");
 

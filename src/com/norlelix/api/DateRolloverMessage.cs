@@ -81,10 +81,8 @@ public sealed class DateRolloverMessage : IMessage
     
     public override String ToString() {
         StringBuilder tsb = new StringBuilder();
-        string tempStr;
-        tempStr = "<DateRolloverMessage ";
         TextWriter wr = new TextWriter(tsb, true, 0);
-        wr.write_raw(tempStr);
+        wr.write_raw("<DateRolloverMessage ");
         this.dump(wr);
         wr.write_raw(">");
         return tsb.ToString();

@@ -65,10 +65,9 @@ public sealed class FeedMarketID : IMessage {
 
     public override string ToString() {
         StringBuilder ret_ = new StringBuilder();
-        string prefix_ = "<FeedMarketID ";
         TextWriter wr = new TextWriter(ret_, true);
 
-        wr.write_raw(prefix_);
+        wr.write_raw("<FeedMarketID ");
         dump(wr);
         wr.write_raw(">");
 

@@ -83,10 +83,8 @@ public sealed class ImHereMessage : IMessage
     
     public override String ToString() {
         StringBuilder tsb = new StringBuilder();
-        string tempStr;
-        tempStr = "<ImHereMessage ";
         TextWriter wr = new TextWriter(tsb, true, 0);
-        wr.write_raw(tempStr);
+        wr.write_raw("<ImHereMessage ");
         this.dump(wr);
         wr.write_raw(">");
         return tsb.ToString();

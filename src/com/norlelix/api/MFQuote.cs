@@ -86,9 +86,8 @@ namespace com.norlelix.api
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
-            String tag = "<MFQuote ";
             TextWriter wr = new TextWriter(sb, true, 0);
-            wr.write_raw(tag);
+            wr.write_raw("<MFQuote ");
             this.dump(wr);
             wr.write_raw(">");
             return sb.ToString();

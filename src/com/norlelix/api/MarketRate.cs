@@ -76,10 +76,9 @@ public sealed class MarketRate : IMessage {
 
     public override string ToString() {
         StringBuilder ret_ = new StringBuilder();
-        string prefix_ = "<MarketRate ";
         TextWriter wr = new TextWriter(ret_, true);
 
-        wr.write_raw(prefix_);
+        wr.write_raw("<MarketRate ");
         dump(wr);
         wr.write_raw(">");
 

@@ -53,9 +53,8 @@ namespace com.norlelix.api {
 
     public override string ToString() {
       StringBuilder sb = new StringBuilder();
-      string _className = "<MassQuoteAckMessage ";
       TextWriter __wr = new TextWriter(sb, true,0);
-      __wr.write_raw(_className);
+      __wr.write_raw("<MassQuoteAckMessage ");
       this.dump(__wr);
       __wr.write_raw(">");
       return sb.ToString();

@@ -160,9 +160,8 @@ namespace com.norlelix.api
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
-            String tag = "<OrderCanceled ";
             TextWriter wr = new TextWriter(sb, true, 0);
-            wr.write_raw(tag);
+            wr.write_raw("<OrderCanceled ");
             this.dump(wr);
             wr.write_raw(">");
             return sb.ToString();

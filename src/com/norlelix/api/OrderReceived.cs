@@ -138,9 +138,8 @@ namespace com.norlelix.api
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
-            String tag = "<OrderReceived ";
             TextWriter wr = new TextWriter(sb, true, 0);
-            wr.write_raw(tag);
+            wr.write_raw("<OrderReceived ");
             this.dump(wr);
             wr.write_raw(">");
             return sb.ToString();

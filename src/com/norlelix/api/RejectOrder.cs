@@ -269,10 +269,8 @@ public sealed class RejectOrder : IMessage
     
     public override String ToString() {
         StringBuilder tsb = new StringBuilder();
-        string tempStr;
-        tempStr = "<RejectOrder ";
         TextWriter wr = new TextWriter(tsb, true, 0);
-        wr.write_raw(tempStr);
+        wr.write_raw("<RejectOrder ");
         this.dump(wr);
         wr.write_raw(">");
         return tsb.ToString();

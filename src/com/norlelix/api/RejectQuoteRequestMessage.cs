@@ -70,10 +70,8 @@ public sealed class RejectQuoteRequestMessage : IMessage
     
     public override String ToString() {
         StringBuilder tsb = new StringBuilder();
-        string tempStr;
-        tempStr = "<RejectQuoteRequestMessage ";
         TextWriter wr = new TextWriter(tsb, true, 0);
-        wr.write_raw(tempStr);
+        wr.write_raw("<RejectQuoteRequestMessage ");
         this.dump(wr);
         wr.write_raw(">");
         return tsb.ToString();

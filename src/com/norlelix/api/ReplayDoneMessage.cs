@@ -80,10 +80,8 @@ public sealed class ReplayDoneMessage : IMessage
     
     public override String ToString() {
         StringBuilder tsb = new StringBuilder();
-        string tempStr;
-        tempStr = "<ReplayDoneMessage ";
         TextWriter wr = new TextWriter(tsb, true, 0);
-        wr.write_raw(tempStr);
+        wr.write_raw("<ReplayDoneMessage ");
         this.dump(wr);
         wr.write_raw(">");
         return tsb.ToString();

@@ -84,9 +84,8 @@ namespace com.norlelix.api
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
-            String tag = "<RequestSnapshotMessage ";
             TextWriter wr = new TextWriter(sb, true, 0);
-            wr.write_raw(tag);
+            wr.write_raw("<RequestSnapshotMessage ");
             this.dump(wr);
             wr.write_raw(">");
             return sb.ToString();

@@ -77,9 +77,8 @@ namespace com.norlelix.api {
 
     public override string ToString() {
       StringBuilder sb = new StringBuilder();
-      string _className = "<RiskUsageStatus ";
       TextWriter __wr = new TextWriter(sb, true,0);
-      __wr.write_raw(_className);
+      __wr.write_raw("<RiskUsageStatus ");
       this.dump(__wr);
       __wr.write_raw(">");
       return sb.ToString();

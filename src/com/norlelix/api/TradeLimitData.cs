@@ -184,10 +184,9 @@ public sealed class TradeLimitData : IMessage {
 
     public override string ToString() {
         StringBuilder ret_ = new StringBuilder();
-        string prefix_ = "<TradeLimitData ";
         TextWriter wr = new TextWriter(ret_, true);
 
-        wr.write_raw(prefix_);
+        wr.write_raw("<TradeLimitData ");
         dump(wr);
         wr.write_raw(">");
 

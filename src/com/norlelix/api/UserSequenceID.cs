@@ -65,10 +65,9 @@ public sealed class UserSequenceID : IMessage {
 
     public override string ToString() {
         StringBuilder ret_ = new StringBuilder();
-        string prefix_ = "<UserSequenceID ";
         TextWriter wr = new TextWriter(ret_, true);
 
-        wr.write_raw(prefix_);
+        wr.write_raw("<UserSequenceID ");
         dump(wr);
         wr.write_raw(">");
 
