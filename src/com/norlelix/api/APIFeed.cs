@@ -14,7 +14,7 @@ public sealed class APIFeed : IMessage
     public int feedID;
     public long flags;
     public APIMarket[] marketList;
-    public int getMsgType() { return (int)-1; }
+    public int getMsgType() { return -1; }
     
     public APIFeed() {
     }
@@ -103,7 +103,7 @@ public sealed class APIFeed : IMessage
         buffer.putInt(this.feedID);
         buffer.putLong(this.flags);
         if (this.marketList == null) {
-            buffer.putLength((ushort)0);
+            buffer.putLength(0);
         } else {
             buffer.putLength((ushort)this.marketList.Length);
             for (int i = 0; i < this.marketList.Length; i++) {
@@ -137,14 +137,14 @@ public sealed class APIFeed : IMessage
         wr.write(this.flags);
         wr.newfield();
         wr.write_raw("marketList=");
-        TextWriter.State _state0_ = wr.push("[", false);
+        TextWriter.State listState = wr.push("[", false);
         if (this.marketList != null) {
             foreach (APIMarket el in this.marketList) {
                 wr.newfield();
                 el.dump(wr);
             }
         }
-        wr.pop("]", _state0_);
+        wr.pop("]", listState);
         wr.pop(")", _state_);
     }
 }

@@ -62,7 +62,7 @@ public sealed class AcceptOrder : IMessage
     /// <summary>A string containing some info that we would like to send back to
     /// client with the message.</summary>
     public string detail;
-    public int getMsgType() { return (int)-1; }
+    public int getMsgType() { return -1; }
     
     public AcceptOrder() {
       this.side = Side.BID;
@@ -177,7 +177,7 @@ public sealed class AcceptOrder : IMessage
         int result = 0;
         result = 5 * result + this.feedID;
         result = 5 * result + this.marketID;
-        result = 5 * result + ((bool)isBaseSpecified ? (int)1 : (int)0);
+        result = 5 * result + (isBaseSpecified ? 1 : 0);
         result = 5 * result + (byte)this.side;
         result = 5 * result + this.amount.GetHashCode();
         result = 5 * result + this.price.GetHashCode();

@@ -4,7 +4,7 @@ using System.Text;
 namespace com.norlelix.api {
   public sealed class CancelQuoteMessage: IMessage {
     public const ushort ID = 61959;
-    public int getMsgType() { return 61959; }
+    public int getMsgType() { return ID; }
 
     public CancelQuoteMessage() {
     }

@@ -11,7 +11,7 @@ public sealed class ConfigMessage : IMessage {
     public const ushort ID = 64006;
 
     public int getMsgType() {
-        return 64006;
+        return ID;
     }
 
     public ConfigMessage() {
@@ -94,21 +94,21 @@ public sealed class ConfigMessage : IMessage {
     }
 
     public void dump(TextWriter wr) {
-        TextWriter.State state_0 = wr.push("(", false);
+        TextWriter.State state = wr.push("(", false);
 
         wr.newfield();
         wr.write_raw("feedsList=");
 
-        TextWriter.State state_1 = wr.push("[", false);
+        TextWriter.State listState = wr.push("[", false);
         if (feedsList != null) {
-            foreach (var item_0 in feedsList) {
+            foreach (var item in feedsList) {
                 wr.newfield();
-                item_0.dump(wr);
+                item.dump(wr);
             }
         }
-        wr.pop("]", state_1);
+        wr.pop("]", listState);
 
-        wr.pop(")", state_0);
+        wr.pop(")", state);
     }
 }
 }

@@ -10,7 +10,7 @@ namespace com.norlelix.api {
 public sealed class DateRolloverMessage : IMessage
 {
     /// <summary>Wire ID for /DateRolloverMessage</summary>
-    public const ushort ID = (ushort)61639;
+    public const ushort ID = 61639;
     
     /// <summary>The date rollover message contents.</summary>
     public DateRollover contents;
@@ -18,7 +18,7 @@ public sealed class DateRolloverMessage : IMessage
     /// <summary>Whether to dispatch this message to all clients, including
     /// subscribers.</summary>
     public bool dispatchToAll;
-    public int getMsgType() { return (int)ID; }
+    public int getMsgType() { return ID; }
     
     public DateRolloverMessage() {
     }
@@ -57,7 +57,7 @@ public sealed class DateRolloverMessage : IMessage
     public override int GetHashCode() {
         int result = 0;
         if (this.contents != null) result = 5 * result + this.contents.GetHashCode();
-        result = 5 * result + ((bool)dispatchToAll ? (int)1 : (int)0);
+        result = 5 * result + (dispatchToAll ? 1 : 0);
         return result;
     }
 
@@ -69,7 +69,7 @@ public sealed class DateRolloverMessage : IMessage
 
     public void serialize(ProtoByteBuffer buffer) {
         buffer.clear();
-        buffer.initializeMessage((ushort)0xF0C7);
+        buffer.initializeMessage(ID);
         if (this.contents == null) {
             new DateRollover().serialize(buffer);
         } else {

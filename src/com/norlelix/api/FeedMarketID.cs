@@ -75,7 +75,7 @@ public sealed class FeedMarketID : IMessage {
     }
 
     public void dump(TextWriter wr) {
-        TextWriter.State state_0 = wr.push("(", true);
+        TextWriter.State state = wr.push("(", true);
 
         wr.newfield();
         wr.write_raw("marketID=");
@@ -85,7 +85,7 @@ public sealed class FeedMarketID : IMessage {
         wr.write_raw("feedID=");
         wr.write<int>(feedID);
 
-        wr.pop(")", state_0);
+        wr.pop(")", state);
     }
 }
 }

@@ -10,7 +10,7 @@ namespace com.norlelix.api {
 public sealed class ImHereMessage : IMessage
 {
     /// <summary>Wire ID for /ImHereMessage</summary>
-    public const ushort ID = (ushort)40980;
+    public const ushort ID = 40980;
     
     /// <summary>DPD SeqNum</summary>
     public int dpdSeqNo;
@@ -20,7 +20,7 @@ public sealed class ImHereMessage : IMessage
     
     /// <summary>Time this was received by the server (net)</summary>
     public long timeApiServer;
-    public int getMsgType() { return (int)ID; }
+    public int getMsgType() { return ID; }
     
     public ImHereMessage() {
     }
@@ -74,7 +74,7 @@ public sealed class ImHereMessage : IMessage
 
     public void serialize(ProtoByteBuffer buffer) {
         buffer.clear();
-        buffer.initializeMessage((ushort)0xA014);
+        buffer.initializeMessage(ID);
         buffer.putInt(this.dpdSeqNo);
         buffer.putLong(this.timeApiClient);
         buffer.putLong(this.timeApiServer);

@@ -86,7 +86,7 @@ public sealed class MarketRate : IMessage {
     }
 
     public void dump(TextWriter wr) {
-        TextWriter.State state_0 = wr.push("(", true);
+        TextWriter.State state = wr.push("(", true);
 
         wr.newfield();
         wr.write_raw("marketID=");
@@ -104,7 +104,7 @@ public sealed class MarketRate : IMessage {
             wr.write_raw("null");
         }
 
-        wr.pop(")", state_0);
+        wr.pop(")", state);
     }
 }
 }

@@ -4,7 +4,7 @@ using System.Text;
 namespace com.norlelix.api {
   public sealed class MassQuoteAckMessage: IMessage {
     public const ushort ID = 521;
-    public int getMsgType() { return 521; }
+    public int getMsgType() { return ID; }
 
     public MassQuoteAckMessage() {
     }

@@ -4,7 +4,7 @@ using System.Text;
 namespace com.norlelix.api {
   public sealed class MktDataMessage: IMessage {
     public const ushort ID = 45209;
-    public int getMsgType() { return 45209; }
+    public int getMsgType() { return ID; }
 
     public MktDataMessage() {
     }
@@ -99,14 +99,14 @@ namespace com.norlelix.api {
       if (this.mvd != null) this.mvd.dump(wr);
       wr.newfield();
       wr.write_raw("fmIDsInBatch=");
-      TextWriter.State __a1 = wr.push("[", false);
+      TextWriter.State listState = wr.push("[", false);
       if (this.fmIDsInBatch != null) { 
         foreach (FeedMarketID _elt in this.fmIDsInBatch) {
           wr.newfield();
           _elt.dump(wr);
         }
       }
-      wr.pop("]", __a1);
+      wr.pop("]", listState);
       wr.newfield();
       wr.write_raw("batchID=");
       wr.write(this.batchID);

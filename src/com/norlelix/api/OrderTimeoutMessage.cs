@@ -4,7 +4,7 @@ using System.Text;
 namespace com.norlelix.api {
   public sealed class OrderTimeoutMessage: IMessage {
     public const ushort ID = 61972;
-    public int getMsgType() { return 61972; }
+    public int getMsgType() { return ID; }
 
     public OrderTimeoutMessage() {
     }

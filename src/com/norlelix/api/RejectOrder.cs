@@ -70,7 +70,7 @@ public sealed class RejectOrder : IMessage
     /// <summary>A string containing detail about the rejected order message to be
     /// displayed to the user to diagnose issues with it</summary>
     public string detail;
-    public int getMsgType() { return (int)-1; }
+    public int getMsgType() { return -1; }
     
     public RejectOrder() {
       this.side = Side.BID;
@@ -191,7 +191,7 @@ public sealed class RejectOrder : IMessage
         int result = 0;
         result = 5 * result + this.feedID;
         result = 5 * result + this.marketID;
-        result = 5 * result + ((bool)isBaseSpecified ? (int)1 : (int)0);
+        result = 5 * result + (isBaseSpecified ? 1 : 0);
         result = 5 * result + (byte)this.side;
         result = 5 * result + this.amount.GetHashCode();
         result = 5 * result + this.price.GetHashCode();

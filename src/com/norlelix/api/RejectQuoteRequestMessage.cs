@@ -10,11 +10,11 @@ namespace com.norlelix.api {
 public sealed class RejectQuoteRequestMessage : IMessage
 {
     /// <summary>Wire ID for /RejectQuoteRequestMessage</summary>
-    public const ushort ID = (ushort)61958;
+    public const ushort ID = 61958;
     
     /// <summary>A RejectQuote reject contents.</summary>
     public RejectQuoteRequest contents;
-    public int getMsgType() { return (int)ID; }
+    public int getMsgType() { return ID; }
     
     public RejectQuoteRequestMessage() {
     }
@@ -59,7 +59,7 @@ public sealed class RejectQuoteRequestMessage : IMessage
 
     public void serialize(ProtoByteBuffer buffer) {
         buffer.clear();
-        buffer.initializeMessage((ushort)0xF206);
+        buffer.initializeMessage(ID);
         if (this.contents == null) {
             new RejectQuoteRequest().serialize(buffer);
         } else {

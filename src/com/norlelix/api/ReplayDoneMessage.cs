@@ -10,14 +10,14 @@ namespace com.norlelix.api {
 public sealed class ReplayDoneMessage : IMessage
 {
     /// <summary>Wire ID for /ReplayDoneMessage</summary>
-    public const ushort ID = (ushort)53314;
+    public const ushort ID = 53314;
     
     /// <summary>Replay done message contents</summary>
     public ReplayDone contents;
     
     /// <summary>User ID</summary>
     public int userID;
-    public int getMsgType() { return (int)ID; }
+    public int getMsgType() { return ID; }
     
     public ReplayDoneMessage() {
     }
@@ -68,7 +68,7 @@ public sealed class ReplayDoneMessage : IMessage
 
     public void serialize(ProtoByteBuffer buffer) {
         buffer.clear();
-        buffer.initializeMessage((ushort)0xD042);
+        buffer.initializeMessage(ID);
         if (this.contents == null) {
             new ReplayDone().serialize(buffer);
         } else {

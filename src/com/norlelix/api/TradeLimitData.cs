@@ -109,30 +109,30 @@ public sealed class TradeLimitData : IMessage {
     // Deserializers
     public void deserialize(ProtoByteBuffer buffer) {
         clDataID = buffer.getString();
-        var tmpLen = buffer.getLength();
-        groupLimits = new TradeLimit[tmpLen];
-        for (int i = 0; i < tmpLen; ++i) {
+        var groupLimitsLen = buffer.getLength();
+        groupLimits = new TradeLimit[groupLimitsLen];
+        for (int i = 0; i < groupLimitsLen; ++i) {
             var tmp = new TradeLimit();
             tmp.deserialize(buffer);
             groupLimits[i] = tmp;
         }
-        var tmpLen_ = buffer.getLength();
-        groupStates = new TradeState[tmpLen_];
-        for (int i = 0; i < tmpLen_; ++i) {
+        var groupStatesLen = buffer.getLength();
+        groupStates = new TradeState[groupStatesLen];
+        for (int i = 0; i < groupStatesLen; ++i) {
             var tmp = new TradeState();
             tmp.deserialize(buffer);
             groupStates[i] = tmp;
         }
-        var tmpLen__ = buffer.getLength();
-        userHierarchy = new TradeHierarchy[tmpLen__];
-        for (int i = 0; i < tmpLen__; ++i) {
+        var userHierarchyLen = buffer.getLength();
+        userHierarchy = new TradeHierarchy[userHierarchyLen];
+        for (int i = 0; i < userHierarchyLen; ++i) {
             var tmp = new TradeHierarchy();
             tmp.deserialize(buffer);
             userHierarchy[i] = tmp;
         }
-        var tmpLen___ = buffer.getLength();
-        marketRates = new MarketRate[tmpLen___];
-        for (int i = 0; i < tmpLen___; ++i) {
+        var marketRatesLen = buffer.getLength();
+        marketRates = new MarketRate[marketRatesLen];
+        for (int i = 0; i < marketRatesLen; ++i) {
             var tmp = new MarketRate();
             tmp.deserialize(buffer);
             marketRates[i] = tmp;
@@ -194,7 +194,7 @@ public sealed class TradeLimitData : IMessage {
     }
 
     public void dump(TextWriter wr) {
-        TextWriter.State state_0 = wr.push("(", false);
+        TextWriter.State state = wr.push("(", false);
 
         wr.newfield();
         wr.write_raw("clDataID=");
@@ -203,50 +203,50 @@ public sealed class TradeLimitData : IMessage {
         wr.newfield();
         wr.write_raw("groupLimits=");
 
-        TextWriter.State state_1 = wr.push("[", false);
+        TextWriter.State groupLimitsState = wr.push("[", false);
         if (groupLimits != null) {
-            foreach (var item_0 in groupLimits) {
+            foreach (var item in groupLimits) {
                 wr.newfield();
-                item_0.dump(wr);
+                item.dump(wr);
             }
         }
-        wr.pop("]", state_1);
+        wr.pop("]", groupLimitsState);
 
         wr.newfield();
         wr.write_raw("groupStates=");
 
-        TextWriter.State state_2 = wr.push("[", false);
+        TextWriter.State groupStatesState = wr.push("[", false);
         if (groupStates != null) {
-            foreach (var item_1 in groupStates) {
+            foreach (var item in groupStates) {
                 wr.newfield();
-                item_1.dump(wr);
+                item.dump(wr);
             }
         }
-        wr.pop("]", state_2);
+        wr.pop("]", groupStatesState);
 
         wr.newfield();
         wr.write_raw("userHierarchy=");
 
-        TextWriter.State state_3 = wr.push("[", false);
+        TextWriter.State userHierarchyState = wr.push("[", false);
         if (userHierarchy != null) {
-            foreach (var item_2 in userHierarchy) {
+            foreach (var item in userHierarchy) {
                 wr.newfield();
-                item_2.dump(wr);
+                item.dump(wr);
             }
         }
-        wr.pop("]", state_3);
+        wr.pop("]", userHierarchyState);
 
         wr.newfield();
         wr.write_raw("marketRates=");
 
-        TextWriter.State state_4 = wr.push("[", false);
+        TextWriter.State marketRatesState = wr.push("[", false);
         if (marketRates != null) {
-            foreach (var item_3 in marketRates) {
+            foreach (var item in marketRates) {
                 wr.newfield();
-                item_3.dump(wr);
+                item.dump(wr);
             }
         }
-        wr.pop("]", state_4);
+        wr.pop("]", marketRatesState);
 
         wr.newfield();
         wr.write_raw("numRemainingMessages=");
@@ -256,7 +256,7 @@ public sealed class TradeLimitData : IMessage {
         wr.write_raw("isSnapshot=");
         wr.write<bool>(isSnapshot);
 
-        wr.pop(")", state_0);
+        wr.pop(")", state);
     }
 }
 }

@@ -75,7 +75,7 @@ public sealed class UserSequenceID : IMessage {
     }
 
     public void dump(TextWriter wr) {
-        TextWriter.State state_0 = wr.push("(", true);
+        TextWriter.State state = wr.push("(", true);
 
         wr.newfield();
         wr.write_raw("userID=");
@@ -85,7 +85,7 @@ public sealed class UserSequenceID : IMessage {
         wr.write_raw("sequenceID=");
         wr.write<int>(sequenceID);
 
-        wr.pop(")", state_0);
+        wr.pop(")", state);
     }
 }
 }
