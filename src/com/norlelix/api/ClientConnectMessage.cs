@@ -78,9 +78,8 @@ namespace com.norlelix.api {
 
 		public override string ToString() {
 			StringBuilder __sb = new StringBuilder();
-			string __start = "<ClientConnectMessage ";
 			TextWriter __wr = new TextWriter(__sb, true);
-			__wr.write_raw(__start);
+			__wr.write_raw("<ClientConnectMessage ");
 			dump(__wr);
 			__wr.write_raw(">");
 			return __sb.ToString();

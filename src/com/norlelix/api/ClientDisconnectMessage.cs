@@ -122,9 +122,8 @@ namespace com.norlelix.api {
             */
         public override string ToString() {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            string s = "<ClientDisconnectMessage ";
             TextWriter  wr = new TextWriter(sb, true, 0);
-            wr.write_raw(s);
+            wr.write_raw("<ClientDisconnectMessage ");
             this.dump(wr);
             wr.write_raw(">");
             return sb.ToString();

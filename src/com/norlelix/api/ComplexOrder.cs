@@ -140,9 +140,8 @@ namespace com.norlelix.api {
 
         public override string ToString() {
             StringBuilder sb = new StringBuilder();
-            String marker = "<ComplexOrder ";
             TextWriter writer = new TextWriter(sb, true, 0);
-            writer.write_raw(marker);
+            writer.write_raw("<ComplexOrder ");
             dump(writer);
             writer.write_raw(">");
             return sb.ToString();

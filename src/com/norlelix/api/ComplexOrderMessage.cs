@@ -80,9 +80,8 @@ namespace com.norlelix.api {
 
         public override string ToString() {
             StringBuilder sb = new StringBuilder();
-            String marker = "<ComplexOrderMessage ";
             TextWriter writer = new TextWriter(sb, true, 0);
-            writer.write_raw(marker);
+            writer.write_raw("<ComplexOrderMessage ");
             dump(writer);
             writer.write_raw(">");
             return sb.ToString();

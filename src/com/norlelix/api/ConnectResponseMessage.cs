@@ -103,9 +103,8 @@ public sealed class ConnectResponseMessage : IMessage {
 
     public override string ToString() {
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
-        string preamble = "<ConnectResponseMessage ";
         TextWriter wr = new TextWriter(sb, true, 0);
-        wr.write_raw(preamble);
+        wr.write_raw("<ConnectResponseMessage ");
         dump(wr);
         wr.write_raw(">");
         return sb.ToString();

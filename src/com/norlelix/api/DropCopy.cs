@@ -565,10 +565,9 @@ namespace com.norlelix.api
 		public override string ToString()
 		{
 			StringBuilder buf = new StringBuilder();
-			string name = "<DropCopy " ;
 
 			TextWriter wr = new TextWriter(buf, true, 0);
-			wr.write_raw(name);
+			wr.write_raw("<DropCopy ");
 			this.dump(wr);
 			wr.write_raw(">");
 			return buf.ToString();

@@ -112,9 +112,8 @@ namespace com.norlelix.api {
             */
         public override string ToString() {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            string s = "<LockResponseMessage ";
             TextWriter  wr = new TextWriter(sb, true, 0);
-            wr.write_raw(s);
+            wr.write_raw("<LockResponseMessage ");
             this.dump(wr);
             wr.write_raw(">");
             return sb.ToString();

@@ -166,9 +166,8 @@ namespace com.norlelix.api
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
-            string text = "<MDEntry ";
             TextWriter tw = new TextWriter(sb, true, 0);
-            tw.write_raw(text);
+            tw.write_raw("<MDEntry ");
             dump(tw);
             tw.write_raw(">");
             return sb.ToString();

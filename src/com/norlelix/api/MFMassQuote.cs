@@ -139,9 +139,8 @@ namespace com.norlelix.api {
 		}
 		public override string ToString () {
 			System.Text.StringBuilder buf = new System.Text.StringBuilder();
-			String msgName = "<MFMassQuote ";
 			TextWriter wr = new TextWriter(buf, true, 0);
-			wr.write_raw(msgName);
+			wr.write_raw("<MFMassQuote ");
 			dump(wr);
 			wr.write_raw(">");
 			return buf.ToString();

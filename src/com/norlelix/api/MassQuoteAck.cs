@@ -115,9 +115,8 @@ namespace com.norlelix.api {
 		}
 		public override string ToString () {
 			System.Text.StringBuilder buf = new System.Text.StringBuilder();
-			String msgName = "<MassQuoteAck ";
 			TextWriter wr = new TextWriter(buf, true, 0);
-			wr.write_raw(msgName);
+			wr.write_raw("<MassQuoteAck ");
 			dump(wr);
 			wr.write_raw(">");
 			return buf.ToString();

@@ -214,10 +214,9 @@ namespace com.norlelix.api {
 
     override
     public string ToString() {
-      const string PREFIX = "<NewOrder ";
       StringBuilder builder = new StringBuilder();
       TextWriter wr = new TextWriter(builder, true, 0);
-      wr.write_raw(PREFIX);
+      wr.write_raw("<NewOrder ");
       this.dump(wr);
       wr.write_raw(">");
       return builder.ToString();

@@ -83,9 +83,8 @@ public sealed class OrderCancelRejectedMessage : IMessage {
 
     public override string ToString() {
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
-        string preamble = "<OrderCancelRejectedMessage ";
         TextWriter wr = new TextWriter(sb, true, 0);
-        wr.write_raw(preamble);
+        wr.write_raw("<OrderCancelRejectedMessage ");
         dump(wr);
         wr.write_raw(">");
         return sb.ToString();

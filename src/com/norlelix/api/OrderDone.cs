@@ -255,10 +255,9 @@ namespace com.norlelix.api
 		public override string ToString()
 		{
 			StringBuilder buf = new StringBuilder();
-			string name = "<OrderDone " ;
 
 			TextWriter wr = new TextWriter(buf, true, 0);
-			wr.write_raw(name);
+			wr.write_raw("<OrderDone ");
 			this.dump(wr);
 			wr.write_raw(">");
 			return buf.ToString();

@@ -80,9 +80,8 @@ namespace com.norlelix.api
         public override System.String ToString()
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            System.String sBanner = "<OrderRejectedMessage ";
             TextWriter wr = new TextWriter(sb, true, 0);
-            wr.write_raw(sBanner);
+            wr.write_raw("<OrderRejectedMessage ");
             dump(wr);
             wr.write_raw(">");
             return sb.ToString();

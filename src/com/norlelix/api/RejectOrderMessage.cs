@@ -74,9 +74,8 @@ public sealed class RejectOrderMessage : IMessage {
 
     public override string ToString() {
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
-        string preamble = "<RejectOrderMessage ";
         TextWriter wr = new TextWriter(sb, true, 0);
-        wr.write_raw(preamble);
+        wr.write_raw("<RejectOrderMessage ");
         dump(wr);
         wr.write_raw(">");
         return sb.ToString();

@@ -172,9 +172,8 @@ namespace com.norlelix.api {
 		/// </summary>
 		public override string ToString() {
 			System.Text.StringBuilder _sb = new System.Text.StringBuilder();
-			string s = "<RejectQuoteRequest ";
 			TextWriter wr = new TextWriter(_sb, true, 0);
-			wr.write_raw(s);
+			wr.write_raw("<RejectQuoteRequest ");
 			dump(wr);
 			wr.write_raw(">");
 			return _sb.ToString();

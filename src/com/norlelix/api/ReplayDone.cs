@@ -103,9 +103,8 @@ namespace com.norlelix.api {
 		/// </summary>
 		public override string ToString() {
 			System.Text.StringBuilder _sb = new System.Text.StringBuilder();
-			string s = "<ReplayDone ";
 			TextWriter wr = new TextWriter(_sb, true, 0);
-			wr.write_raw(s);
+			wr.write_raw("<ReplayDone ");
 			dump(wr);
 			wr.write_raw(">");
 			return _sb.ToString();

@@ -78,10 +78,9 @@ namespace com.norlelix.api {
     }
 
     public override string ToString() {
-      const string PREFIX = "<RiskResponseMessage ";
       StringBuilder builder = new StringBuilder();
       TextWriter wr = new TextWriter(builder, true, 0);
-      wr.write_raw(PREFIX);
+      wr.write_raw("<RiskResponseMessage ");
       this.dump(wr);
       wr.write_raw(">");
       return builder.ToString();

@@ -216,9 +216,8 @@ public sealed class SubmitOrder : IMessage {
 
     public override string ToString() {
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
-        string preamble = "<SubmitOrder ";
         TextWriter wr = new TextWriter(sb, true, 0);
-        wr.write_raw(preamble);
+        wr.write_raw("<SubmitOrder ");
         dump(wr);
         wr.write_raw(">");
         return sb.ToString();

@@ -123,9 +123,8 @@ namespace com.norlelix.api
         public override System.String ToString()
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            System.String sBanner = "<TradeCaptureAck ";
             TextWriter wr = new TextWriter(sb, true, 0);
-            wr.write_raw(sBanner);
+            wr.write_raw("<TradeCaptureAck ");
             dump(wr);
             wr.write_raw(">");
             return sb.ToString();

@@ -89,9 +89,8 @@ namespace com.norlelix.api {
 
 		public override string ToString() {
 			StringBuilder __sb = new StringBuilder();
-			string __start = "<TradeCaptureMessage ";
 			TextWriter __wr = new TextWriter(__sb, true);
-			__wr.write_raw(__start);
+			__wr.write_raw("<TradeCaptureMessage ");
 			dump(__wr);
 			__wr.write_raw(">");
 			return __sb.ToString();

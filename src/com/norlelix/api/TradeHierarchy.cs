@@ -94,9 +94,8 @@ public sealed class TradeHierarchy : IMessage {
 
     public override string ToString() {
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
-        string preamble = "<TradeHierarchy ";
         TextWriter wr = new TextWriter(sb, true, 0);
-        wr.write_raw(preamble);
+        wr.write_raw("<TradeHierarchy ");
         dump(wr);
         wr.write_raw(">");
         return sb.ToString();

@@ -153,9 +153,8 @@ namespace com.norlelix.api
         public override System.String ToString()
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            System.String sBanner = "<TradeLimit ";
             TextWriter wr = new TextWriter(sb, true, 0);
-            wr.write_raw(sBanner);
+            wr.write_raw("<TradeLimit ");
             dump(wr);
             wr.write_raw(">");
             return sb.ToString();

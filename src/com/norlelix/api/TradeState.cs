@@ -146,10 +146,9 @@ namespace com.norlelix.api {
 
     override
     public string ToString() {
-      const string PREFIX = "<TradeState ";
       StringBuilder builder = new StringBuilder();
       TextWriter wr = new TextWriter(builder, true, 0);
-      wr.write_raw(PREFIX);
+      wr.write_raw("<TradeState ");
       this.dump(wr);
       wr.write_raw(">");
       return builder.ToString();

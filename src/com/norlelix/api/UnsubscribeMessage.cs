@@ -81,9 +81,8 @@ namespace com.norlelix.api {
 		}
 		public override string ToString () {
 			System.Text.StringBuilder buf = new System.Text.StringBuilder();
-			String msgName = "<UnsubscribeMessage ";
 			TextWriter wr = new TextWriter(buf, true, 0);
-			wr.write_raw(msgName);
+			wr.write_raw("<UnsubscribeMessage ");
 			dump(wr);
 			wr.write_raw(">");
 			return buf.ToString();
