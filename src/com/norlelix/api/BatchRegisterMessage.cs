@@ -35,7 +35,7 @@ namespace com.norlelix.api
 		/// </summary>
 		public int getMsgType()
 		{
-			return ((int) 53328);
+			return ID;
 		}
 
 		/// <summary>
@@ -149,7 +149,7 @@ namespace com.norlelix.api
 			buffer.putInt(this.feedID);
 			if (this.marketIDList == null)
 			{
-				buffer.putLength((ushort) 0);
+				buffer.putLength(0);
 			}
 			else
 			{

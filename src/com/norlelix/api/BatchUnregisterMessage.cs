@@ -12,7 +12,7 @@ namespace com.norlelix.api {
 		public const ushort ID = 53329;
 
 		public int getMsgType() {
-			return 53329;
+			return ID;
 		}
 		
 		public BatchUnregisterMessage() {
@@ -57,7 +57,7 @@ namespace com.norlelix.api {
 
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
-			buffer.initializeMessage(53329);
+			buffer.initializeMessage(ID);
 			buffer.putInt((int) batchDefID);
 			buffer.finalizeMessage();
 		}

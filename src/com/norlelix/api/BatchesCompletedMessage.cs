@@ -86,7 +86,7 @@ namespace com.norlelix.api
                     buffer.putInt(batchesCompleted[batchesCompleted__index]);
                 }
             }
-            else buffer.putLength((ushort)0);
+            else buffer.putLength(0);
             buffer.finalizeMessage();
         } // end serialize() 
 

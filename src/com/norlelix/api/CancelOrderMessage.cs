@@ -13,7 +13,7 @@ namespace com.norlelix.api {
         /// </summary>
         public const ushort ID = 61674;
 
-        public int getMsgType() { return 61674; }
+        public int getMsgType() { return ID; }
 
         /**
          * <summary>
@@ -111,7 +111,7 @@ namespace com.norlelix.api {
         public void serialize(ProtoByteBuffer buffer) {
             buffer.clear();
 
-            buffer.initializeMessage(61674); // type = CANCEL_ORDER
+            buffer.initializeMessage(ID); // type = CANCEL_ORDER
             buffer.putInt(this.userID);
             if (contents == null) new CancelOrder().serialize(buffer);
             else this.contents.serialize(buffer);

@@ -81,7 +81,7 @@ namespace com.norlelix.api {
 			if (this.quoteID != null) {
 				result = 5 * result + this.quoteID.GetHashCode ();
 			}
-			result = 5 * result + (byte)(sbyte) this.type;
+			result = 5 * result + (byte) this.type;
 			result = 5 * result + (int) this.timeApiClient;
 			result = 5 * result + (int) this.timeApiServer;
 			result = 5 * result + (int) this.timeHandler;

@@ -14,7 +14,7 @@ namespace com.norlelix.api {
 		public const ushort ID = 64001;
 
 		public int getMsgType() {
-			return 64001;
+			return ID;
 		}
 		
 		public ClientConnectMessage() {
@@ -70,7 +70,7 @@ namespace com.norlelix.api {
 
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
-			buffer.initializeMessage(64001);
+			buffer.initializeMessage(ID);
 			buffer.putString((string) user);
 			buffer.putString((string) password);
 			buffer.finalizeMessage();

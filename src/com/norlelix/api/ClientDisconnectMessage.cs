@@ -13,7 +13,7 @@ namespace com.norlelix.api {
         /// </summary>
         public const ushort ID = 64002;
 
-        public int getMsgType() { return 64002; }
+        public int getMsgType() { return ID; }
 
         /**
          * <summary>
@@ -112,7 +112,7 @@ namespace com.norlelix.api {
         public void serialize(ProtoByteBuffer buffer) {
             buffer.clear();
 
-            buffer.initializeMessage(64002);
+            buffer.initializeMessage(ID);
             buffer.putInt(this.sessionID);
             buffer.putLong(this.timeDisconnected);
             buffer.finalizeMessage();

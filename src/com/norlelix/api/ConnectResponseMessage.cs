@@ -7,8 +7,8 @@ public sealed class ConnectResponseMessage : IMessage {
     public int             sessionID;
     public UserType            userType;
 
-    public const System.UInt16  ID = (System.UInt16)64016;
-    public int getMsgType() {return (System.UInt16)64016; }
+    public const System.UInt16  ID = 64016;
+    public int getMsgType() {return ID; }
 
     /**
      * Default no-argument constructor.

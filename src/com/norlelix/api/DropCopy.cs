@@ -148,7 +148,7 @@ namespace com.norlelix.api
 		/// </summary>
 		public int getMsgType()
 		{
-			return ((int) -1);
+			return -1;
 		}
 
 		/// <summary>
@@ -448,7 +448,7 @@ namespace com.norlelix.api
 			hash = 5 * hash + this.feedID;
 			hash = 5 * hash + this.origFeedID;
 			hash = 5 * hash + this.marketID;
-			hash = 5 * hash + (byte) (sbyte) this.side;
+			hash = 5 * hash + (byte) this.side;
 			hash = 5 * hash + this.price.GetHashCode();
 			hash = 5 * hash + this.origPrice.GetHashCode();
 			hash = 5 * hash + this.baseCurrAmt.GetHashCode();
@@ -467,7 +467,7 @@ namespace com.norlelix.api
 				hash = 5 * hash + this.settlCurrency.GetHashCode();
 			}
 			hash = 5 * hash + (this.isTaker ? 1 : 0);
-			hash = 5 * hash + (byte) (sbyte) this.matchStatus;
+			hash = 5 * hash + (byte) this.matchStatus;
 			if (this.counterPartyID != null)
 			{
 				hash = 5 * hash + this.counterPartyID.GetHashCode();

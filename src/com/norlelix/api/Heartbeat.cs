@@ -113,7 +113,7 @@ namespace com.norlelix.api {
             buffer.putLong(this.timeApiServer);
             (((this.activeFeeds == null)) 
                 ? (((System.Action)(delegate() {
-                    buffer.putLength(((ushort)(0x0)));
+                    buffer.putLength(0);
                 }))) : (((System.Action)(delegate() {
                     buffer.putLength(
                         ((ushort)(this.activeFeeds.Length))

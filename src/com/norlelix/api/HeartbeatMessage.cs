@@ -5,7 +5,7 @@ namespace com.norlelix.api {
 		public int feedSeqID;
 		public const ushort ID = 40981;
 		public int getMsgType () {
-			return 40981;
+			return ID;
 		}
 		public HeartbeatMessage () {
 		}
@@ -51,7 +51,7 @@ namespace com.norlelix.api {
 		}
 		public void serialize (ProtoByteBuffer buffer) {
 			buffer.clear ();
-			buffer.initializeMessage(40981);
+			buffer.initializeMessage(ID);
 			if (contents == null) {
 				new Heartbeat().serialize (buffer);
 			}

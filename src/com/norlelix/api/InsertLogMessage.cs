@@ -13,7 +13,7 @@ namespace com.norlelix.api {
         /// </summary>
         public const ushort ID = 64009;
 
-        public int getMsgType() { return 64009; }
+        public int getMsgType() { return ID; }
 
         /**
          * <summary>
@@ -115,7 +115,7 @@ namespace com.norlelix.api {
         public void serialize(ProtoByteBuffer buffer) {
             buffer.clear();
 
-            buffer.initializeMessage(64009); // type = API_INSERT_LOG
+            buffer.initializeMessage(ID); // type = API_INSERT_LOG
             buffer.putString(this.description);
             buffer.putByte((sbyte)this.level);
             buffer.finalizeMessage();

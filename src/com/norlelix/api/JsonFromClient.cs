@@ -12,7 +12,7 @@ namespace com.norlelix.api {
 		public const ushort ID = 61974;
 
 		public int getMsgType() {
-			return 61974;
+			return ID;
 		}
 		
 		public JsonFromClient() {
@@ -59,7 +59,7 @@ namespace com.norlelix.api {
 
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
-			buffer.initializeMessage(61974);
+			buffer.initializeMessage(ID);
 			buffer.putString((string) contents);
 			buffer.finalizeMessage();
 		}

@@ -12,7 +12,7 @@ namespace com.norlelix.api {
 		public const ushort ID = 61973;
 
 		public int getMsgType() {
-			return 61973;
+			return ID;
 		}
 		
 		public JsonFromServer() {
@@ -59,7 +59,7 @@ namespace com.norlelix.api {
 
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
-			buffer.initializeMessage(61973);
+			buffer.initializeMessage(ID);
 			buffer.putString((string) contents);
 			buffer.finalizeMessage();
 		}

@@ -12,7 +12,7 @@ namespace com.norlelix.api {
         /// </summary>
         public const ushort ID = 64020;
 
-        public int getMsgType() { return 64020; }
+        public int getMsgType() { return ID; }
 
         /**
          * <summary>
@@ -102,7 +102,7 @@ namespace com.norlelix.api {
         public void serialize(ProtoByteBuffer buffer) {
             buffer.clear();
 
-            buffer.initializeMessage(64020); // type = API_LOCK_RESPONSE
+            buffer.initializeMessage(ID); // type = API_LOCK_RESPONSE
             if (contents == null) new LockResponse().serialize(buffer);
             else this.contents.serialize(buffer);
             buffer.finalizeMessage();

@@ -12,7 +12,7 @@ namespace com.norlelix.api {
         /// </summary>
         public const ushort ID = 64021;
 
-        public int getMsgType() { return 64021; }
+        public int getMsgType() { return ID; }
 
         /**
          * <summary>
@@ -102,7 +102,7 @@ namespace com.norlelix.api {
         public void serialize(ProtoByteBuffer buffer) {
             buffer.clear();
 
-            buffer.initializeMessage(64021); // type = API_LOCK_USER
+            buffer.initializeMessage(ID); // type = API_LOCK_USER
             if (contents == null) new LockUser().serialize(buffer);
             else this.contents.serialize(buffer);
             buffer.finalizeMessage();

@@ -78,7 +78,7 @@ namespace com.norlelix.api {
 			if (this.quoteReqID != null) {
 				result = 5 * result + this.quoteReqID.GetHashCode ();
 			}
-			result = 5 * result + (byte)(sbyte) this.status;
+			result = 5 * result + (byte) this.status;
 			if (this.text != null) {
 				result = 5 * result + this.text.GetHashCode ();
 			}

@@ -12,7 +12,7 @@ namespace com.norlelix.api {
         /// </summary>
         public const ushort ID = 61960;
 
-        public int getMsgType() { return 61960; }
+        public int getMsgType() { return ID; }
 
         /**
          * <summary>
@@ -102,7 +102,7 @@ namespace com.norlelix.api {
         public void serialize(ProtoByteBuffer buffer) {
             buffer.clear();
 
-            buffer.initializeMessage(61960); // type = MASS_QUOTE
+            buffer.initializeMessage(ID); // type = MASS_QUOTE
             if (contents == null) new MFMassQuote().serialize(buffer);
             else this.contents.serialize(buffer);
             buffer.finalizeMessage();

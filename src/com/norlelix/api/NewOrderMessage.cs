@@ -12,7 +12,7 @@ namespace com.norlelix.api {
         /// </summary>
         public const ushort ID = 61968;
 
-        public int getMsgType() { return 61968; }
+        public int getMsgType() { return ID; }
 
         /**
          * <summary>
@@ -102,7 +102,7 @@ namespace com.norlelix.api {
         public void serialize(ProtoByteBuffer buffer) {
             buffer.clear();
 
-            buffer.initializeMessage(61968); // type = NEW_ORDER
+            buffer.initializeMessage(ID); // type = NEW_ORDER
             if (contents == null) new NewOrder().serialize(buffer);
             else this.contents.serialize(buffer);
             buffer.finalizeMessage();

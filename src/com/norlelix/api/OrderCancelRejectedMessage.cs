@@ -5,8 +5,8 @@ public sealed class OrderCancelRejectedMessage : IMessage {
     public int              userID;
     public OrderCancelRejected contents;
 
-    public const System.UInt16  ID = (System.UInt16)61668;
-    public int getMsgType() {return (System.UInt16)61668; }
+    public const System.UInt16  ID = 61668;
+    public int getMsgType() {return ID; }
 
     /**
      * Default no-argument constructor.

@@ -64,7 +64,7 @@ namespace com.norlelix.api
 		/// </summary>
 		public int getMsgType()
 		{
-			return ((int) -1);
+			return -1;
 		}
 
 		/// <summary>

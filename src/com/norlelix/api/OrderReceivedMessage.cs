@@ -13,7 +13,7 @@ namespace com.norlelix.api {
         /// </summary>
         public const ushort ID = 61677;
 
-        public int getMsgType() { return 61677; }
+        public int getMsgType() { return ID; }
 
         /**
          * <summary>
@@ -111,7 +111,7 @@ namespace com.norlelix.api {
         public void serialize(ProtoByteBuffer buffer) {
             buffer.clear();
 
-            buffer.initializeMessage(61677); // type = ORDER_RECEIVED
+            buffer.initializeMessage(ID); // type = ORDER_RECEIVED
             buffer.putInt(this.userID);
             if (contents == null) new OrderReceived().serialize(buffer);
             else this.contents.serialize(buffer);

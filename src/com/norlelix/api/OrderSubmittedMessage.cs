@@ -32,7 +32,7 @@ namespace com.norlelix.api
 		/// </summary>
 		public int getMsgType()
 		{
-			return ((int) 61672);
+			return ID;
 		}
 
 		/// <summary>

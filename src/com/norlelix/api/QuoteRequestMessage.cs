@@ -12,7 +12,7 @@ namespace com.norlelix.api {
 		public const ushort ID = 61957;
 
 		public int getMsgType() {
-			return 61957;
+			return ID;
 		}
 		
 		public QuoteRequestMessage() {
@@ -58,7 +58,7 @@ namespace com.norlelix.api {
 
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
-			buffer.initializeMessage(61957);
+			buffer.initializeMessage(ID);
 			if (contents == null) {
 				new QuoteRequest().serialize(buffer);
 			} else {

@@ -4,8 +4,8 @@ namespace com.norlelix.api {
 public sealed class RejectOrderMessage : IMessage {
     public RejectOrder contents;
 
-    public const System.UInt16  ID = (System.UInt16)61969;
-    public int getMsgType() {return (System.UInt16)61969; }
+    public const System.UInt16  ID = 61969;
+    public int getMsgType() {return ID; }
 
     /**
      * Default no-argument constructor.

@@ -18,7 +18,7 @@ namespace com.norlelix.api {
 		public const ushort ID = 53312;
 
 		public int getMsgType() {
-			return 53312;
+			return ID;
 		}
 		
 		public ReplayMessage() {
@@ -84,7 +84,7 @@ namespace com.norlelix.api {
 
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
-			buffer.initializeMessage(53312);
+			buffer.initializeMessage(ID);
 			buffer.putInt((int) feedID);
 			buffer.putInt((int) first);
 			buffer.putInt((int) last);

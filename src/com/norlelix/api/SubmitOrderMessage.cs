@@ -16,7 +16,7 @@ namespace com.norlelix.api {
         /// </summary>
         public const ushort ID = 61673;
 
-        public int getMsgType() { return 61673; }
+        public int getMsgType() { return ID; }
 
         /**
          * <summary>
@@ -146,7 +146,7 @@ namespace com.norlelix.api {
         public void serialize(ProtoByteBuffer buffer) {
             buffer.clear();
 
-            buffer.initializeMessage(61673); // type = SUBMIT_ORDER
+            buffer.initializeMessage(ID); // type = SUBMIT_ORDER
             buffer.putInt(this.userID);
             buffer.putString(this.quoteID);
             buffer.putString(this.onBehalfOfCompID);

@@ -20,7 +20,7 @@ namespace com.norlelix.api {
 		public const ushort ID = 64003;
 
 		public int getMsgType() {
-			return 64003;
+			return ID;
 		}
 		
 		public SubscribeMessage() {
@@ -96,7 +96,7 @@ namespace com.norlelix.api {
 
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
-			buffer.initializeMessage(64003);
+			buffer.initializeMessage(ID);
 			if (sub == null) {
 				new Subscription().serialize(buffer);
 			} else {

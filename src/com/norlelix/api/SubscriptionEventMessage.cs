@@ -36,7 +36,7 @@ namespace com.norlelix.api
 		/// </summary>
 		public int getMsgType()
 		{
-			return ((int) 64007);
+			return ID;
 		}
 
 		/// <summary>

@@ -163,11 +163,11 @@ namespace com.norlelix.api {
 			result = 5 * result + this.feedID;
 			result = 5 * result + this.origFeedID;
 			result = 5 * result + this.marketID;
-			result = 5 * result + (byte)(sbyte) this.side;
+			result = 5 * result + (byte) this.side;
 			result = 5 * result + this.amount.GetHashCode ();
 			result = 5 * result + this.price.GetHashCode ();
 			result = 5 * result + (this.isTaker ? 1 :0) ;
-			result = 5 * result + (byte)(sbyte) this.matchStatus;
+			result = 5 * result + (byte) this.matchStatus;
 			if (this.counterPartyID != null) {
 				result = 5 * result + this.counterPartyID.GetHashCode ();
 			}

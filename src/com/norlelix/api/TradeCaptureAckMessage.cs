@@ -12,7 +12,7 @@ namespace com.norlelix.api {
         /// </summary>
         public const ushort ID = 61971;
 
-        public int getMsgType() { return 61971; }
+        public int getMsgType() { return ID; }
 
         /**
          * <summary>
@@ -102,7 +102,7 @@ namespace com.norlelix.api {
         public void serialize(ProtoByteBuffer buffer) {
             buffer.clear();
 
-            buffer.initializeMessage(61971); // type = TRADE_CAPTURE_ACK
+            buffer.initializeMessage(ID); // type = TRADE_CAPTURE_ACK
             if (contents == null) new TradeCaptureAck().serialize(buffer);
             else this.contents.serialize(buffer);
             buffer.finalizeMessage();

@@ -16,7 +16,7 @@ namespace com.norlelix.api {
 		public const ushort ID = 61667;
 
 		public int getMsgType() {
-			return 61667;
+			return ID;
 		}
 		
 		public TradeCaptureMessage() {
@@ -76,7 +76,7 @@ namespace com.norlelix.api {
 
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
-			buffer.initializeMessage(61667);
+			buffer.initializeMessage(ID);
 			buffer.putInt((int) userID);
 			buffer.putMFFloat((MFFloat) origPrice);
 			if (contents == null) {

@@ -16,7 +16,7 @@ namespace com.norlelix.api {
 		public const ushort ID = 64019;
 
 		public int getMsgType() {
-			return 64019;
+			return ID;
 		}
 		
 		public TradeLimitDataMessage() {
@@ -96,14 +96,14 @@ namespace com.norlelix.api {
 
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
-			buffer.initializeMessage(64019);
+			buffer.initializeMessage(ID);
 			if (contents == null) {
 				new TradeLimitData().serialize(buffer);
 			} else {
 				contents.serialize(buffer);
 			}
 			if (groupIDNamePairs == null) {
-				buffer.putLength((ushort) 0);
+				buffer.putLength(0);
 			} else {
 				buffer.putLength((ushort) groupIDNamePairs.Length);
 				for (int o = 0; o < groupIDNamePairs.Length; o++) {
@@ -111,7 +111,7 @@ namespace com.norlelix.api {
 				}
 			}
 			if (userIDNamePairs == null) {
-				buffer.putLength((ushort) 0);
+				buffer.putLength(0);
 			} else {
 				buffer.putLength((ushort) userIDNamePairs.Length);
 				for (int o = 0; o < userIDNamePairs.Length; o++) {

@@ -7,7 +7,7 @@ namespace com.norlelix.api {
 		public long timestamp;
 		public const ushort ID = 64004;
 		public int getMsgType () {
-			return 64004;
+			return ID;
 		}
 		public UnsubscribeMessage () {
 		}
@@ -67,7 +67,7 @@ namespace com.norlelix.api {
 		}
 		public void serialize (ProtoByteBuffer buffer) {
 			buffer.clear ();
-			buffer.initializeMessage(64004);
+			buffer.initializeMessage(ID);
 			if (sub == null) {
 				new Subscription().serialize (buffer);
 			}
