@@ -83,11 +83,11 @@ namespace com.norlelix.api
 
         public void dump(TextWriter wr)
         {
-            TextWriter.State _entry_state_903 = wr.push("(", false);
+            TextWriter.State state = wr.push("(", false);
             wr.newfield();
             wr.write_raw("contents=");
             if (contents != null) contents.dump(wr);
-            wr.pop(")", _entry_state_903);
+            wr.pop(")", state);
         } // end dump() 
     } // end class AcceptOrderMessage 
 } // end namespace com.norlelix.api

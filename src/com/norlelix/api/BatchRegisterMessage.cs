@@ -194,10 +194,10 @@ namespace com.norlelix.api
 			TextWriter.State s_marketIDList = wr.push("[", false);
 			if (this.marketIDList != null)
 			{
-				foreach (int y in this.marketIDList)
+				foreach (int marketID in this.marketIDList)
 				{
 					wr.newfield();
-					wr.write(y);
+					wr.write(marketID);
 				}
 			}
 			wr.pop("]", s_marketIDList);

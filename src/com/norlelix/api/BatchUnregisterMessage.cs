@@ -52,13 +52,13 @@ namespace com.norlelix.api {
 		}
 
 		public void deserialize(ProtoByteBuffer buffer) {
-		  this.batchDefID = (int) buffer.getInt();
+		  this.batchDefID = buffer.getInt();
 		}
 
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
 			buffer.initializeMessage(ID);
-			buffer.putInt((int) batchDefID);
+			buffer.putInt(batchDefID);
 			buffer.finalizeMessage();
 		}
 

@@ -102,10 +102,10 @@ namespace com.norlelix.api
 
         public void dump(TextWriter wr)
         {
-            TextWriter.State _entry_state_902 = wr.push("(", false);
+            TextWriter.State state = wr.push("(", false);
             wr.newfield();
             wr.write_raw("batchesCompleted=");
-            TextWriter.State _entry_state_903 = wr.push("[", false);
+            TextWriter.State listState = wr.push("[", false);
             if (batchesCompleted != null)
             {
                 foreach (int elem in batchesCompleted)
@@ -114,8 +114,8 @@ namespace com.norlelix.api
                     wr.write(elem);
                 }
             }
-            wr.pop("]", _entry_state_903);
-            wr.pop(")", _entry_state_902);
+            wr.pop("]", listState);
+            wr.pop(")", state);
         } // end dump() 
     } // end class BatchesCompletedMessage 
 } // end namespace com.norlelix.api

@@ -64,15 +64,15 @@ namespace com.norlelix.api {
 		}
 
 		public void deserialize(ProtoByteBuffer buffer) {
-		  this.user = (string) buffer.getString();
-		  this.password = (string) buffer.getString();
+		  this.user = buffer.getString();
+		  this.password = buffer.getString();
 		}
 
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
 			buffer.initializeMessage(ID);
-			buffer.putString((string) user);
-			buffer.putString((string) password);
+			buffer.putString(user);
+			buffer.putString(password);
 			buffer.finalizeMessage();
 		}
 
@@ -93,7 +93,7 @@ namespace com.norlelix.api {
 			wr.write(user);
 			wr.newfield();
 			wr.write_raw("password=");
-			wr.write(password == null ? (string) null : "****");
+			wr.write(password == null ? null : "****");
 			wr.pop(")", __state);
 		}	
 	}

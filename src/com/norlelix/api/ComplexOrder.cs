@@ -110,9 +110,9 @@ namespace com.norlelix.api {
             timeHandler = buffer.getLong();
             feedID = buffer.getInt();
             {
-                int _l0 = buffer.getLength();
-                parameters = new KeyValuePair[_l0];
-                for (int _i = 0; _i < _l0; ++_i) {
+                int length = buffer.getLength();
+                parameters = new KeyValuePair[length];
+                for (int _i = 0; _i < length; ++_i) {
                     KeyValuePair _v = new KeyValuePair();
                     _v.deserialize(buffer);
                     parameters[_i] = _v;

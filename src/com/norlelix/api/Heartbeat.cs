@@ -96,10 +96,10 @@ namespace com.norlelix.api {
          */
         public void deserialize(ProtoByteBuffer buffer) {
             timeApiServer = buffer.getLong();
-            int l__1 = buffer.getLength();
-            this.activeFeeds = new int[l__1];
-            for (int i__2 = 0; i__2 < l__1; ++i__2) {
-                this.activeFeeds[i__2] = buffer.getInt();
+            int length = buffer.getLength();
+            this.activeFeeds = new int[length];
+            for (int i = 0; i < length; ++i) {
+                this.activeFeeds[i] = buffer.getInt();
             }
         }
 
@@ -118,8 +118,8 @@ namespace com.norlelix.api {
                     buffer.putLength(
                         ((ushort)(this.activeFeeds.Length))
                     );
-                    for (int i__1 = 0; i__1 < this.activeFeeds.Length; ++i__1) {
-                        buffer.putInt(this.activeFeeds[i__1]);
+                    for (int i = 0; i < this.activeFeeds.Length; ++i) {
+                        buffer.putInt(this.activeFeeds[i]);
                     }
                 })))    
             )();
@@ -148,9 +148,9 @@ namespace com.norlelix.api {
                 wr.pop("]", saved20);
             }))) : (((System.Action)(delegate() {
                 TextWriter.State saved20 = wr.push("[", false);
-                foreach(int each20 in this.activeFeeds) {
+                foreach(int feedID in this.activeFeeds) {
                     wr.newfield();
-                    wr.write<int>(each20);
+                    wr.write<int>(feedID);
                 }
                 wr.pop("]", saved20);
             })))    

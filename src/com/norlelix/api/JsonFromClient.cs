@@ -54,13 +54,13 @@ namespace com.norlelix.api {
 		}
 
 		public void deserialize(ProtoByteBuffer buffer) {
-		  this.contents = (string) buffer.getString();
+		  this.contents = buffer.getString();
 		}
 
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
 			buffer.initializeMessage(ID);
-			buffer.putString((string) contents);
+			buffer.putString(contents);
 			buffer.finalizeMessage();
 		}
 

@@ -71,16 +71,16 @@ namespace com.norlelix.api {
 		}
 
 		public void deserialize(ProtoByteBuffer buffer) {
-		  this.clRequestID = (string) buffer.getString();
+		  this.clRequestID = buffer.getString();
 			sbyte statusValue = buffer.getByte();
 			this.status = (LockStatus) (System.Enum.IsDefined(typeof(LockStatus), statusValue) ? statusValue : (sbyte) -1);
-			this.reason = (string) buffer.getString();
+			this.reason = buffer.getString();
 		}
 
 		public void serialize(ProtoByteBuffer buffer) {
-			buffer.putString((string) clRequestID);
+			buffer.putString(clRequestID);
 			buffer.putByte( (sbyte) status);
-			buffer.putString((string) reason);
+			buffer.putString(reason);
 		}
 
 		public override string ToString() {

@@ -118,20 +118,20 @@ namespace com.norlelix.api
 
         public override int GetHashCode()
         {
-            int i = 0;
-            i = 5 * i + this.price.GetHashCode();
-            i = 5 * i + this.amount.GetHashCode();
-            i = 5 * i + this.minAmount.GetHashCode();
-            i = 5 * i + (byte)this.updateAction;
-            i = 5 * i + (byte)this.element;
-            i = 5 * i + (byte)this.side;
-            i = 5 * i + this.source;
-            i = 5 * i + this.numberOfOrders;
+            int hash = 0;
+            hash = 5 * hash + this.price.GetHashCode();
+            hash = 5 * hash + this.amount.GetHashCode();
+            hash = 5 * hash + this.minAmount.GetHashCode();
+            hash = 5 * hash + (byte)this.updateAction;
+            hash = 5 * hash + (byte)this.element;
+            hash = 5 * hash + (byte)this.side;
+            hash = 5 * hash + this.source;
+            hash = 5 * hash + this.numberOfOrders;
             if (this.components != null)
             {
-                i = 5 * i + this.components.GetHashCode();
+                hash = 5 * hash + this.components.GetHashCode();
             }
-            return i;
+            return hash;
         }
 
         public  void deserialize(ProtoByteBuffer buffer)
@@ -139,12 +139,12 @@ namespace com.norlelix.api
             this.price = buffer.getMFFloat();
             this.amount = buffer.getMFFloat();
             this.minAmount = buffer.getMFFloat();
-            sbyte i = buffer.getByte();
-            this.updateAction = MDEntry.GetMDUpdateAction(i);
-            sbyte b = buffer.getByte();
-            this.element = MDEntry.GetMDElement(b);
-            sbyte b3 = buffer.getByte();
-            this.side = MDEntry.GetSide(b3);
+            sbyte updateActionValue = buffer.getByte();
+            this.updateAction = MDEntry.GetMDUpdateAction(updateActionValue);
+            sbyte elementValue = buffer.getByte();
+            this.element = MDEntry.GetMDElement(elementValue);
+            sbyte sideValue = buffer.getByte();
+            this.side = MDEntry.GetSide(sideValue);
             this.source = buffer.getByte();
             this.numberOfOrders = buffer.getShort();
             this.components = buffer.getString();

@@ -87,8 +87,8 @@ namespace com.norlelix.api {
 			}
 			result = 5 * result + (int) this.settlDate;
 			if (this.quotes != null) {
-				for (int i0 = 0 ; i0 < this.quotes.Length ; ++ i0) {
-					result = 5 * result + this.quotes[i0].GetHashCode ();
+				for (int i = 0 ; i < this.quotes.Length ; ++ i) {
+					result = 5 * result + this.quotes[i].GetHashCode ();
 				}
 			}
 			result = 5 * result + (int) this.timeApiClient;
@@ -105,12 +105,12 @@ namespace com.norlelix.api {
 			this.quoteReqID = buffer.getString ();
 			this.mdStreamID = buffer.getString ();
 			this.settlDate = buffer.getLong ();
-			int len0 = buffer.getLength ();
-			quotes = new MFQuote[len0];
-			for (int i0 = 0 ; i0 < len0 ; ++i0) {
-				var tmp1 = new MFQuote ();
-				tmp1.deserialize (buffer);
-				this.quotes[i0] = tmp1;
+			int length = buffer.getLength ();
+			quotes = new MFQuote[length];
+			for (int i = 0 ; i < length ; ++i) {
+				var quote = new MFQuote ();
+				quote.deserialize (buffer);
+				this.quotes[i] = quote;
 			}
 			this.timeApiClient = buffer.getLong ();
 			this.timeApiServer = buffer.getLong ();
@@ -128,8 +128,8 @@ namespace com.norlelix.api {
 			}
 			else {
 				buffer.putLength((ushort) this.quotes.Length);
-				for (int i0 = 0 ; i0 < this.quotes.Length ; ++i0) {
-					this.quotes[i0].serialize (buffer);
+				for (int i = 0 ; i < this.quotes.Length ; ++i) {
+					this.quotes[i].serialize (buffer);
 				}
 			}
 			buffer.putLong (timeApiClient);
@@ -167,9 +167,9 @@ namespace com.norlelix.api {
 			{
 				TextWriter.State state1 = wr.push("[", false);
 				if (this.quotes != null) {
-					foreach (var it1 in this.quotes) {
+					foreach (var quote in this.quotes) {
 						wr.newfield();
-						it1.dump(wr);
+						quote.dump(wr);
 					}
 				}
 				wr.pop("]", state1);

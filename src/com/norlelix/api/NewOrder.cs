@@ -134,13 +134,13 @@ namespace com.norlelix.api {
     override
     public int GetHashCode() {
       int hash = 0;
-      hash = 5 * hash + (int) sequenceID;
-      hash = 5 * hash + (int) feedID;
-      hash = 5 * hash + (int) marketID;
-      hash = 5 * hash + (int) (isBaseSpecified ? 1 : 0);
+      hash = 5 * hash + sequenceID;
+      hash = 5 * hash + feedID;
+      hash = 5 * hash + marketID;
+      hash = 5 * hash + (isBaseSpecified ? 1 : 0);
       hash = 5 * hash + (byte) side;
-      hash = 5 * hash + (int) price.GetHashCode();
-      hash = 5 * hash + (int) amount.GetHashCode();
+      hash = 5 * hash + price.GetHashCode();
+      hash = 5 * hash + amount.GetHashCode();
       hash = 5 * hash + (byte) ordType;
       if (partyID != null) { hash = 5 * hash + partyID.GetHashCode(); }
       if (clOrdID != null) { hash = 5 * hash + clOrdID.GetHashCode(); }

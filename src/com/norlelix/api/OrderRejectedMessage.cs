@@ -89,14 +89,14 @@ namespace com.norlelix.api
 
         public void dump(TextWriter wr)
         {
-            TextWriter.State _entry_state_907 = wr.push("(", false);
+            TextWriter.State state = wr.push("(", false);
             wr.newfield();
             wr.write_raw("userID=");
             wr.write(userID);
             wr.newfield();
             wr.write_raw("contents=");
             if (contents != null) contents.dump(wr);
-            wr.pop(")", _entry_state_907);
+            wr.pop(")", state);
         } // end dump() 
     } // end class OrderRejectedMessage 
 } // end namespace com.norlelix.api

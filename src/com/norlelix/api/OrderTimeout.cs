@@ -111,25 +111,25 @@ namespace com.norlelix.api {
 		}
 
 		public void deserialize(ProtoByteBuffer buffer) {
-		  this.sequenceID = (int) buffer.getInt();
-		  this.feedID = (int) buffer.getInt();
-		  this.marketID = (int) buffer.getInt();
-		  this.clOrdID = (string) buffer.getString();
-		  this.timeHandler = (long) buffer.getLong();
-		  this.timeApiServer = (long) buffer.getLong();
-		  this.timeApiClient = (long) buffer.getLong();
-		  this.detail = (string) buffer.getString();
+		  this.sequenceID = buffer.getInt();
+		  this.feedID = buffer.getInt();
+		  this.marketID = buffer.getInt();
+		  this.clOrdID = buffer.getString();
+		  this.timeHandler = buffer.getLong();
+		  this.timeApiServer = buffer.getLong();
+		  this.timeApiClient = buffer.getLong();
+		  this.detail = buffer.getString();
 		}
 
 		public void serialize(ProtoByteBuffer buffer) {
-			buffer.putInt((int) sequenceID);
-			buffer.putInt((int) feedID);
-			buffer.putInt((int) marketID);
-			buffer.putString((string) clOrdID);
-			buffer.putLong((long) timeHandler);
-			buffer.putLong((long) timeApiServer);
-			buffer.putLong((long) timeApiClient);
-			buffer.putString((string) detail);
+			buffer.putInt(sequenceID);
+			buffer.putInt(feedID);
+			buffer.putInt(marketID);
+			buffer.putString(clOrdID);
+			buffer.putLong(timeHandler);
+			buffer.putLong(timeApiServer);
+			buffer.putLong(timeApiClient);
+			buffer.putString(detail);
 		}
 
 		public override string ToString() {

@@ -105,9 +105,9 @@ namespace com.norlelix.api
             quoteReqID = buffer.getString();
             mdStreamID = buffer.getString();
             amount = buffer.getMFFloat();
-            sbyte _side = (sbyte)buffer.getByte();
+            sbyte _side = buffer.getByte();
             side = (Side)(System.Enum.IsDefined(typeof(Side), _side)
-                         ? _side : (int)-1);
+                         ? _side : -1);
             settlDate = buffer.getLong();
             timeApiClient = buffer.getLong();
             timeApiServer = buffer.getLong();
@@ -143,7 +143,7 @@ namespace com.norlelix.api
 
         public void dump(TextWriter wr)
         {
-            TextWriter.State _entry_state_906 = wr.push("(", true);
+            TextWriter.State state = wr.push("(", true);
             wr.newfield();
             wr.write_raw("feedID=");
             wr.write(feedID);
@@ -182,7 +182,7 @@ namespace com.norlelix.api
             wr.newfield();
             wr.write_raw("detail=");
             wr.write(detail);
-            wr.pop(")", _entry_state_906);
+            wr.pop(")", state);
         } // end dump() 
     } // end class QuoteRequest 
 } // end namespace com.norlelix.api

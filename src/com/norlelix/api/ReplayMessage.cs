@@ -76,19 +76,19 @@ namespace com.norlelix.api {
 		}
 
 		public void deserialize(ProtoByteBuffer buffer) {
-		  this.feedID = (int) buffer.getInt();
-		  this.first = (int) buffer.getInt();
-		  this.last = (int) buffer.getInt();
-		  this.userID = (int) buffer.getInt();
+		  this.feedID = buffer.getInt();
+		  this.first = buffer.getInt();
+		  this.last = buffer.getInt();
+		  this.userID = buffer.getInt();
 		}
 
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
 			buffer.initializeMessage(ID);
-			buffer.putInt((int) feedID);
-			buffer.putInt((int) first);
-			buffer.putInt((int) last);
-			buffer.putInt((int) userID);
+			buffer.putInt(feedID);
+			buffer.putInt(first);
+			buffer.putInt(last);
+			buffer.putInt(userID);
 			buffer.finalizeMessage();
 		}
 

@@ -87,20 +87,20 @@ namespace com.norlelix.api {
 		}
 
 		public void deserialize(ProtoByteBuffer buffer) {
-		  this.group = (string) buffer.getString();
-		  this.feedID = (int) buffer.getInt();
-		  this.marketID = (int) buffer.getInt();
+		  this.group = buffer.getString();
+		  this.feedID = buffer.getInt();
+		  this.marketID = buffer.getInt();
 			sbyte statusValue = buffer.getByte();
 			this.status = (RiskStatus) (System.Enum.IsDefined(typeof(RiskStatus), statusValue) ? statusValue : (sbyte) -1);
-			this.reason = (string) buffer.getString();
+			this.reason = buffer.getString();
 		}
 
 		public void serialize(ProtoByteBuffer buffer) {
-			buffer.putString((string) group);
-			buffer.putInt((int) feedID);
-			buffer.putInt((int) marketID);
+			buffer.putString(group);
+			buffer.putInt(feedID);
+			buffer.putInt(marketID);
 			buffer.putByte( (sbyte) status);
-			buffer.putString((string) reason);
+			buffer.putString(reason);
 		}
 
 		public override string ToString() {

@@ -55,7 +55,7 @@ namespace com.norlelix.api {
     public int GetHashCode() {
       int hash = 0;
       if (contents != null) { hash = 5 * hash + contents.GetHashCode(); }
-      hash = 5 * hash + (int) numRemainingMessages;
+      hash = 5 * hash + numRemainingMessages;
       return hash;
     }
 

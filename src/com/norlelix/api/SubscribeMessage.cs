@@ -88,10 +88,10 @@ namespace com.norlelix.api {
 		public void deserialize(ProtoByteBuffer buffer) {
 			sub = new Subscription();
 			sub.deserialize(buffer);
-		  this.clSubID = (string) buffer.getString();
-		  this.sticky = (bool)buffer.getBoolean();
-		  this.sessionID = (int) buffer.getInt();
-		  this.timestamp = (long) buffer.getLong();
+		  this.clSubID = buffer.getString();
+		  this.sticky = buffer.getBoolean();
+		  this.sessionID = buffer.getInt();
+		  this.timestamp = buffer.getLong();
 		}
 
 		public void serialize(ProtoByteBuffer buffer) {
@@ -102,10 +102,10 @@ namespace com.norlelix.api {
 			} else {
 				sub.serialize(buffer);
 			}
-			buffer.putString((string) clSubID);
+			buffer.putString(clSubID);
 			buffer.putBoolean(sticky);
-			buffer.putInt((int) sessionID);
-			buffer.putLong((long) timestamp);
+			buffer.putInt(sessionID);
+			buffer.putLong(timestamp);
 			buffer.finalizeMessage();
 		}
 

@@ -96,9 +96,9 @@ namespace com.norlelix.api
             feedID = buffer.getInt();
             marketID = buffer.getInt();
             execID = buffer.getString();
-            sbyte _status = (sbyte)buffer.getByte();
+            sbyte _status = buffer.getByte();
             status = (TradeStatus)(System.Enum.IsDefined(typeof(TradeStatus), _status)
-                         ? _status : (int)-1);
+                         ? _status : -1);
             text = buffer.getString();
             timeHandler = buffer.getLong();
             timeApiServer = buffer.getLong();
@@ -132,7 +132,7 @@ namespace com.norlelix.api
 
         public void dump(TextWriter wr)
         {
-            TextWriter.State _entry_state_907 = wr.push("(", true);
+            TextWriter.State state = wr.push("(", true);
             wr.newfield();
             wr.write_raw("sequenceID=");
             wr.write(sequenceID);
@@ -163,7 +163,7 @@ namespace com.norlelix.api
             wr.newfield();
             wr.write_raw("detail=");
             wr.write(detail);
-            wr.pop(")", _entry_state_907);
+            wr.pop(")", state);
         } // end dump() 
     } // end class TradeCaptureAck 
 } // end namespace com.norlelix.api

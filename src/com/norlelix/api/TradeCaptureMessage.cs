@@ -68,8 +68,8 @@ namespace com.norlelix.api {
 		}
 
 		public void deserialize(ProtoByteBuffer buffer) {
-		  this.userID = (int) buffer.getInt();
-			this.origPrice = (MFFloat) buffer.getMFFloat();
+		  this.userID = buffer.getInt();
+			this.origPrice = buffer.getMFFloat();
 			contents = new TradeCapture();
 			contents.deserialize(buffer);
 		}
@@ -77,8 +77,8 @@ namespace com.norlelix.api {
 		public void serialize(ProtoByteBuffer buffer) {
 			buffer.clear();
 			buffer.initializeMessage(ID);
-			buffer.putInt((int) userID);
-			buffer.putMFFloat((MFFloat) origPrice);
+			buffer.putInt(userID);
+			buffer.putMFFloat(origPrice);
 			if (contents == null) {
 				new TradeCapture().serialize(buffer);
 			} else {

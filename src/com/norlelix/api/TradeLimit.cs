@@ -116,9 +116,9 @@ namespace com.norlelix.api
             groupName = buffer.getString();
             feedID = buffer.getInt();
             marketID = buffer.getInt();
-            sbyte _ccyType = (sbyte)buffer.getByte();
+            sbyte _ccyType = buffer.getByte();
             ccyType = (CcyType)(System.Enum.IsDefined(typeof(CcyType), _ccyType)
-                         ? _ccyType : (int)-1);
+                         ? _ccyType : -1);
             nopAmount = buffer.getMFDecimal();
             dslAmount = buffer.getMFDecimal();
             positionAmount = buffer.getMFDecimal();
@@ -162,7 +162,7 @@ namespace com.norlelix.api
 
         public void dump(TextWriter wr)
         {
-            TextWriter.State _entry_state_904 = wr.push("(", true);
+            TextWriter.State state = wr.push("(", true);
             wr.newfield();
             wr.write_raw("limitID=");
             wr.write(limitID);
@@ -220,7 +220,7 @@ namespace com.norlelix.api
             wr.newfield();
             wr.write_raw("dslWarnPct=");
             wr.write(dslWarnPct);
-            wr.pop(")", _entry_state_904);
+            wr.pop(")", state);
         } // end dump() 
     } // end class TradeLimit 
 } // end namespace com.norlelix.api

@@ -63,13 +63,13 @@ namespace com.norlelix.api {
 			int hash = 0;
 			if (contents != null) hash = 5 * hash + contents.GetHashCode();
 			if( groupIDNamePairs != null) {
-				for (int o = 0; o < groupIDNamePairs.Length; o++) {
-					hash = 5 * hash + groupIDNamePairs[o].GetHashCode();
+				for (int i = 0; i < groupIDNamePairs.Length; i++) {
+					hash = 5 * hash + groupIDNamePairs[i].GetHashCode();
 				}
 			}
 			if( userIDNamePairs != null) {
-				for (int o = 0; o < userIDNamePairs.Length; o++) {
-					hash = 5 * hash + userIDNamePairs[o].GetHashCode();
+				for (int i = 0; i < userIDNamePairs.Length; i++) {
+					hash = 5 * hash + userIDNamePairs[i].GetHashCode();
 				}
 			}
 			return hash;
@@ -78,14 +78,14 @@ namespace com.norlelix.api {
 		public void deserialize(ProtoByteBuffer buffer) {
 			contents = new TradeLimitData();
 			contents.deserialize(buffer);
-			int groupIDNamePairs_count = (int) buffer.getLength();
+			int groupIDNamePairs_count = buffer.getLength();
 			groupIDNamePairs = new IDNamePair[groupIDNamePairs_count];
 			for (int groupIDNamePairs_index=0; groupIDNamePairs_index < groupIDNamePairs_count; groupIDNamePairs_index++) {
 				IDNamePair _v =  new IDNamePair();
 				_v.deserialize(buffer);
 				groupIDNamePairs[groupIDNamePairs_index] = _v;
 			}
-			int userIDNamePairs_count = (int) buffer.getLength();
+			int userIDNamePairs_count = buffer.getLength();
 			userIDNamePairs = new IDNamePair[userIDNamePairs_count];
 			for (int userIDNamePairs_index=0; userIDNamePairs_index < userIDNamePairs_count; userIDNamePairs_index++) {
 				IDNamePair _v =  new IDNamePair();
@@ -106,16 +106,16 @@ namespace com.norlelix.api {
 				buffer.putLength(0);
 			} else {
 				buffer.putLength((ushort) groupIDNamePairs.Length);
-				for (int o = 0; o < groupIDNamePairs.Length; o++) {
-					groupIDNamePairs[o].serialize(buffer);
+				for (int i = 0; i < groupIDNamePairs.Length; i++) {
+					groupIDNamePairs[i].serialize(buffer);
 				}
 			}
 			if (userIDNamePairs == null) {
 				buffer.putLength(0);
 			} else {
 				buffer.putLength((ushort) userIDNamePairs.Length);
-				for (int o = 0; o < userIDNamePairs.Length; o++) {
-					userIDNamePairs[o].serialize(buffer);
+				for (int i = 0; i < userIDNamePairs.Length; i++) {
+					userIDNamePairs[i].serialize(buffer);
 				}
 			}
 			buffer.finalizeMessage();

@@ -103,8 +103,8 @@ namespace com.norlelix.api {
       if (soldCounter != null) { hash = 5 * hash + soldCounter.GetHashCode(); }
       if (pendingBoughtBase != null) { hash = 5 * hash + pendingBoughtBase.GetHashCode(); }
       if (pendingSoldBase != null) { hash = 5 * hash + pendingSoldBase.GetHashCode(); }
-      hash = 5 * hash + (int) feedID;
-      hash = 5 * hash + (int) marketID;
+      hash = 5 * hash + feedID;
+      hash = 5 * hash + marketID;
       hash = 5 * hash + (byte) ccyType;
       hash = 5 * hash + (int) settlTime;
       hash = 5 * hash + (int) syncTime;

@@ -92,7 +92,7 @@ namespace com.norlelix.api
 
         public void dump(TextWriter wr)
         {
-            TextWriter.State _entry_state_921 = wr.push("(", true);
+            TextWriter.State state = wr.push("(", true);
             wr.newfield();
             wr.write_raw("clSubID=");
             wr.write(clSubID);
@@ -102,7 +102,7 @@ namespace com.norlelix.api
             wr.newfield();
             wr.write_raw("timestamp=");
             wr.write(timestamp);
-            wr.pop(")", _entry_state_921);
+            wr.pop(")", state);
         } // end dump() 
     } // end class UnsubscribeAllMessage 
 } // end namespace com.norlelix.api
