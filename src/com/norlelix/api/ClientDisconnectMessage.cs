@@ -130,14 +130,14 @@ namespace com.norlelix.api {
         }
 
         public void dump(TextWriter wr) {
-            TextWriter.State saved0 = wr.push("(", true);
+            TextWriter.State saved = wr.push("(", true);
             wr.newfield();
             wr.write_raw("sessionID=");
             wr.write<int>(this.sessionID);
             wr.newfield();
             wr.write_raw("timeDisconnected=");
             wr.write<long>(this.timeDisconnected);
-            wr.pop(")", saved0);
+            wr.pop(")", saved);
         }
     }
 }

@@ -137,25 +137,25 @@ namespace com.norlelix.api {
         }
 
         public void dump(TextWriter wr) {
-            TextWriter.State saved0 = wr.push("(", false);
+            TextWriter.State saved = wr.push("(", false);
             wr.newfield();
             wr.write_raw("timeApiServer=");
             wr.write<long>(this.timeApiServer);
             wr.newfield();
             wr.write_raw("activeFeeds=");
             (((this.activeFeeds == null)) ? (((System.Action)(delegate() {
-                TextWriter.State saved20 = wr.push("[", false);
-                wr.pop("]", saved20);
+                TextWriter.State listSaved = wr.push("[", false);
+                wr.pop("]", listSaved);
             }))) : (((System.Action)(delegate() {
-                TextWriter.State saved20 = wr.push("[", false);
+                TextWriter.State listSaved = wr.push("[", false);
                 foreach(int feedID in this.activeFeeds) {
                     wr.newfield();
                     wr.write<int>(feedID);
                 }
-                wr.pop("]", saved20);
+                wr.pop("]", listSaved);
             })))    
             )();
-            wr.pop(")", saved0);
+            wr.pop(")", saved);
         }
     }
 }

@@ -70,7 +70,7 @@ namespace com.norlelix.api {
 			return buf.ToString();
 		}
 		public void dump (TextWriter wr) {
-			TextWriter.State state0 = wr.push("(", false);
+			TextWriter.State state = wr.push("(", false);
 			wr.newfield();
 			wr.write_raw("contents=");
 			if (this.contents != null) {
@@ -79,7 +79,7 @@ namespace com.norlelix.api {
 			wr.newfield();
 			wr.write_raw("feedSeqID=");
 			wr.write<int>(this.feedSeqID);
-			wr.pop(")", state0);
+			wr.pop(")", state);
 		}
 	}
 }

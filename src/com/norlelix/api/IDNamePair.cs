@@ -121,14 +121,14 @@ namespace com.norlelix.api {
         }
 
         public void dump(TextWriter wr) {
-            TextWriter.State saved0 = wr.push("(", true);
+            TextWriter.State saved = wr.push("(", true);
             wr.newfield();
             wr.write_raw("id=");
             wr.write<int>(this.id);
             wr.newfield();
             wr.write_raw("name=");
             wr.write<string>(this.name);
-            wr.pop(")", saved0);
+            wr.pop(")", saved);
         }
     }
 }

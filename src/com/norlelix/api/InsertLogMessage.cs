@@ -133,14 +133,14 @@ namespace com.norlelix.api {
         }
 
         public void dump(TextWriter wr) {
-            TextWriter.State saved0 = wr.push("(", true);
+            TextWriter.State saved = wr.push("(", true);
             wr.newfield();
             wr.write_raw("description=");
             wr.write<string>(this.description);
             wr.newfield();
             wr.write_raw("level=");
             wr.write_raw(this.level.ToString());
-            wr.pop(")", saved0);
+            wr.pop(")", saved);
         }
     }
 }

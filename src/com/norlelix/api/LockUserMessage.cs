@@ -120,11 +120,11 @@ namespace com.norlelix.api {
         }
 
         public void dump(TextWriter wr) {
-            TextWriter.State saved0 = wr.push("(", false);
+            TextWriter.State saved = wr.push("(", false);
             wr.newfield();
             wr.write_raw("contents=");
             if (this.contents != null) this.contents.dump(wr);
-            wr.pop(")", saved0);
+            wr.pop(")", saved);
         }
     }
 }

@@ -146,7 +146,7 @@ namespace com.norlelix.api {
 			return buf.ToString();
 		}
 		public void dump (TextWriter wr) {
-			TextWriter.State state0 = wr.push("(", false);
+			TextWriter.State state = wr.push("(", false);
 			wr.newfield();
 			wr.write_raw("feedID=");
 			wr.write<int>(this.feedID);
@@ -165,14 +165,14 @@ namespace com.norlelix.api {
 			wr.newfield();
 			wr.write_raw("quotes=");
 			{
-				TextWriter.State state1 = wr.push("[", false);
+				TextWriter.State listState = wr.push("[", false);
 				if (this.quotes != null) {
 					foreach (var quote in this.quotes) {
 						wr.newfield();
 						quote.dump(wr);
 					}
 				}
-				wr.pop("]", state1);
+				wr.pop("]", listState);
 			}
 			wr.newfield();
 			wr.write_raw("timeApiClient=");
@@ -186,7 +186,7 @@ namespace com.norlelix.api {
 			wr.newfield();
 			wr.write_raw("detail=");
 			wr.write<String>(this.detail);
-			wr.pop(")", state0);
+			wr.pop(")", state);
 		}
 	}
 }

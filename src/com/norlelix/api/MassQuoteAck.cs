@@ -122,7 +122,7 @@ namespace com.norlelix.api {
 			return buf.ToString();
 		}
 		public void dump (TextWriter wr) {
-			TextWriter.State state0 = wr.push("(", true);
+			TextWriter.State state = wr.push("(", true);
 			wr.newfield();
 			wr.write_raw("feedID=");
 			wr.write<int>(this.feedID);
@@ -150,7 +150,7 @@ namespace com.norlelix.api {
 			wr.newfield();
 			wr.write_raw("detail=");
 			wr.write<String>(this.detail);
-			wr.pop(")", state0);
+			wr.pop(")", state);
 		}
 	}
 }

@@ -130,14 +130,14 @@ namespace com.norlelix.api {
         }
 
         public void dump(TextWriter wr) {
-            TextWriter.State saved0 = wr.push("(", false);
+            TextWriter.State saved = wr.push("(", false);
             wr.newfield();
             wr.write_raw("userID=");
             wr.write<int>(this.userID);
             wr.newfield();
             wr.write_raw("contents=");
             if (this.contents != null) this.contents.dump(wr);
-            wr.pop(")", saved0);
+            wr.pop(")", saved);
         }
     }
 }

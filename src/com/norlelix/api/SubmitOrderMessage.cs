@@ -168,7 +168,7 @@ namespace com.norlelix.api {
         }
 
         public void dump(TextWriter wr) {
-            TextWriter.State saved0 = wr.push("(", false);
+            TextWriter.State saved = wr.push("(", false);
             wr.newfield();
             wr.write_raw("userID=");
             wr.write<int>(this.userID);
@@ -184,7 +184,7 @@ namespace com.norlelix.api {
             wr.newfield();
             wr.write_raw("modelID=");
             wr.write<string>(this.modelID);
-            wr.pop(")", saved0);
+            wr.pop(")", saved);
         }
     }
 }

@@ -234,7 +234,7 @@ namespace com.norlelix.api {
 			return buf.ToString();
 		}
 		public void dump (TextWriter wr) {
-			TextWriter.State state0 = wr.push("(", true);
+			TextWriter.State state = wr.push("(", true);
 			wr.newfield();
 			wr.write_raw("sequenceID=");
 			wr.write<int>(this.sequenceID);
@@ -311,7 +311,7 @@ namespace com.norlelix.api {
 			wr.newfield();
 			wr.write_raw("settlDate=");
 			wr.write<long>(this.settlDate);
-			wr.pop(")", state0);
+			wr.pop(")", state);
 		}
 	}
 }

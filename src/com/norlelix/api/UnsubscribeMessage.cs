@@ -88,7 +88,7 @@ namespace com.norlelix.api {
 			return buf.ToString();
 		}
 		public void dump (TextWriter wr) {
-			TextWriter.State state0 = wr.push("(", false);
+			TextWriter.State state = wr.push("(", false);
 			wr.newfield();
 			wr.write_raw("sub=");
 			if (this.sub != null) {
@@ -103,7 +103,7 @@ namespace com.norlelix.api {
 			wr.newfield();
 			wr.write_raw("timestamp=");
 			wr.write<long>(this.timestamp);
-			wr.pop(")", state0);
+			wr.pop(")", state);
 		}
 	}
 }
