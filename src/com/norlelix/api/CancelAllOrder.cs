@@ -75,9 +75,8 @@ namespace com.norlelix.api {
         }        
         public override String ToString() {
             StringBuilder sb = new StringBuilder();
-            String prefix = "<CancelAllOrder ";
             TextWriter tw = new TextWriter(sb, true, 0);
-            tw.write_raw(prefix);
+            tw.write_raw("<CancelAllOrder ");
             dump(tw);            
             tw.write_raw(">");        
             return sb.ToString();

@@ -7,7 +7,7 @@ namespace com.norlelix.api {
         public int userID;
         public CancelAllOrder contents;
         public int getMsgType() {
-            return (0xF0EB);
+            return ID;
         }
         public CancelAllOrderMessage() {
         }
@@ -47,7 +47,7 @@ namespace com.norlelix.api {
         }
         public void serialize(ProtoByteBuffer buffer) {
             buffer.clear();
-            buffer.initializeMessage((0xF0EB));
+            buffer.initializeMessage(ID);
             buffer.putInt(this.userID);
             if (this.contents == null) {
                 new CancelAllOrder().serialize(buffer);
@@ -58,9 +58,8 @@ namespace com.norlelix.api {
         }        
         public override String ToString() {
             StringBuilder sb = new StringBuilder();
-            String prefix = "<CancelAllOrderMessage ";
             TextWriter tw = new TextWriter(sb, true, 0);
-            tw.write_raw(prefix);
+            tw.write_raw("<CancelAllOrderMessage ");
             dump(tw);            
             tw.write_raw(">");        
             return sb.ToString();

@@ -8,7 +8,7 @@ namespace com.norlelix.api {
         public int userID;
         public int origFeedSequenceID;
         public int getMsgType() {
-            return (0xF0E2);
+            return ID;
         }
         public DropCopyMessage() {
         }
@@ -52,7 +52,7 @@ namespace com.norlelix.api {
         }
         public void serialize(ProtoByteBuffer buffer) {
             buffer.clear();
-            buffer.initializeMessage((0xF0E2));
+            buffer.initializeMessage(ID);
             if (this.contents == null) {
                 new DropCopy().serialize(buffer);
             } else {
@@ -64,9 +64,8 @@ namespace com.norlelix.api {
         }        
         public override String ToString() {
             StringBuilder sb = new StringBuilder();
-            String prefix = "<DropCopyMessage ";
             TextWriter tw = new TextWriter(sb, true, 0);
-            tw.write_raw(prefix);
+            tw.write_raw("<DropCopyMessage ");
             dump(tw);            
             tw.write_raw(">");        
             return sb.ToString();

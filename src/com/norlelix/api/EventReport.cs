@@ -49,8 +49,8 @@ namespace com.norlelix.api {
             return result;
         }
         public void deserialize(ProtoByteBuffer buffer) {
-            sbyte temp = buffer.getByte();
-            this.eventCode = (ExchEventType)(Enum.IsDefined(typeof(ExchEventType), temp) ? temp : -1);
+            sbyte eventCodeValue = buffer.getByte();
+            this.eventCode = (ExchEventType)(Enum.IsDefined(typeof(ExchEventType), eventCodeValue) ? eventCodeValue : -1);
             this.fmID = new FeedMarketID();
             this.fmID.deserialize(buffer);
             this.eventContents = buffer.getString();
@@ -66,9 +66,8 @@ namespace com.norlelix.api {
         }        
         public override String ToString() {
             StringBuilder sb = new StringBuilder();
-            String prefix = "<EventReport ";
             TextWriter tw = new TextWriter(sb, true, 0);
-            tw.write_raw(prefix);
+            tw.write_raw("<EventReport ");
             dump(tw);            
             tw.write_raw(">");        
             return sb.ToString();

@@ -9,7 +9,7 @@ namespace com.norlelix.api {
         public int origFeedID;
         public int sequenceID;
         public int getMsgType() {
-            return (0xD041);
+            return ID;
         }
         public LastSequenceIDMessage() {
         }
@@ -64,7 +64,7 @@ namespace com.norlelix.api {
         }
         public void serialize(ProtoByteBuffer buffer) {
             buffer.clear();
-            buffer.initializeMessage((0xD041));
+            buffer.initializeMessage(ID);
             if (this.feedSeqIDs == null) {
                 buffer.putLength(0);
             } else {
@@ -80,9 +80,8 @@ namespace com.norlelix.api {
         }        
         public override String ToString() {
             StringBuilder sb = new StringBuilder();
-            String prefix = "<LastSequenceIDMessage ";
             TextWriter tw = new TextWriter(sb, true, 0);
-            tw.write_raw(prefix);
+            tw.write_raw("<LastSequenceIDMessage ");
             dump(tw);            
             tw.write_raw(">");        
             return sb.ToString();
@@ -91,14 +90,14 @@ namespace com.norlelix.api {
             TextWriter.State state = wr.push("(", false);
             wr.newfield();
             wr.write_raw("feedSeqIDs=");
-            TextWriter.State state_2 = wr.push("[", false);
+            TextWriter.State listState = wr.push("[", false);
             if (this.feedSeqIDs != null) {
                 for (int i = 0; i < this.feedSeqIDs.Length; i++) {
                     wr.newfield();
                     this.feedSeqIDs[i].dump(wr);
                 }
             }
-            wr.pop("]", state_2);
+            wr.pop("]", listState);
             wr.newfield();
             wr.write_raw("feedID=");
             wr.write(this.feedID);

@@ -43,12 +43,12 @@ namespace com.norlelix.api {
 			int hashCode = 0;
 			unchecked {
 				if ( fmID != null) hashCode = 5 * hashCode + fmID.GetHashCode();
-				hashCode = 5 * hashCode + (int) (long) timeExchange;
-				hashCode = 5 * hashCode + (int) (long) timeArrival;
-				hashCode = 5 * hashCode + (int) (long) timeHandler;
-				hashCode = 5 * hashCode + (int) (long) timeEnhanced;
-				hashCode = 5 * hashCode + (int) (long) timeApiServer;
-				hashCode = 5 * hashCode + (int) (long) timeApiClient;
+				hashCode = 5 * hashCode + (int) timeExchange;
+				hashCode = 5 * hashCode + (int) timeArrival;
+				hashCode = 5 * hashCode + (int) timeHandler;
+				hashCode = 5 * hashCode + (int) timeEnhanced;
+				hashCode = 5 * hashCode + (int) timeApiServer;
+				hashCode = 5 * hashCode + (int) timeApiClient;
 				hashCode = 5 * hashCode + ( isSnapshot ? 1 : 0);
 				if ( mdEntryList != null) for ( int i = 0; i < mdEntryList.Length; i++) hashCode = 5 * hashCode + mdEntryList[i].GetHashCode();
 			}
@@ -67,9 +67,9 @@ namespace com.norlelix.api {
 			isSnapshot = buffer.getBoolean();
 			int mdEntryListLen = buffer.getLength(); mdEntryList = new MDEntry[ mdEntryListLen];
 			for ( int i = 0; i < mdEntryListLen; ++i) {
-				MDEntry row4 = new MDEntry();
-				row4.deserialize( buffer);
-				mdEntryList[ i] = row4;
+				MDEntry entry = new MDEntry();
+				entry.deserialize( buffer);
+				mdEntryList[ i] = entry;
 			}
 		}
 		}
@@ -92,12 +92,12 @@ namespace com.norlelix.api {
 		}
 		}
 		public override System.String ToString() {
-			System.Text.StringBuilder buffer = new System.Text.StringBuilder();
-			TextWriter wr = new TextWriter( buffer, true, 0);
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			TextWriter wr = new TextWriter( sb, true, 0);
 			wr.write_raw( "<MarketView ");
 			dump( wr);
 			wr.write_raw( ">");
-			return buffer.ToString();
+			return sb.ToString();
 		}
 	
 		public void dump( TextWriter wr) {

@@ -119,8 +119,8 @@ namespace com.norlelix.api {
             this.timeApiClient = buffer.getLong();
             this.feedID = buffer.getInt();
             this.marketID = buffer.getInt();
-            sbyte temp = buffer.getByte();
-            this.reason = (CancelRejectReason)(Enum.IsDefined(typeof(CancelRejectReason), temp) ? temp : -1);
+            sbyte reasonValue = buffer.getByte();
+            this.reason = (CancelRejectReason)(Enum.IsDefined(typeof(CancelRejectReason), reasonValue) ? reasonValue : -1);
             this.text = buffer.getString();
         }
         public void serialize(ProtoByteBuffer buffer) {
@@ -141,9 +141,8 @@ namespace com.norlelix.api {
         }        
         public override String ToString() {
             StringBuilder sb = new StringBuilder();
-            String prefix = "<OrderCancelRejected ";
             TextWriter tw = new TextWriter(sb, true, 0);
-            tw.write_raw(prefix);
+            tw.write_raw("<OrderCancelRejected ");
             dump(tw);            
             tw.write_raw(">");        
             return sb.ToString();

@@ -52,12 +52,12 @@ namespace com.norlelix.api {
 		}
 		}
 		public override System.String ToString() {
-			System.Text.StringBuilder buffer = new System.Text.StringBuilder();
-			TextWriter wr = new TextWriter( buffer, true, 0);
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			TextWriter wr = new TextWriter( sb, true, 0);
 			wr.write_raw( "<OrderDoneMessage ");
 			dump( wr);
 			wr.write_raw( ">");
-			return buffer.ToString();
+			return sb.ToString();
 		}
 	
 		public void dump( TextWriter wr) {

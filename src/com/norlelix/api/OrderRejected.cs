@@ -50,16 +50,16 @@ namespace com.norlelix.api {
 			int hashCode = 0;
 			unchecked {
 				hashCode = 5 * hashCode + sequenceID;
-				hashCode = 5 * hashCode + (int) (long) orderID;
+				hashCode = 5 * hashCode + (int) orderID;
 				if ( clOrdID != null) hashCode = 5 * hashCode + clOrdID.GetHashCode();
 				if ( modelID != null) hashCode = 5 * hashCode + modelID.GetHashCode();
-				hashCode = 5 * hashCode + (int) (long) timeExchange;
-				hashCode = 5 * hashCode + (int) (long) timeHandler;
-				hashCode = 5 * hashCode + (int) (long) timeApiServer;
-				hashCode = 5 * hashCode + (int) (long) timeApiClient;
+				hashCode = 5 * hashCode + (int) timeExchange;
+				hashCode = 5 * hashCode + (int) timeHandler;
+				hashCode = 5 * hashCode + (int) timeApiServer;
+				hashCode = 5 * hashCode + (int) timeApiClient;
 				hashCode = 5 * hashCode + feedID;
 				hashCode = 5 * hashCode + marketID;
-				hashCode = 5 * hashCode + (byte) (sbyte) reason;
+				hashCode = 5 * hashCode + (byte) reason;
 				if ( text != null) hashCode = 5 * hashCode + text.GetHashCode();
 			}
 			return hashCode;
@@ -77,7 +77,7 @@ namespace com.norlelix.api {
 			feedID = buffer.getInt();
 			marketID = buffer.getInt();
 			sbyte reason_value = buffer.getByte();
-			reason = ! System.Enum.IsDefined( typeof( RejectReason), reason_value) ? ( RejectReason) (sbyte) (-1) : (RejectReason) reason_value;
+			reason = ! System.Enum.IsDefined( typeof( RejectReason), reason_value) ? ( RejectReason) (-1) : (RejectReason) reason_value;
 			text = buffer.getString();
 		}
 		}
@@ -98,12 +98,12 @@ namespace com.norlelix.api {
 		}
 		}
 		public override System.String ToString() {
-			System.Text.StringBuilder buffer = new System.Text.StringBuilder();
-			TextWriter wr = new TextWriter( buffer, true, 0);
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			TextWriter wr = new TextWriter( sb, true, 0);
 			wr.write_raw( "<OrderRejected ");
 			dump( wr);
 			wr.write_raw( ">");
-			return buffer.ToString();
+			return sb.ToString();
 		}
 	
 		public void dump( TextWriter wr) {

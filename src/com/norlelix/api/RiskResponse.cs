@@ -91,9 +91,8 @@ namespace com.norlelix.api {
         }        
         public override String ToString() {
             StringBuilder sb = new StringBuilder();
-            String prefix = "<RiskResponse ";
             TextWriter tw = new TextWriter(sb, true, 0);
-            tw.write_raw(prefix);
+            tw.write_raw("<RiskResponse ");
             dump(tw);            
             tw.write_raw(">");        
             return sb.ToString();
@@ -105,25 +104,25 @@ namespace com.norlelix.api {
             wr.write(this.clRequestID);
             wr.newfield();
             wr.write_raw("limitStatus=");
-            TextWriter.State state_2 = wr.push("[", false);
+            TextWriter.State limitStatusState = wr.push("[", false);
             if (this.limitStatus != null) {
                 for (int i = 0; i < this.limitStatus.Length; i++) {
                     wr.newfield();
                     this.limitStatus[i].dump(wr);
                 }
             }
-            wr.pop("]", state_2);
+            wr.pop("]", limitStatusState);
             wr.newfield();
             wr.write_raw("usageStatus=");
             {
-                TextWriter.State state_3 = wr.push("[", false);
+                TextWriter.State usageStatusState = wr.push("[", false);
                 if (this.usageStatus != null) {
                     for (int i = 0; i < this.usageStatus.Length; i++) {
                         wr.newfield();
                         this.usageStatus[i].dump(wr);
                     }
                 }
-                wr.pop("]", state_3);
+                wr.pop("]", usageStatusState);
             wr.pop(")", state);
             }
         }        

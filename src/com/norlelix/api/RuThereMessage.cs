@@ -30,7 +30,7 @@ namespace com.norlelix.api {
 			int hashCode = 0;
 			unchecked {
 				hashCode = 5 * hashCode + dpdSeqNo;
-				hashCode = 5 * hashCode + (int) (long) timeApiClient;
+				hashCode = 5 * hashCode + (int) timeApiClient;
 			}
 			return hashCode;
 		}
@@ -50,12 +50,12 @@ namespace com.norlelix.api {
 		}
 		}
 		public override System.String ToString() {
-			System.Text.StringBuilder buffer = new System.Text.StringBuilder();
-			TextWriter wr = new TextWriter( buffer, true, 0);
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			TextWriter wr = new TextWriter( sb, true, 0);
 			wr.write_raw( "<RuThereMessage ");
 			dump( wr);
 			wr.write_raw( ">");
-			return buffer.ToString();
+			return sb.ToString();
 		}
 	
 		public void dump( TextWriter wr) {

@@ -43,8 +43,8 @@ namespace com.norlelix.api {
             return result;
         }
         public void deserialize(ProtoByteBuffer buffer) {
-            sbyte temp = buffer.getByte();
-            this.apiType = (APIType)(Enum.IsDefined(typeof(APIType), temp) ? temp : -1);
+            sbyte apiTypeValue = buffer.getByte();
+            this.apiType = (APIType)(Enum.IsDefined(typeof(APIType), apiTypeValue) ? apiTypeValue : -1);
             this.feedID = buffer.getInt();
             this.marketID = buffer.getInt();
         }
@@ -55,9 +55,8 @@ namespace com.norlelix.api {
         }        
         public override String ToString() {
             StringBuilder sb = new StringBuilder();
-            String prefix = "<Subscription ";
             TextWriter tw = new TextWriter(sb, true, 0);
-            tw.write_raw(prefix);
+            tw.write_raw("<Subscription ");
             dump(tw);            
             tw.write_raw(">");        
             return sb.ToString();

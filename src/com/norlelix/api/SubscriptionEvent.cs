@@ -37,7 +37,7 @@ namespace com.norlelix.api {
 			unchecked {
 				if ( sub != null) hashCode = 5 * hashCode + sub.GetHashCode();
 				if ( clSubID != null) hashCode = 5 * hashCode + clSubID.GetHashCode();
-				hashCode = 5 * hashCode + (byte) (sbyte) status;
+				hashCode = 5 * hashCode + (byte) status;
 				if ( reason != null) hashCode = 5 * hashCode + reason.GetHashCode();
 				hashCode = 5 * hashCode + ( sticky ? 1 : 0);
 			}
@@ -49,7 +49,7 @@ namespace com.norlelix.api {
 			sub.deserialize( buffer);
 			clSubID = buffer.getString();
 			sbyte status_value = buffer.getByte();
-			status = ! System.Enum.IsDefined( typeof( SubscriptionStatus), status_value) ? ( SubscriptionStatus) (sbyte) (-1) : (SubscriptionStatus) status_value;
+			status = ! System.Enum.IsDefined( typeof( SubscriptionStatus), status_value) ? ( SubscriptionStatus) (-1) : (SubscriptionStatus) status_value;
 			reason = buffer.getString();
 			sticky = buffer.getBoolean();
 		}
@@ -65,12 +65,12 @@ namespace com.norlelix.api {
 		}
 		}
 		public override System.String ToString() {
-			System.Text.StringBuilder buffer = new System.Text.StringBuilder();
-			TextWriter wr = new TextWriter( buffer, true, 0);
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			TextWriter wr = new TextWriter( sb, true, 0);
 			wr.write_raw( "<SubscriptionEvent ");
 			dump( wr);
 			wr.write_raw( ">");
-			return buffer.ToString();
+			return sb.ToString();
 		}
 	
 		public void dump( TextWriter wr) {

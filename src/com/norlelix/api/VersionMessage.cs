@@ -15,7 +15,7 @@ public sealed class VersionMessage : IMessage {
     public const ushort ID = 0;
 
     public int getMsgType() {
-        return 0;
+        return ID;
     }
 
     public VersionMessage() {
@@ -62,7 +62,7 @@ public sealed class VersionMessage : IMessage {
     }
 
     public void dump(TextWriter wr) {
-        TextWriter.State state_0 = wr.push("(", false);
+        TextWriter.State state = wr.push("(", false);
         wr.newfield();
         wr.write_raw("name=");
         wr.write(name);
@@ -78,7 +78,7 @@ public sealed class VersionMessage : IMessage {
         wr.newfield();
         wr.write_raw("versionMicro=");
         wr.write(versionMicro);
-        wr.pop(")", state_0);
+        wr.pop(")", state);
     }
 }
 }
