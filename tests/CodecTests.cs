@@ -82,7 +82,7 @@ namespace NorleLix.Tests {
                         Assert.Equal(msg.ToString(), back.ToString());
                         Assert.StartsWith("<" + t.Name, back.ToString());
                         Protocol.dispatch(back, handler);
-                        Assert.Equal(t, ((Rec)(object)handler).called);
+                        Assert.Equal(t, ((Rec)handler).called);
                     } catch (Exception e) {
                         failures.Add(t.Name + (sparse ? " sparse: " : ": ") + e.Message);
                     }

@@ -109,11 +109,11 @@ namespace NorleLix.Tests {
 
             // a handler of the wrong kind for the user
             MiroRia admin = standIn.open("AdminUser", "AdminPassword");
-            Assert.Equal(APIResult.ADMIN_HANDLER_FAULT, admin.run(new AbstractHandler()));
+            Assert.Equal(APIResult.ADMIN_HANDLER_FAULT, admin.run(new NonAdminHandler()));
             admin.close();
         }
 
-        private class AbstractHandler : AbstractMFHandler {
+        private class NonAdminHandler : AbstractMFHandler {
         }
 
         [Fact]

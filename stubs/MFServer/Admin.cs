@@ -23,8 +23,8 @@ namespace MFServer {
         /** Why risk data for (group, feed, market) is refused, or SUCCESS. */
         internal RiskStatus riskCheck(string group, int feedID, int marketID) {
             if (!groups.Contains(group)) return RiskStatus.INVALID_GROUP;
-            if (feedID != -1 && feed(feedID) == null) return RiskStatus.INVALID_FEED;
-            if (marketID != -1 && (feedID == -1 ? !feeds.Keys.Any(f => market(f, marketID) != null)
+            if (feedID != MFAdmin.FEED_ALL && feed(feedID) == null) return RiskStatus.INVALID_FEED;
+            if (marketID != MFAdmin.MARKET_ALL && (feedID == MFAdmin.FEED_ALL ? !feeds.Keys.Any(f => market(f, marketID) != null)
                     : market(feedID, marketID) == null)) return RiskStatus.INVALID_MARKET;
             return RiskStatus.SUCCESS;
         }

@@ -19,7 +19,7 @@ namespace MFServer {
     }
 
     /**
-     * The stand-in server: its data, its sessions, the listener and the one-second tick
+     * The stand-in server: its data, its sessions, the listener and the tick
      * (heartbeats, date rollover, market-maker timeouts). Every message is handled under sync.
      */
     public partial class ApiServer {
